@@ -1,0 +1,11 @@
+/*
+ * Classifies a resource image as a cursor, an icon or a plain image.
+ */
+using System.Drawing;
+using System.Drawing.Imaging;
+using SE.Controls.ResourceBrowser.UI;
+
+namespace SE.Controls.ResourceBrowser.Classes.ResourcesNet
+{
+    public enum ImageType { Cursor, Icon, Image };
+}

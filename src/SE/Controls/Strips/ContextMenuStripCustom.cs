@@ -1,0 +1,70 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+using SE.Controls.Strips.Renderers;
+
+namespace SE.Controls.Strips
+{
+    /// <summary>
+    /// A customized context menu strip.
+    /// </summary>
+    public class ContextMenuStripCustom : ContextMenuStrip
+    {
+        #region Constructor
+        /// <summary>
+        /// Initializes a new instance of the <see cref="ContextMenuStripCustom"/> class.
+        /// </summary>
+        public ContextMenuStripCustom() : base()
+        {
+            Renderer = new FlatRenderer();
+            m_oTimerStyleChanged.Interval = 200;
+            m_oTimerStyleChanged.Tick   += new EventHandler( timerStyleChanged_Tick );
+            m_oTimerStyleChanged.Enabled = true;
+        }
+        /// <summary>
+        /// Initializes a new instance of the <see cref="T:System.Windows.Forms.ContextMenuStrip"/> class with the specified container.
+        /// </summary>
+        /// <param name="oContainer">An <see cref="T:System.ComponentModel.IContainer"></see> that represents the container for the <see cref="T:System.Windows.Forms.ContextMenuStrip"></see>.</param>
+        public ContextMenuStripCustom( IContainer oContainer ) : base( oContainer )
+        {
+            Renderer = new FlatRenderer();
+            m_oTimerStyleChanged.Interval = 200;
+            m_oTimerStyleChanged.Tick   += new EventHandler( timerStyleChanged_Tick );
+            m_oTimerStyleChanged.Enabled = true;
+        }
+        #endregion
+
+        #region Protected methods
+        #region OnHandleCreated
+        /// <summary>
+        /// Raises the <see cref="E:System.Windows.Forms.Control.HandleCreated"/> event.
+        /// </summary>
+        /// <param name="e">An <see cref="T:System.EventArgs"/> that contains the event data.</param>
+        protected override void OnHandleCreated( EventArgs e )
+        {
+            base.OnHandleCreated( e );
+            Common.SetRenderer( this );
+        }
+        #endregion
+        #endregion
+
+        #region Private methods
+        #region timerStyleChanged_Tick
+        /// <summary>
+        /// Handles the Tick event of the timerStyleChanged control.
+        /// </summary>
+        private void timerStyleChanged_Tick( object sender , EventArgs e )
+        {
+            Common.SetRenderer( this );
+        }
+        #endregion        
+        #endregion
+
+        #region Private members
+        /// <summary>
+        /// The timer style changed
+        /// </summary>
+        private Timer m_oTimerStyleChanged = new Timer();
+        #endregion
+    }
+}

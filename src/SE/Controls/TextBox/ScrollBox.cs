@@ -1,0 +1,13 @@
+using System.Windows.Forms;
+
+namespace SE.Controls.TextBox
+{
+public class ScrollBox : System.Windows.Forms.ScrollableControl
+{
+/// <summary>
+/// Predefined contructor
+/// </summary>
+public ScrollBox()
+{}
+}
+}
