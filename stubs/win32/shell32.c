@@ -1,0 +1,4 @@
+/* shell32 stand-in: the shell's icons and UI are Windows-only; answer the API's failure value. */
+#include "win32.h"
+
+EXPORT uintptr_t SHGetFileInfoW(const WCHAR *path, DWORD attributes, void *info, uint32_t size, uint32_t flags) { return 0; }
