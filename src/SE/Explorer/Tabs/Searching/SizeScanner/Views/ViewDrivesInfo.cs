@@ -6,16 +6,12 @@ using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using System.Globalization;
 
-using SE.Classes.Threads;
 using SE.Controls.Strips;
-using SE.Explorer.Classes.Options;
 using SE.Explorer.Handlers;
 using SE.IO.Drives;
 using SE.IO.File;
 using SE.IO.Items;
 using SE.IO;
-using SE.IO.Reparse;
-using SE.IO.Security;
 
 using SE.Classes.Strings;
 
@@ -72,7 +68,7 @@ namespace SE.Explorer.Tabs.Searching.SizeScanner.Views
             string sItem = this.GetCurrentItem();
             if (sItem.Length < 1) return;
 
-            ItemBase oItem = Common.AppendPath(sItem);
+            ItemBase oItem = SE.IO.Common.AppendPath(sItem);
 
             EventsManager.Main.SelectItem(this.m_sWindowID, oItem, true);
         }
@@ -159,7 +155,7 @@ namespace SE.Explorer.Tabs.Searching.SizeScanner.Views
 
             try
             {
-                Items arDrives = new Items();
+                SE.IO.Drives.Items arDrives = new SE.IO.Drives.Items();
                 for (int i = 0; i < arDrives.Count; i++)
                 {
                     try

@@ -35,7 +35,7 @@ namespace SE.Explorer.Tabs.Searching.SizeScanner.Views
         }
 
         private SE.Controls.Strips.ToolStripCustom toolStripCustom1;
-        private ToolStripDropDownButton toolButtonChartType;
+        private System.Windows.Forms.ToolStripDropDownButton toolButtonChartType;
         private ToolStripSeparator toolStripSeparator1;
         private ToolStripButton toolButtonFindFiles;
         private System.ComponentModel.IContainer components = null;
@@ -122,7 +122,7 @@ namespace SE.Explorer.Tabs.Searching.SizeScanner.Views
             oFormSearch.ScanSystem = this.m_oFormSearch.ScanSystem;
             oFormSearch.ShowDialog();
 
-            SE.Explorer.Handlers.EventsManager.Main.ShowTemporaryPanel(m_sWindowID, oFormSearch.SearchResult, "Files with size \"" + sType + "\" in \"" + this.m_oFormSearch.FolderRoot + "\"", (int)AboutBox.Icon.Search);
+            SE.Explorer.Handlers.EventsManager.Main.ShowTemporaryPanel(m_sWindowID, oFormSearch.SearchResult, "Files with size \"" + sType + "\" in \"" + this.m_oFormSearch.FolderRoot + "\"", 29);
         }
 
         private void listViewItems_SelectedIndexChanged(object sender, EventArgs e)
@@ -221,7 +221,7 @@ namespace SE.Explorer.Tabs.Searching.SizeScanner.Views
                 for (int i = 0; i <= 4; i++)
                 {
                     double dSize = dMaximum * i / 4;
-                    string sSize = Common.FileSizeToLongString((long)dSize, false, false);
+                    string sSize = SE.Classes.Common.FileSizeToLongString((long)dSize, false, false);
                     this.chartColumns.Chart.Ticks.Add(new SE.Controls.Charts.Columns.ChartColumns.ChartTick(dSize, sSize));
                 }
 
@@ -229,7 +229,7 @@ namespace SE.Explorer.Tabs.Searching.SizeScanner.Views
                 {
                     double dSize = this.m_oFormSearch.SearchResult[i].Size;
                     string sTitle = this.listViewItems.Items[i].SubItems[0].Text;
-                    string sValue = Common.FileSizeToLongString((long)dSize, false, false);
+                    string sValue = SE.Classes.Common.FileSizeToLongString((long)dSize, false, false);
                     this.chartColumns.Chart.Values.Add(new SE.Controls.Charts.Columns.ChartColumns.ChartValue(dSize, sTitle, sValue, Color.Indigo));
                     this.chartColumns.Chart.Values[i].Selected = (i == nSelectedIndex);
                 }

@@ -254,21 +254,21 @@ namespace SE.Explorer.Tabs.Searching.SizeScanner.Views
                     for (i = 0; i <= 4; i++)
                     {
                         double dTick =  dMaxSize * i / 4;
-                        chartColumns.Chart.Ticks.Add(new ChartColumns.ChartTick(dTick, Common.FileSizeToLongString((long)dTick, false, false)));
+                        chartColumns.Chart.Ticks.Add(new ChartColumns.ChartTick(dTick, SE.Classes.Common.FileSizeToLongString((long)dTick, false, false)));
                     }
 
                     // Create/Add values
                     for (i = 0; i < Math.Min(cMaxTypes, listViewItems.Items.Count); i++)
                     {
                         double dSize = ((Forms.FormSearchTypes.ScanInfo)listViewItems.Items[i].Tag).Size;
-                        chartColumns.Chart.Values.Add(new ChartColumns.ChartValue(dSize, listViewItems.Items[i].Text, Common.FileSizeToLongString((long)dSize, false, false), Color.OliveDrab));
+                        chartColumns.Chart.Values.Add(new ChartColumns.ChartValue(dSize, listViewItems.Items[i].Text, SE.Classes.Common.FileSizeToLongString((long)dSize, false, false), Color.OliveDrab));
                     }
 
 
                     // Add value for the rest of the types
                     if (dTotalOther > 0)
                     {
-                        chartColumns.Chart.Values.Add(new ChartColumns.ChartValue(dTotalOther, "Other Types", Common.FileSizeToLongString((long)dTotalOther, false, false), Color.OliveDrab));
+                        chartColumns.Chart.Values.Add(new ChartColumns.ChartValue(dTotalOther, "Other Types", SE.Classes.Common.FileSizeToLongString((long)dTotalOther, false, false), Color.OliveDrab));
                     }
                 }
                 else if (m_eChartType == ChartTypes.FilesCount)

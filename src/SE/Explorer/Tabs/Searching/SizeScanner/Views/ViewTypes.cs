@@ -442,8 +442,8 @@ namespace SE.Explorer.Tabs.Searching.SizeScanner.Views
 			//
 			treeViewStructure.BeginUpdate();
 			treeViewStructure.Nodes.Clear();
-			treeViewStructure.ImageList = Icons.List.Main.List16;
-			listViewItems.SmallImageList = Icons.List.Main.List16;
+			treeViewStructure.ImageList = SE.IO.Icons.List.Main.List16;
+			listViewItems.SmallImageList = SE.IO.Icons.List.Main.List16;
 			UpdateTree(true);
 			if(treeViewStructure.Nodes.Count > 0)
 			{
@@ -546,7 +546,7 @@ namespace SE.Explorer.Tabs.Searching.SizeScanner.Views
 					TreeNode oNode = new TreeNode();
 					oNode.Tag = oInfo;
 					oNode.Text = m_oFormSearch.SearchResult.GetKeyAt(i).ToUpper();
-					oNode.SelectedImageIndex = oNode.ImageIndex = Icons.List.Main.FindByExtension(oNode.Text);
+					oNode.SelectedImageIndex = oNode.ImageIndex = SE.IO.Icons.List.Main.FindByExtension(oNode.Text);
 					if(oNode.Text.Length < 1)
 						oNode.Text = "[No Extension]";
 					oRoot.Nodes.Add(oNode);
@@ -601,7 +601,7 @@ namespace SE.Explorer.Tabs.Searching.SizeScanner.Views
 						TreeNode oNode = new TreeNode();
 						oNode.Text = sType.ToUpper();
 						oNode.Tag = oResultInfo;
-						oNode.SelectedImageIndex = oNode.ImageIndex = Icons.List.Main.FindByExtension(oNode.Text);
+						oNode.SelectedImageIndex = oNode.ImageIndex = SE.IO.Icons.List.Main.FindByExtension(oNode.Text);
 						if(oNode.Text.Length < 1)
 							oNode.Text = "[No Extension]";
 						oGroup.Nodes.Add(oNode);
@@ -639,7 +639,7 @@ namespace SE.Explorer.Tabs.Searching.SizeScanner.Views
 					TreeNode oNode = new TreeNode();
 					oNode.Tag = oInfo;
 					oNode.Text = m_oFormSearch.SearchResult.GetKeyAt(i).ToUpper();
-					oNode.SelectedImageIndex = oNode.ImageIndex = Icons.List.Main.FindByExtension(oNode.Text);
+					oNode.SelectedImageIndex = oNode.ImageIndex = SE.IO.Icons.List.Main.FindByExtension(oNode.Text);
 					if(oNode.Text.Length < 1)
 						oNode.Text = "[No Extension]";
 					oOtherGroup.Nodes.Add(oNode);

@@ -4,9 +4,9 @@ using System.IO;
 using System.Windows.Forms;
 using System.Collections;
 
-namespace MELSALIO.Explorer.Tabs.Searching.SizeScanner.Forms
+namespace SE.Explorer.Tabs.Searching.SizeScanner.Forms
 {
-	public class FormSearchTypes : MELSALIO.Explorer.Tabs.Searching.SizeScanner.FormSearchBase
+	public class FormSearchTypes : FormSearchBase
 	{
 		public class ScanInfo
 		{

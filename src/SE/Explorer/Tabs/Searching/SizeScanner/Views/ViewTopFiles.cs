@@ -3,19 +3,19 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 
-using MELSALIO.IO;
-using MELSALIO.IO.Icons;
+using SE.IO;
+using SE.IO.Icons;
 
-using MELSALIO.Controls.Strips;
+using SE.Controls.Strips;
 
-using MELSALIO.Explorer.Plugins;
-using MELSALIO.Explorer.Handlers;
-using MELSALIO.Explorer.Tabs.Searching.SizeScanner.Forms;
+using SE.Explorer.Plugins;
+using SE.Explorer.Handlers;
+using SE.Explorer.Tabs.Searching.SizeScanner.Forms;
 using System.ComponentModel;
 
-namespace MELSALIO.Explorer.Tabs.Searching.SizeScanner.Views
+namespace SE.Explorer.Tabs.Searching.SizeScanner.Views
 {
-	public class ViewTopFiles : MELSALIO.Explorer.Tabs.Searching.SizeScanner.ViewBase
+	public class ViewTopFiles : ViewBase
 	{
 		public ViewTopFiles()
 		{
@@ -27,7 +27,7 @@ namespace MELSALIO.Explorer.Tabs.Searching.SizeScanner.Views
 			contextMenuFileMove.Click += new EventHandler(contextMenuFileMove_Click);
 			contextMenuFileDelete.Click += new EventHandler(contextMenuFileDelete_Click);
 
-			listViewItems.SmallImageList = MELSALIO.IO.Icons.List.Main.List16;
+			listViewItems.SmallImageList = SE.IO.Icons.List.Main.List16;
 		}
 
 		private void contextMenuAction_Opening(object sender, CancelEventArgs e)
@@ -38,7 +38,7 @@ namespace MELSALIO.Explorer.Tabs.Searching.SizeScanner.Views
 				string sViewFile = GetCurrentItem();
 
 				// Add plugins to the view context menu
-				MELSALIO.Explorer.Plugins.PluginsMenu.CreatePluginsMenu(m_sWindowID, this.contextMenuActionView.DropDownItems, sViewFile);
+				SE.Explorer.Plugins.PluginsMenu.CreatePluginsMenu(m_sWindowID, this.contextMenuActionView.DropDownItems, sViewFile);
 
 				// Only show if there is an item
 				e.Cancel = (this.contextMenuActionView.DropDownItems.Count == 0);
@@ -53,7 +53,7 @@ namespace MELSALIO.Explorer.Tabs.Searching.SizeScanner.Views
 			if (sFilePath.Length < 1) return;
 
 			// Get item to display
-			MELSALIO.IO.Items.ItemBase oItem = MELSALIO.IO.Common.AppendPath(sFilePath);
+			SE.IO.Items.ItemBase oItem = SE.IO.Common.AppendPath(sFilePath);
 
 			// Open in file manager
 			EventsManager.Main.SelectItem(m_sWindowID, oItem, true);
@@ -112,7 +112,7 @@ namespace MELSALIO.Explorer.Tabs.Searching.SizeScanner.Views
 			if (this.saveFileDialog1.ShowDialog() != DialogResult.OK) return;
 
 			// Try to save
-			if (!MELSALIO.IO.File.Searching.FileList.ToFileText(arrItems, this.saveFileDialog1.FileName))
+			if (!SE.IO.File.Searching.FileList.ToFileText(arrItems, this.saveFileDialog1.FileName))
 				MessageBox.Show("Failed to save list of found files to specified file", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 		}
 		private void toolButtonSaveListToM3U_Click(object sender, EventArgs e)
@@ -126,7 +126,7 @@ namespace MELSALIO.Explorer.Tabs.Searching.SizeScanner.Views
 			if (this.saveFileDialog1.ShowDialog() != DialogResult.OK) return;
 
 			// Try to save
-			if (!MELSALIO.IO.File.Searching.FileList.ToFileM3U(arrItems, this.saveFileDialog1.FileName, true))
+			if (!SE.IO.File.Searching.FileList.ToFileM3U(arrItems, this.saveFileDialog1.FileName, true))
 				MessageBox.Show("Failed to save list of found files to specified file", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 		}
 		private void toolButtonSaveListToClipboard_Click(object sender, EventArgs e)
@@ -223,7 +223,7 @@ namespace MELSALIO.Explorer.Tabs.Searching.SizeScanner.Views
 			{
 				ListViewItem oLVItem = new ListViewItem();
 				oLVItem.Tag = sFilePath;
-				oLVItem.ImageIndex = MELSALIO.IO.Icons.List.Main.FindByPath(sFilePath);
+				oLVItem.ImageIndex = SE.IO.Icons.List.Main.FindByPath(sFilePath);
 				oLVItem.Text = System.IO.Path.GetFileName(sFilePath);
 				oLVItem.SubItems.Add(System.IO.Path.GetDirectoryName(sFilePath));
 				oLVItem.SubItems.Add(FileSizeToLongString((long)dFileSize, true, true));
@@ -317,7 +317,7 @@ namespace MELSALIO.Explorer.Tabs.Searching.SizeScanner.Views
 			this.columnHeaderFolder = new System.Windows.Forms.ColumnHeader();
 			this.columnHeaderSize = new System.Windows.Forms.ColumnHeader();
 			this.columnHeaderSizePercent = new System.Windows.Forms.ColumnHeader();
-			this.contextMenuAction = new MELSALIO.Controls.Strips.ContextMenuStripCustom(this.components);
+			this.contextMenuAction = new SE.Controls.Strips.ContextMenuStripCustom(this.components);
 			this.contextMenuActionOpen = new System.Windows.Forms.ToolStripMenuItem();
 			this.contextMenuActionSeparator1 = new System.Windows.Forms.ToolStripSeparator();
 			this.contextMenuActionView = new System.Windows.Forms.ToolStripMenuItem();
@@ -327,7 +327,7 @@ namespace MELSALIO.Explorer.Tabs.Searching.SizeScanner.Views
 			this.contextMenuFileDelete = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolButtonAction = new System.Windows.Forms.ToolStripDropDownButton();
 			this.labelBorder2 = new System.Windows.Forms.Label();
-			this.toolStripCustom1 = new MELSALIO.Controls.Strips.ToolStripCustom();
+			this.toolStripCustom1 = new SE.Controls.Strips.ToolStripCustom();
 			this.toolButtonSaveListTo = new System.Windows.Forms.ToolStripDropDownButton();
 			this.toolButtonSaveListToTempPanel = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolButtonSaveListToTextFile = new System.Windows.Forms.ToolStripMenuItem();
@@ -479,7 +479,7 @@ namespace MELSALIO.Explorer.Tabs.Searching.SizeScanner.Views
             this.toolButtonSaveListToTextFile,
             this.toolButtonSaveListToM3U,
             this.toolButtonSaveListToClipboard});
-			this.toolButtonSaveListTo.Image = MELSALIO.Controls.Properties.Resources.Save;
+			this.toolButtonSaveListTo.Image = SE.Controls.Properties.Resources.Save;
 			this.toolButtonSaveListTo.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.toolButtonSaveListTo.Name = "toolButtonSaveListTo";
 			this.toolButtonSaveListTo.Size = new System.Drawing.Size(131, 22);
@@ -547,13 +547,13 @@ namespace MELSALIO.Explorer.Tabs.Searching.SizeScanner.Views
 		private FormSearchTopFiles m_oFormSearch = new FormSearchTopFiles();
 		private ColumnHeader columnHeaderFolder;
 		private ListView listViewItems;
-		private ToolStripDropDownButton toolButtonSaveListTo;
+		private System.Windows.Forms.ToolStripDropDownButton toolButtonSaveListTo;
 		private ToolStripMenuItem toolButtonSaveListToTempPanel;
 		private ToolStripMenuItem toolButtonSaveListToTextFile;
 		private ToolStripMenuItem toolButtonSaveListToM3U;
 		private ToolStripMenuItem toolButtonSaveListToClipboard;
 		private ToolStripSeparator toolSeparator2;
-		private ToolStripDropDownButton toolButtonAction;
+		private System.Windows.Forms.ToolStripDropDownButton toolButtonAction;
 		private ToolStripCustom toolStripCustom1;
 		private ContextMenuStripCustom contextMenuAction;
 		private ToolStripMenuItem contextMenuActionOpen;
