@@ -2,3 +2,4 @@
 #include "win32.h"
 
 EXPORT uintptr_t SHGetFileInfoW(const WCHAR *path, DWORD attributes, void *info, uint32_t size, uint32_t flags) { return 0; }
+EXPORT uintptr_t SHGetFileInfo(const char *path, DWORD attributes, void *info, uint32_t size, uint32_t flags) { return 0; }

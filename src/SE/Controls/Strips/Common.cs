@@ -77,7 +77,7 @@ namespace SE.Controls.Strips
         /// Sets the current renderer to the specified strip.
         /// </summary>
         /// <param name="oStrip">The strip.</param>
-        public static bool SetRenderer( ToolStrip oStrip )
+        public static bool SetRenderer( System.Windows.Forms.ToolStrip oStrip )
         {
             try
             {

@@ -1,7 +1,3 @@
-using SE.Controls.ResourceBrowser.Views;
-using SE.Controls.ResourceBrowser.Classes.ResourcesNet;
-using SE.IO.Items.Shell;
-using SE.Imports;
 
 namespace SE.Explorer.Classes {
   public class StatusManager {

@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using SE.Explorer.Classes.Options;
 
 namespace SE.Explorer.Forms
 {
@@ -22,7 +21,7 @@ namespace SE.Explorer.Forms
         {
             this.InitializeComponent();
 
-            this.TopMost = Main.FormMainAlwaysOnTop;
+            this.TopMost = SE.Explorer.Classes.Options.Main.FormMainAlwaysOnTop;
         }
 
         //--------------------------------------------------------------------

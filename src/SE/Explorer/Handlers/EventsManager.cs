@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using SE.Explorer.Plugins;
 using SE.IO.Items;
-using SE.Explorer.Search;
-using SE.Explorer.Log;
 
 namespace SE.Explorer.Handlers
 {

@@ -1,4 +1,4 @@
-namespace MELSALIO.Explorer.Forms
+namespace SE.Explorer.Forms
 {
 	partial class FormHelpSuggest
 	{

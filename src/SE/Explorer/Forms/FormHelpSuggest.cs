@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace MELSALIO.Explorer.Forms
+namespace SE.Explorer.Forms
 {
 	/// <summary>
 	/// Class FormHelpSuggest
@@ -10,7 +10,7 @@ namespace MELSALIO.Explorer.Forms
 	{
 		#region Fields
 
-		private MELSALIO.Online.Suggests m_oService = null;
+		private SE.Online.Suggests m_oService = null;
 
 		#endregion
 
@@ -133,7 +133,7 @@ namespace MELSALIO.Explorer.Forms
 
 			try
 			{
-				m_oService = new MELSALIO.Online.Suggests();
+				m_oService = new SE.Online.Suggests();
 				m_oService.SuggestExplorerCompleted += this.Service_SuggestExplorerCompleted;
 			}
 			catch

@@ -1,4 +1,4 @@
-namespace MELSALIO.Explorer.Forms
+namespace SE.Explorer.Forms
 {
     partial class FormAbout
     {
@@ -34,7 +34,7 @@ namespace MELSALIO.Explorer.Forms
             // 
             // labelImage
             // 
-            this.labelImage.Image = MELSALIO.Controls.Properties.Resources.SEExplorer48;
+            this.labelImage.Image = SE.Controls.Properties.Resources.SEExplorer48;
             this.labelImage.Location = new System.Drawing.Point(6, 6);
             this.labelImage.Name = "labelImage";
             this.labelImage.Size = new System.Drawing.Size(36, 36);

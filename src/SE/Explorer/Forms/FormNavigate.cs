@@ -13,22 +13,22 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using MELSALIO.Controls.Lists;
-using MELSALIO.Explorer.Classes;
-using MELSALIO.IO;
-using MELSALIO.IO.Items;
+using SE.Controls.Lists;
+using SE.Explorer.Classes;
+using SE.IO;
+using SE.IO.Items;
 
 // +----------------------------------------------------------------------------
 // | FormNavigate
 // +----------------------------------------------------------------------------
 
-namespace MELSALIO.Explorer.Forms
+namespace SE.Explorer.Forms
 {
 	// +------------------------------------------------------------------------
 	// | Class
 	// +------------------------------------------------------------------------
 
-	public class FormNavigate : MELSALIO.Controls.Forms.FormBase
+	public class FormNavigate : FormBase
 	{
 		// Components -----------------------------------
 
@@ -40,7 +40,7 @@ namespace MELSALIO.Explorer.Forms
 		private System.Windows.Forms.Button                             buttonCancel;
         private System.Windows.Forms.Button buttonOK;
         private ListBoxCustom listBoxItems;
-        private MELSALIO.Controls.Strips.ContextMenuStripCustom contextMenuSettings;
+        private SE.Controls.Strips.ContextMenuStripCustom contextMenuSettings;
         private ToolStripMenuItem contextMenuSettingsShowFullPaths;
 
 		// Constructor ----------------------------------
@@ -51,8 +51,8 @@ namespace MELSALIO.Explorer.Forms
 
 			// The same stored option sets both the list display and the menu check, and the check
 			// is its inverse: "Show full paths" is checked when short paths are off.
-			listBoxItems.ShowShortFolderPaths = Options.Main.FileManagerNavigationShortPaths;
-            contextMenuSettingsShowFullPaths.Checked = !Options.Main.FileManagerNavigationShortPaths;
+			listBoxItems.ShowShortFolderPaths = SE.Explorer.Classes.Options.Main.FileManagerNavigationShortPaths;
+            contextMenuSettingsShowFullPaths.Checked = !SE.Explorer.Classes.Options.Main.FileManagerNavigationShortPaths;
 		}
 
         // Dispose :
@@ -72,8 +72,8 @@ namespace MELSALIO.Explorer.Forms
             this.components = new System.ComponentModel.Container();
             this.buttonCancel = new System.Windows.Forms.Button();
             this.buttonOK = new System.Windows.Forms.Button();
-            this.listBoxItems = new MELSALIO.Controls.Lists.ListBoxCustom();
-            this.contextMenuSettings = new MELSALIO.Controls.Strips.ContextMenuStripCustom( this.components );
+            this.listBoxItems = new SE.Controls.Lists.ListBoxCustom();
+            this.contextMenuSettings = new SE.Controls.Strips.ContextMenuStripCustom( this.components );
             this.contextMenuSettingsShowFullPaths = new ToolStripMenuItem();
             this.contextMenuSettings.SuspendLayout();
             this.SuspendLayout();
@@ -233,7 +233,7 @@ namespace MELSALIO.Explorer.Forms
             // fires; its inverse is applied to the list and saved so that the next dialog opens
             // the same way.
             listBoxItems.ShowShortFolderPaths = !contextMenuSettingsShowFullPaths.Checked;
-            Options.Main.FileManagerNavigationShortPaths = !contextMenuSettingsShowFullPaths.Checked;
+            SE.Explorer.Classes.Options.Main.FileManagerNavigationShortPaths = !contextMenuSettingsShowFullPaths.Checked;
         }
 
 		/// <summary>

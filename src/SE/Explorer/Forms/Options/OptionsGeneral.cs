@@ -9,7 +9,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace MELSALIO.Explorer.Forms.Options
+namespace SE.Explorer.Forms.Options
 {
     /// <summary>
     /// Class for Options / General user control

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace MELSALIO.Explorer.Forms
+namespace SE.Explorer.Forms
 {
     public partial class FormOptions : Form
     {
@@ -9,13 +9,13 @@ namespace MELSALIO.Explorer.Forms
         /// Replacing this before the dialog is shown decides which options object the colour
         /// buttons are read from and written back to.
         /// </summary>
-        public MELSALIO.Explorer.Classes.Options Options
+        public SE.Explorer.Classes.Options Options
         {
             get { return m_oOptions; }
             set { m_oOptions = value; }
         }
 
-        private MELSALIO.Explorer.Classes.Options m_oOptions = new MELSALIO.Explorer.Classes.Options();
+        private SE.Explorer.Classes.Options m_oOptions = new SE.Explorer.Classes.Options();
         
         public FormOptions()
         {

@@ -1,6 +1,6 @@
-using MELSALIO.Classes.Hooks;
+using SE.Classes.Hooks;
 
-namespace MELSALIO.Controls.Strips.Tabs
+namespace SE.Controls.Strips.Tabs
 {
 	public class TabStripReorder : TabStrip
 	{

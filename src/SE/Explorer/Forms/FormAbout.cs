@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace MELSALIO.Explorer.Forms
+namespace SE.Explorer.Forms
 {
     public partial class FormAbout : FormBase
     {
