@@ -195,6 +195,7 @@ namespace SE.Explorer.Forms.Options
 			{
 				// One group per category, with the category name as its header.
 				ListViewGroup lG = new ListViewGroup(m_oFileTypes[i].Name);
+				listViewTypes.Groups.Add(lG);
 				string[] extensions = m_oFileTypes[i].Mask.Split(new char[] { ';' });
 				for (int j = 0; j < extensions.Length; j++)
 				{
@@ -209,7 +210,6 @@ namespace SE.Explorer.Forms.Options
 					// what the ListView displays.
 					listViewTypes.Items.Add(lI);
 				}//for
-				listViewTypes.Groups.Add(lG);
 			}//for
 			listViewTypes.ResumeLayout();
 			//setup colums
