@@ -35,7 +35,9 @@ namespace SE.IO
 		protected static ItemVirtualMyComputer		m_oMyComputer			= null;
 		protected static ItemVirtualMyNetwork		m_oMyNetworkPlaces		= null;
 		protected static ItemVirtualFileLists		m_oMyFileLists			= null;
+#if FTP_CLIENT
 		protected static ItemVirtualMyFtpServers	m_oMyFtpServers			= null;
+#endif
 		protected static ItemVirtualMyMobileDevice	m_oMyMobileDevice		= null;
 
 		/// <summary>
@@ -82,6 +84,7 @@ namespace SE.IO
 			}
 		}
 
+#if FTP_CLIENT
 		public static ItemVirtualMyFtpServers MyFtpServers
 		{
 			get 
@@ -90,6 +93,7 @@ namespace SE.IO
 				return m_oMyFtpServers;
 			}
 		}
+#endif
 
 		public static ItemVirtualMyMobileDevice MyMobileDevice
 		{
@@ -123,7 +127,9 @@ namespace SE.IO
 			if (null == m_oMyComputer)			{ m_oMyComputer			= new ItemVirtualMyComputer();  m_oMyComputer.Parent		= m_oDesktop; }
 			if (null == m_oMyNetworkPlaces)		{ m_oMyNetworkPlaces	= new ItemVirtualMyNetwork();   m_oMyNetworkPlaces.Parent	= m_oDesktop; }
 			if (null == m_oMyFileLists)			{ m_oMyFileLists		= new ItemVirtualFileLists();   m_oMyFileLists.Parent		= m_oDesktop; }
+#if FTP_CLIENT
 			if (null == m_oMyFtpServers)		{ m_oMyFtpServers		= new ItemVirtualMyFtpServers(); }
+#endif
 			if (null == m_oMyMobileDevice)		{ m_oMyMobileDevice     = new ItemVirtualMyMobileDevice(); }
 
 			if (m_oDesktop != null && m_oDesktop.Items.Count < 1)
@@ -145,7 +151,7 @@ namespace SE.IO
 		/// </summary>
 		public static ItemTypes GetItemType(string strFullName)
 		{
-			if (File.Exists(strFullName))
+			if (System.IO.File.Exists(strFullName))
 				return ItemTypes.File;
 			else if (Directory.Exists(strFullName))
 			{
@@ -204,7 +210,7 @@ namespace SE.IO
 			if (null == strFullName || strFullName.Length < 1)
 				return false;
 
-			if (strFullName.StartsWith("\\"))
+			if (strFullName.StartsWith("\\") || strFullName.StartsWith(Path.DirectorySeparatorChar.ToString()))
 				return true;
 
 			if (strFullName.IndexOf(":\\") == 1)
@@ -284,6 +290,7 @@ namespace SE.IO
 
 			if (nNetworkIndex < 0)
 			{
+				network.Parent	= Common.MyNetworkPlaces;
 				Common.MyNetworkPlaces.Items.Add(network);
 				Common.MyNetworkPlaces.Items.SortByName();
 				Common.MyNetworkPlaces.Updates.End(UpdateTypes.Completed);
@@ -304,22 +311,26 @@ namespace SE.IO
 		
 		protected static ItemBase AppendPathLocal(string strFullName)
 		{
-			int nIndex					= strFullName.IndexOf(':');
+			string strRoot				= Path.GetPathRoot(strFullName);
 
-			// Only a colon at index 1 is accepted; anything else falls back to My Computer.
-			if (nIndex != 1)
+			// Only a rooted path with a drive ("C:\", or "/") is accepted; anything else falls back
+			// to My Computer.
+			if (string.IsNullOrEmpty(strRoot) || strRoot.StartsWith("\\"))
 				return Common.MyComputer;
 
-			string strDriveLetter		= strFullName.Substring(0, nIndex);
+			if (!strRoot.EndsWith(Path.DirectorySeparatorChar.ToString()))
+				strRoot					+= Path.DirectorySeparatorChar;
+
 			ItemDrive drive				= new ItemDrive();
 			
-			if (drive.FromFullName(strDriveLetter + @":\") == false)
+			if (drive.FromFullName(strRoot) == false)
 				return Common.MyComputer;
 
 			int nDriveIndex				= Common.MyComputer.Items.FindByItem(drive);
 
 			if (nDriveIndex < 0)
 			{
+				drive.Parent			= Common.MyComputer;
 				Common.MyComputer.Items.Add(drive);
 				Common.MyComputer.Items.SortByName();
 				Common.MyComputer.Updates.End(UpdateTypes.Completed);
@@ -327,12 +338,12 @@ namespace SE.IO
 			else
 				drive					= Common.MyComputer.Items[nDriveIndex] as ItemDrive;
 
-			if (strFullName.Length <= 3)
+			if (strFullName.Length <= strRoot.Length)
 				return drive;
 			else
 			{
 				// Drops the drive prefix, so "C:\a\b" continues as "a\b" under the drive node.
-				string strPartialName	= strFullName.Remove(0, 3);
+				string strPartialName	= strFullName.Remove(0, strRoot.Length);
 				return AppendPathFolders(strPartialName, drive);
 			}
 		}
@@ -350,7 +361,7 @@ namespace SE.IO
 				// Segments before a backslash are always treated as folders; only the last segment
 				// is tried as a file, then as a folder. An empty segment, as in "a\\b", ends the
 				// walk at the current node.
-				int nSlashIndex				= strFullName.IndexOf('\\');
+				int nSlashIndex				= strFullName.IndexOf(Path.DirectorySeparatorChar);
 			
 				if (nSlashIndex >= 0)
 				{
@@ -369,7 +380,7 @@ namespace SE.IO
 					ItemFolder folder		= new ItemFolder();
 					
 					// If an intermediate folder cannot be loaded, the rest of the path is ignored.
-					if (folder.FromFullName(oAppendTo.Names.FullName + @"\" + strSub) == false)
+					if (folder.FromFullName(Path.Combine(oAppendTo.Names.FullName, strSub)) == false)
 						return oAppendTo;
 
 					folder.Parent			= oAppendTo;
@@ -386,9 +397,9 @@ namespace SE.IO
 					return oAppendTo.Items[nFolderIndex];
 
 				// A last segment that is neither a file nor a directory leaves the tree unchanged.
-				string strFullPathName = oAppendTo.Names.FullName + @"\" + strFullName;
+				string strFullPathName = Path.Combine(oAppendTo.Names.FullName, strFullName);
 					
-				if (File.Exists(strFullPathName))
+				if (System.IO.File.Exists(strFullPathName))
 				{
 					ItemFile file			= new ItemFile();
 					
@@ -424,6 +435,7 @@ namespace SE.IO
 			return oAppendTo;
 		}
 
+#if TEMPORARY_PANEL
 		/// <summary>
 		/// Returns null if either argument is null. The new list is appended unsorted and without
 		/// an update notification.
@@ -463,6 +475,7 @@ namespace SE.IO
 				Common.AppendFileList(oWindowsManager, window as SE.Explorer.Tabs.Management.TemporaryPanel.TemporaryPanel);
 			}
 		}
+#endif
 		#endregion
 	}
 }

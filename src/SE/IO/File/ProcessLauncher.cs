@@ -56,7 +56,7 @@ namespace SE.IO.File
 
                 if (strArguments.Length < 1)
                 {
-                    strExecuteFileName = strWorkingDirectory + "\\" + Path.GetFileName(strProcess);
+                    strExecuteFileName = Path.Combine(strWorkingDirectory, Path.GetFileName(strProcess));
 
                     if (strExecuteFileName.Length < strProcess.Length)
                         strArguments = strProcess.Substring(strExecuteFileName.Length);

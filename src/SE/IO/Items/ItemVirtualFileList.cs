@@ -2,14 +2,13 @@ using IO = System.IO;
 
 using SE.IO.Items;
 using SE.IO;
-using SE.Controls.Lists;
-using SE.Drivers.Windows;
 
 using System.Windows.Forms;
 using System.Security.Permissions;
 
 namespace SE.IO.Items
 {
+#if TEMPORARY_PANEL
 #region ItemVirtualFileList
     public class ItemVirtualFileList : ItemVirtual
     {
@@ -83,6 +82,7 @@ namespace SE.IO.Items
         }
     }
 #endregion
+#endif
 
 #region ItemVirtualFileLists
     public class ItemVirtualFileLists : ItemVirtual
@@ -115,6 +115,7 @@ namespace SE.IO.Items
 
                 bool bStop = false;
                 
+#if TEMPORARY_PANEL
                 for (int i = this.Items.Count - 1; i >= 0; i--)
                 {
                     if (!(this.Items[i] as ItemVirtualFileList).IsValid)
@@ -123,6 +124,7 @@ namespace SE.IO.Items
                         bStop = true;
                     }
                 }
+#endif
 
                 if (!bStop)
                     Updates.End(UpdateTypes.None);

@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 //
 using SE.IO.Items;
-using SE.IO.Items.Collections;
 using SE.IO;
 using SE.Classes;
 

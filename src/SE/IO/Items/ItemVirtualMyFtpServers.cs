@@ -1,7 +1,6 @@
 using System.Xml;
 //
 using SE.IO.Items;
-using SE.IO.Items.Collections;
 using SE.IO;
 using SE.Classes;
 

@@ -1,7 +1,5 @@
 using System.IO;
 
-using SE.IO.Items.Shell;
-using SE.IO.Items.Virtual;
 
 namespace SE.IO.Items.Compare {
   /// <summary>

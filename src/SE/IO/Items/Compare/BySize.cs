@@ -1,5 +1,3 @@
-using SE.IO.Items.Shell;
-using SE.IO.Items.Virtual;
 
 namespace SE.IO.Items.Compare {
   /// <summary>

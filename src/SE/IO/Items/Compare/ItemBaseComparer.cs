@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 
 
-using SE.IO.Items.Shell;
-using SE.IO.Items.Virtual;
 
 namespace SE.IO.Items.Compare {
   /// <summary>
@@ -47,13 +45,20 @@ namespace SE.IO.Items.Compare {
       if(eTypes != ItemTypes.Virtual || null == oObject) return(6);
       
       Type oType = oObject.GetType();
+#if TEMPORARY_PANEL
       if(oType == typeof(ItemVirtualFileList)) return (10);
-      else if(oType == typeof(ItemVirtualFileLists)) return (11);
+      else
+#endif
+      if(oType == typeof(ItemVirtualFileLists)) return (11);
+#if FTP_CLIENT
       else if(oType == typeof(ItemVirtualFtpItem)) return (20);
       else if(oType == typeof(ItemVirtualFtpServer)) return (21);
       else if(oType == typeof(ItemVirtualMyFtpServers)) return (22);
+#endif
+#if RAPI
       else if(oType == typeof(ItemVirtualRapiFile)) return (30);
       else if(oType == typeof(ItemVirtualRapiFolder)) return (31);
+#endif
       else if(oType == typeof(ItemVirtualMyMobileDevice)) return (32);
       return(0);
     }

@@ -6,7 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-namespace MELSALIO.Controls.Tree
+namespace SE.Controls.Tree
 {
     // +------------------------------------------------------------------------
     // | TreeItemList

@@ -10,9 +10,9 @@ using System;
 using System.Threading;
 using System.IO;
 
-using MELSALIO.IO.Items;
+using SE.IO.Items;
 
-namespace MELSALIO.IO.Enumeration
+namespace SE.IO.Enumeration
 {
     public class FolderSize 
     {
@@ -88,7 +88,7 @@ namespace MELSALIO.IO.Enumeration
         {
             if (null == oItem) return;
 
-            if (File.Exists(strFullName))
+            if (System.IO.File.Exists(strFullName))
             {
                 try
                 {

@@ -14,10 +14,12 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Threading;
 
-using MELSALIO.IO.Items;
-using MELSALIO.IO.RAPI;
+using SE.IO.Items;
+#if RAPI
+using SE.IO.RAPI;
+#endif
 
-namespace MELSALIO.IO.Enumeration
+namespace SE.IO.Enumeration
 {
     public class FolderItems 
     {
@@ -206,7 +208,7 @@ namespace MELSALIO.IO.Enumeration
                     {
                         // Directory.Exists is tried before File.Exists. A name that is neither,
                         // such as one deleted since the listing, is skipped.
-                        string strItemFullName = strRoot + "\\" + listNames[i];
+                        string strItemFullName = Path.Combine(strRoot, listNames[i]);
                         
                         if (Directory.Exists(strItemFullName))
                         {
@@ -219,7 +221,7 @@ namespace MELSALIO.IO.Enumeration
                                 bUpdated = true;
                             }
                         }
-                        else if (File.Exists(strItemFullName))
+                        else if (System.IO.File.Exists(strItemFullName))
                         {
                             ItemFile item = new ItemFile();
                             item.Parent = oItem;
@@ -246,6 +248,7 @@ namespace MELSALIO.IO.Enumeration
             }
         }
 
+#if RAPI
         /// <summary>
         /// Device counterpart of the local enumerator, with the same two modes. Entries come from
         /// the device's file list, and paths are built from the item's own FullName.
@@ -255,12 +258,12 @@ namespace MELSALIO.IO.Enumeration
         {
             if (null == oItem) return;
 
-            MELSALIO.IO.Items.ItemVirtualRapiFolder oRapiFolder = new MELSALIO.IO.Items.ItemVirtualRapiFolder();
-            MELSALIO.IO.RAPI.RAPI oRapi = MELSALIO.Explorer.Common.MyMobileDevice.RAPI;
+            SE.IO.Items.ItemVirtualRapiFolder oRapiFolder = new SE.IO.Items.ItemVirtualRapiFolder();
+            SE.IO.RAPI.RAPI oRapi = SE.IO.Common.MyMobileDevice.RAPI;
             
             // Connect takes the shared device object by reference. If it fails, the children are
             // cleared and End reports None.
-            if (!MELSALIO.IO.RAPI.Common.Connect(ref oRapi, 1))
+            if (!SE.IO.RAPI.Common.Connect(ref oRapi, 1))
             {
                 oItem.Items.Clear();
                 oItem.Updates.End(UpdateTypes.None);
@@ -280,14 +283,14 @@ namespace MELSALIO.IO.Enumeration
                     {
                         if (list[i].IsFolder(true, true))
                         {
-                            MELSALIO.IO.Items.ItemVirtualRapiFolder oFolder = new MELSALIO.IO.Items.ItemVirtualRapiFolder();
+                            SE.IO.Items.ItemVirtualRapiFolder oFolder = new SE.IO.Items.ItemVirtualRapiFolder();
                             oFolder.Parent = oItem;
                             if (oFolder.FromFullName(oItem.Names.FullName + "\\" + list[i].FileName))
                                 oItem.Items.Add(oFolder);
                         }
                         else
                         {
-                            MELSALIO.IO.Items.ItemVirtualRapiFile oFile = new MELSALIO.IO.Items.ItemVirtualRapiFile();
+                            SE.IO.Items.ItemVirtualRapiFile oFile = new SE.IO.Items.ItemVirtualRapiFile();
                             oFile.Parent = oItem;
                             // The size comes from the listing itself, so no separate query is made
                             // for each file.
@@ -342,7 +345,7 @@ namespace MELSALIO.IO.Enumeration
                     {
                         if (list[i].IsFolder(true, true))
                         {
-                            MELSALIO.IO.Items.ItemVirtualRapiFolder oFolder = new MELSALIO.IO.Items.ItemVirtualRapiFolder();
+                            SE.IO.Items.ItemVirtualRapiFolder oFolder = new SE.IO.Items.ItemVirtualRapiFolder();
                             oFolder.Parent = oItem;
                             if (oFolder.FromFullName(oItem.Names.FullName + "\\" + list[i].FileName))
                             {
@@ -353,7 +356,7 @@ namespace MELSALIO.IO.Enumeration
                         }
                         else
                         {
-                            MELSALIO.IO.Items.ItemVirtualRapiFile oFile = new MELSALIO.IO.Items.ItemVirtualRapiFile();
+                            SE.IO.Items.ItemVirtualRapiFile oFile = new SE.IO.Items.ItemVirtualRapiFile();
                             oFile.Parent = oItem;
                             if (oFile.FromFullName(oItem.Names.FullName + "\\" + list[i].FileName))
                             {
@@ -374,6 +377,8 @@ namespace MELSALIO.IO.Enumeration
                 }
             }
         }
+
+#endif
 
         /// <summary>
         /// Shared body of Update and UpdateSync. A stop that is already signalled ends the item
@@ -396,11 +401,13 @@ namespace MELSALIO.IO.Enumeration
                     return;
                 }
 
+#if RAPI
                 if (oInfo.Item is ItemVirtualRapiFolder)
                 {
                     UnsafeEnumerateRapiFolder(oInfo.Item, oEventStop, oInfo.FullName);
                 }
                 else
+#endif
                 {
                     UnsafeEnumerateLocalFolder(oInfo.Item, oEventStop, oInfo.FullName);
                 }

@@ -5,7 +5,7 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-namespace MELSALIO.Controls.Tree
+namespace SE.Controls.Tree
 {
     // +------------------------------------------------------------------------
     // | TreeItem

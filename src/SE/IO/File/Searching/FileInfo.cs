@@ -5,7 +5,7 @@
  */
 using System.IO;
 
-namespace SE.Explorer.Classes.FileSearching
+namespace SE.IO.File.Searching
 {
     public class FileInfo
     {
@@ -17,7 +17,7 @@ namespace SE.Explorer.Classes.FileSearching
                 {
                     if (m_strFilePath.Length < 1)
                         return false;
-                    if (File.Exists(m_strFilePath) == false)
+                    if (System.IO.File.Exists(m_strFilePath) == false)
                         return false;
                     return true;
                 }
@@ -57,7 +57,7 @@ namespace SE.Explorer.Classes.FileSearching
         {
             try
             {
-                if (File.Exists(strFilePath) == false)
+                if (System.IO.File.Exists(strFilePath) == false)
                     return false;
 
                 m_strFilePath = strFilePath;

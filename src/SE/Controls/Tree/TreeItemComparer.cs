@@ -4,7 +4,7 @@
  */
 using System.Collections.Generic;
 
-namespace MELSALIO.Controls.Tree
+namespace SE.Controls.Tree
 {
     // +------------------------------------------------------------------------
     // | TreeItemComparer
