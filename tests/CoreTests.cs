@@ -5,6 +5,8 @@ using System.Linq;
 using System.Windows.Forms;
 using SE.Explorer.Controls;
 using SE.Explorer.Forms;
+using SE.Explorer.Handlers;
+using SE.Explorer.Plugins;
 using Xunit;
 using MainOptions = SE.Explorer.Classes.Options;
 
@@ -32,6 +34,16 @@ namespace SE.Tests
 			public TestWindow(string strTitle) { m_strTitle = strTitle; }
 			public override string TitleText { get { return m_strTitle; } }
 			public override bool CanClose { get { return true; } }
+		}
+
+		// The main window, with its key routing reachable
+		private class MainWindow : FormMain
+		{
+			public bool PressKeys(Keys eKeys)
+			{
+				Message oMessage = new Message();
+				return ProcessCmdKey(ref oMessage, eKeys);
+			}
 		}
 
 		[Fact]
@@ -172,7 +184,7 @@ namespace SE.Tests
 		[Fact]
 		public void TabHost_CtrlTabSwitches_CtrlF4ClosesBackToTheParent()
 		{
-			FormMain oForm = new FormMain();
+			MainWindow oForm = new MainWindow();
 			oForm.Show();
 			ExplorerWindows oHost = oForm.ExplorerWindows;
 			TestWindow oFirst = new TestWindow("First");
@@ -184,17 +196,48 @@ namespace SE.Tests
 			Application.DoEvents();
 			Assert.Same(oSecond, oHost.CurrentWindow);
 
-			Assert.True(oHost.ProcessKeyDown(new KeyEventArgs(Keys.Control | Keys.Tab)));
+			Assert.True(oForm.PressKeys(Keys.Control | Keys.Tab));
 			Assert.Same(oFirst, oHost.CurrentWindow);
 			Assert.True(oFirst.Visible);
 
 			oHost.SetCurrentWindowByID(oSecond.ID);
 			oHost.AddWindow(oChild);
-			Assert.True(oHost.ProcessKeyDown(new KeyEventArgs(Keys.Control | Keys.F4)));
+			Assert.True(oForm.PressKeys(Keys.Control | Keys.F4));
 			Assert.Equal(2, oHost.WindowsCount);
 			Assert.True(oChild.IsDisposed);
 			Assert.Same(oFirst, oHost.CurrentWindow);
 			oForm.Close();
+		}
+	
+
+		[Fact]
+		public void PluginsMenu_ViewerEntryRequestsTheViewOfItsType()
+		{
+			string strFile = Path.Combine(Path.GetTempPath(), "se-core-" + Guid.NewGuid().ToString("N") + ".txt");
+			File.WriteAllText(strFile, "text");
+			Plugins oRegistry = new Plugins();
+			oRegistry.Add(".txt", "Test.TextViewer", "Text View");
+			string strRequest = null;
+			RequestPluginsHandler oPlugins = delegate(ref Plugins oAsked) { oAsked = oRegistry; };
+			RequestShowViewHandler oShowView = delegate(string strID, string strPath, string strType) { strRequest = strID + "|" + strPath + "|" + strType; };
+			EventsManager.Main.RequestPlugins += oPlugins;
+			EventsManager.Main.RequestShowView += oShowView;
+			try
+			{
+				ContextMenuStrip oMenu = new ContextMenuStrip();
+				Assert.True(PluginsMenu.CreatePluginsMenu("W1", oMenu.Items, strFile));
+				oMenu.Items.Cast<ToolStripItem>().Single(i => i.Text == "Text View").PerformClick();
+				Assert.Equal("W1|" + strFile + "|Test.TextViewer", strRequest);
+
+				// the shell's menu is missing here: nothing happens
+				oMenu.Items.Cast<ToolStripItem>().Single(i => i.Text == "System Menu").PerformClick();
+			}
+			finally
+			{
+				EventsManager.Main.RequestPlugins -= oPlugins;
+				EventsManager.Main.RequestShowView -= oShowView;
+				File.Delete(strFile);
+			}
 		}
 	}
 }
