@@ -46,7 +46,9 @@ namespace SE.IO.Drives.Detector
 		{
 			try
 			{
-				CreateHandle(new CreateParams());
+				CreateParams oParams = new CreateParams();
+				oParams.Caption = "";	// Mono's X11 back end needs a caption
+				CreateHandle(oParams);
 			}
 			catch { }
 		}
