@@ -74,6 +74,12 @@ namespace SE.Tests
 			arrExpected.Add("Desktop");
 			Assert.Equal(arrExpected, arrChain);
 			Assert.Same(oItem, Common.AppendPath(strPath + "/"));
+
+			// a file ends the walk with a file node; a missing segment stops at the last node found
+			ItemBase oFile = Common.AppendPath(MakeFile("a/f.txt", 1));
+			Assert.IsType<ItemFile>(oFile);
+			Assert.Same(oItem.Parent, oFile.Parent);
+			Assert.Same(oItem, Common.AppendPath(Path.Combine(strPath, "missing", "x")));
 		}
 
 		[Fact]
