@@ -22,6 +22,7 @@ namespace SE.Explorer.Forms
 		private ToolStripMenuItem			menuHelpAbout;
 		private ToolStripMenuItem			menuHelpSuggest;
 		private ExplorerWindows				explorerWindows;
+		private NotifyIcon					notifyIcon;
 
 		public FormMain()
 		{
@@ -49,6 +50,7 @@ namespace SE.Explorer.Forms
 			this.menuHelpAbout		=	new ToolStripMenuItem("&About...");
 			this.menuHelpSuggest	=	new ToolStripMenuItem("&Suggest...");
 			this.explorerWindows	=	new ExplorerWindows();
+			this.notifyIcon			=	new NotifyIcon();
 			this.menuMain.SuspendLayout();
 			this.SuspendLayout();
 
@@ -65,6 +67,10 @@ namespace SE.Explorer.Forms
 
 			this.explorerWindows.Dock	=	DockStyle.Fill;
 			this.explorerWindows.Name	=	"explorerWindows";
+
+			this.notifyIcon.Text		=	Application.ProductName;
+			this.notifyIcon.Icon		=	Icon.FromHandle(SE.Controls.Properties.Resources.SEExplorer48.GetHicon());
+			this.notifyIcon.Click		+=	new EventHandler(this.notifyIcon_Click);
 
 			this.ClientSize			=	new Size(800, 600);
 			this.Controls.Add(this.explorerWindows);
@@ -117,6 +123,7 @@ namespace SE.Explorer.Forms
 
 			explorerWindows.OptionsSave(oOptions);
 			explorerWindows.RemoveAllWindows();
+			notifyIcon.Visible	=	false;
 		}
 
 		// Window keys (Ctrl+Tab, Ctrl+F4, Escape, ...) go to the windows before the dialog keys
@@ -132,7 +139,34 @@ namespace SE.Explorer.Forms
 		{
 			this.TopMost		=	SE.Explorer.Classes.Options.Main.FormMainAlwaysOnTop;
 			this.ShowInTaskbar	=	SE.Explorer.Classes.Options.Main.FormMainShowInTaskbar != 1;
+			notifyIcon.Visible	=	SE.Explorer.Classes.Options.Main.FormMainShowInTaskbar != 0;
 			SE.Controls.Strips.Common.SetCurrentStyleAndColor(SE.Explorer.Classes.Options.Main.InterfaceButtonsStyle, SE.Explorer.Classes.Options.Main.InterfaceButtonsColors);
+		}
+
+		// Snaps the window to the screen's edges when it ends near them
+		protected override void OnResizeEnd(EventArgs e)
+		{
+			base.OnResizeEnd(e);
+			if(!SE.Explorer.Classes.Options.Main.FormMainEnableDock || this.WindowState != FormWindowState.Normal)
+				return;
+
+			const int	nSnap	=	10;
+			Rectangle	oArea	=	Screen.FromControl(this).WorkingArea;
+			Rectangle	oBounds	=	this.Bounds;
+			if(Math.Abs(oBounds.Left - oArea.Left) < nSnap)				oBounds.X	=	oArea.Left;
+			else if(Math.Abs(oBounds.Right - oArea.Right) < nSnap)		oBounds.X	=	oArea.Right - oBounds.Width;
+			if(Math.Abs(oBounds.Top - oArea.Top) < nSnap)				oBounds.Y	=	oArea.Top;
+			else if(Math.Abs(oBounds.Bottom - oArea.Bottom) < nSnap)	oBounds.Y	=	oArea.Bottom - oBounds.Height;
+			this.Bounds	=	oBounds;
+		}
+
+		// The tray icon brings the window back
+		private void notifyIcon_Click(object sender, EventArgs e)
+		{
+			Show();
+			if(this.WindowState == FormWindowState.Minimized)
+				this.WindowState	=	FormWindowState.Normal;
+			Activate();
 		}
 
 		private void menuFileExit_Click(object sender, EventArgs e)
