@@ -101,6 +101,29 @@ namespace SE.Tests
 		}
 
 		[Fact]
+		public void Options_MissingOrBrokenSettingsFile_FallsBackToTheDefaults()
+		{
+			string strFile = Path.Combine(Path.GetTempPath(), "se-core-" + Guid.NewGuid().ToString("N") + ".xml");
+			try
+			{
+				MainOptions oOptions = new MainOptions();
+				oOptions.FormMainAlwaysOnTop = true;
+				Assert.False(oOptions.FromXmlFile(strFile));
+				Assert.False(oOptions.FormMainAlwaysOnTop);
+				Assert.Equal(Color.Violet.ToArgb(), oOptions.ColorFilesSelected.ToArgb());
+
+				File.WriteAllText(strFile, "<Options><FormMain-AlwaysOnTop>1</FormMain-Always");
+				Assert.False(oOptions.FromXmlFile(strFile));
+				Assert.False(oOptions.FormMainAlwaysOnTop);
+				Assert.Equal(Color.Violet.ToArgb(), oOptions.ColorFoldersSelected.ToArgb());
+			}
+			finally
+			{
+				File.Delete(strFile);
+			}
+		}
+
+		[Fact]
 		public void Options_FileTypes_AddRemoveRestore_AndSelectionColours()
 		{
 			using(FormOptions oOptions = new FormOptions())
@@ -206,6 +229,12 @@ namespace SE.Tests
 			Assert.Equal(2, oHost.WindowsCount);
 			Assert.True(oChild.IsDisposed);
 			Assert.Same(oFirst, oHost.CurrentWindow);
+
+			// closing the last window leaves none current
+			Assert.True(oForm.PressKeys(Keys.Control | Keys.F4));
+			Assert.True(oForm.PressKeys(Keys.Control | Keys.F4));
+			Assert.Equal(0, oHost.WindowsCount);
+			Assert.Null(oHost.CurrentWindow);
 			oForm.Close();
 		}
 	
