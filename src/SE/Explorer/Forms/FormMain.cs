@@ -31,6 +31,11 @@ namespace SE.Explorer.Forms
 			explorerWindows.EventsManager	=	EventsManager.Main;
 
 			// the requests of the windows (each area adds its own)
+
+			// size scanner: Tools > Size Scanner (no request opens it)
+			ToolStripMenuItem	oMenuSizeScanner	=	new ToolStripMenuItem("Si&ze Scanner...");
+			oMenuSizeScanner.Click					+=	delegate { explorerWindows.AddWindow(new SE.Explorer.Tabs.Searching.SizeScanner.SizeScanner()); };
+			this.menuTools.DropDownItems.Insert(0, oMenuSizeScanner);
 		}
 
 		// The tab host

@@ -89,7 +89,7 @@ namespace SE.Explorer.Tabs.Searching.SizeScanner.Views
                     contextMenuActionView.DropDownItems,
                     sCurrentItem);
 
-                e.Cancel = contextMenuActionView.DropDownItems.Count == 0;
+                contextMenuActionView.Visible = contextMenuActionView.DropDownItems.Count > 0;
             }
             catch { }
         }
@@ -462,10 +462,7 @@ namespace SE.Explorer.Tabs.Searching.SizeScanner.Views
                 string sPath = oNode.Text;
                 while (null != oNode.Parent)
                 {
-                    if (oNode.Parent.Text.EndsWith("\\"))
-                        sPath = oNode.Parent.Text + sPath;
-                    else
-                        sPath = oNode.Parent.Text + "\\" + sPath;
+                    sPath = System.IO.Path.Combine(oNode.Parent.Text, sPath);
 
                     oNode = oNode.Parent;
                 }

@@ -40,8 +40,8 @@ namespace SE.Explorer.Tabs.Searching.SizeScanner.Views
 				// Add plugins to the view context menu
 				SE.Explorer.Plugins.PluginsMenu.CreatePluginsMenu(m_sWindowID, this.contextMenuActionView.DropDownItems, sViewFile);
 
-				// Only show if there is an item
-				e.Cancel = (this.contextMenuActionView.DropDownItems.Count == 0);
+				// Only show the view menu if there is a viewer
+				this.contextMenuActionView.Visible = (this.contextMenuActionView.DropDownItems.Count > 0);
 			}
 			catch
 			{
