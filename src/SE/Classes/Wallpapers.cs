@@ -22,13 +22,13 @@ namespace SE.Classes {
     public static bool SetWallpaper(string strFilePath, Style eStyle) {
       try {
         // load image
-        Image image = SE.Imports.ImageManager.Open(strFilePath, false);
+        Image image = SE.Classes.ImageManager.Open(strFilePath, false);
 
         // create temporary folder
         System.IO.Directory.CreateDirectory(SE.Explorer.Classes.Common.TemporaryPathViewImages);
 
         // building path for temporary bitmap
-        string tempPath = SE.Explorer.Classes.Common.TemporaryPathViewImages + "\\" + "seExplorerWallpaper.bmp";
+        string tempPath = System.IO.Path.Combine(SE.Explorer.Classes.Common.TemporaryPathViewImages, "seExplorerWallpaper.bmp");
 
         // shrink if needed
         if(eStyle == Style.Shrink) {
@@ -39,13 +39,13 @@ namespace SE.Classes {
           Image newBitmap = new Bitmap(scaledW, scaledH);
           Graphics g = Graphics.FromImage(newBitmap);
           g.DrawImage(image, 0,0, scaledW, scaledH);
-          SE.Imports.ImageManager.Destroy(ref image);
+          SE.Classes.ImageManager.Destroy(ref image);
           image = newBitmap;
         }
 
         // save image as bitmap
         image.Save(tempPath, System.Drawing.Imaging.ImageFormat.Bmp);
-        SE.Imports.ImageManager.Destroy(ref image);
+        SE.Classes.ImageManager.Destroy(ref image);
 
         // set registry keys
         RegistryKey key = Registry.CurrentUser.OpenSubKey("Control Panel\\Desktop", true);

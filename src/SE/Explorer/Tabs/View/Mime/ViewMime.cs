@@ -56,12 +56,12 @@ namespace SE.Explorer.Tabs.View.Mime
 			{
 				if (!(System.IO.Directory.Exists(Common.TemporaryPathMime))) System.IO.Directory.CreateDirectory(Common.TemporaryPathMime);
 
-				m_strTemporaryFolder = Common.TemporaryPathMime + "\\" + m_strTemporaryName;
+				m_strTemporaryFolder = System.IO.Path.Combine(Common.TemporaryPathMime, m_strTemporaryName);
 				System.IO.Directory.CreateDirectory(m_strTemporaryFolder);
 				if (!(System.IO.Directory.Exists(m_strTemporaryFolder))) return false;
 
 				if (!(System.IO.File.Exists(strFullName))) return false;
-				m_strTemporaryFile = m_strTemporaryFolder + "\\message-" + System.DateTime.Now.Ticks.ToString(System.Globalization.NumberFormatInfo.InvariantInfo) + ".mht";
+				m_strTemporaryFile = System.IO.Path.Combine(m_strTemporaryFolder, "message-" + System.DateTime.Now.Ticks.ToString(System.Globalization.NumberFormatInfo.InvariantInfo) + ".mht");
 				System.IO.File.Copy(strFullName, m_strTemporaryFile);
 
 				return true;

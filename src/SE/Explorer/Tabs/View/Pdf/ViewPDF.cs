@@ -183,10 +183,10 @@ namespace SE.Explorer.Tabs.View.Pdf
 		{
 			try
 			{
-				if (!(SE.Classes.COM.RegSvr32.Register(Common.TemporaryPathViewSTDU + "\\STDUCore.dll", c_strTypeLibSTDUCore))) return false;
-				if (!(SE.Classes.COM.RegSvr32.Register(Common.TemporaryPathViewSTDU + "\\STDUPDFFile.dll", c_strTypeLibSTDUPDFFile))) return false;
-				if (!(SE.Classes.COM.RegSvr32.Register(Common.TemporaryPathViewSTDU + "\\STDUDjVuFile.dll", c_strTypeLibSTDUDjVuFile))) return false;
-				if (!(SE.Classes.COM.RegSvr32.Register(Common.TemporaryPathViewSTDU + "\\STDUViewer.dll", c_strTypeLibSTDUViewer))) return false;
+				if (!(SE.Classes.COM.RegSvr32.Register(System.IO.Path.Combine(Common.TemporaryPathViewSTDU, "STDUCore.dll"), c_strTypeLibSTDUCore))) return false;
+				if (!(SE.Classes.COM.RegSvr32.Register(System.IO.Path.Combine(Common.TemporaryPathViewSTDU, "STDUPDFFile.dll"), c_strTypeLibSTDUPDFFile))) return false;
+				if (!(SE.Classes.COM.RegSvr32.Register(System.IO.Path.Combine(Common.TemporaryPathViewSTDU, "STDUDjVuFile.dll"), c_strTypeLibSTDUDjVuFile))) return false;
+				if (!(SE.Classes.COM.RegSvr32.Register(System.IO.Path.Combine(Common.TemporaryPathViewSTDU, "STDUViewer.dll"), c_strTypeLibSTDUViewer))) return false;
 				return true;
 			}
 			catch

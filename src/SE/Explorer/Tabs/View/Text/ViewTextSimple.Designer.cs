@@ -70,7 +70,6 @@ namespace SE.Explorer.Tabs.View.Text
 			this.toolButtonSearch});
 			this.toolStripView.Location = new System.Drawing.Point(0, 0);
 			this.toolStripView.Name = "toolStripView";
-			this.toolStripView.RenderStyle = SE.Controls.Strips.RenderStyles.Default;
 			this.toolStripView.Size = new System.Drawing.Size(634, 25);
 			this.toolStripView.TabIndex = 7;
 			this.toolStripView.Text = "toolStrip1";

@@ -57,7 +57,7 @@ namespace SE.Explorer.Tabs.View.Text
 		private void toolComboFont_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			// Only the family changes; the current size in points and the style are carried over.
-			textBoxContent.Font = new Font(toolComboFont.Text, textBoxContent.Font.SizeInPoints, textBoxContent.Font.Style, GraphicsUnit.Point);
+			textBoxContent.Font = new System.Drawing.Font(toolComboFont.Text, textBoxContent.Font.SizeInPoints, textBoxContent.Font.Style, GraphicsUnit.Point);
 		}
 
 		private void toolComboSize_SelectedIndexChanged(object sender, EventArgs e)
@@ -67,15 +67,15 @@ namespace SE.Explorer.Tabs.View.Text
 			// gives a 12 pt font of the same family and style.
 			if (!int.TryParse(toolComboSize.Text, NumberStyles.Integer, NumberFormatInfo.InvariantInfo, out nValue)) return;
 
-			textBoxContent.Font = new Font(textBoxContent.Font.FontFamily, nValue, textBoxContent.Font.Style, GraphicsUnit.Point);
+			textBoxContent.Font = new System.Drawing.Font(textBoxContent.Font.FontFamily, nValue, textBoxContent.Font.Style, GraphicsUnit.Point);
 		}
 
 		private void toolButtonBold_Click(object sender, EventArgs e)
 		{
 			// The whole style is replaced, so any other style flags are dropped when bold is
 			// toggled.
-			if (toolButtonBold.Checked) textBoxContent.Font = new Font(textBoxContent.Font, FontStyle.Bold);
-			else textBoxContent.Font = new Font(textBoxContent.Font, FontStyle.Regular);
+			if (toolButtonBold.Checked) textBoxContent.Font = new System.Drawing.Font(textBoxContent.Font, FontStyle.Bold);
+			else textBoxContent.Font = new System.Drawing.Font(textBoxContent.Font, FontStyle.Regular);
 		}
 
 

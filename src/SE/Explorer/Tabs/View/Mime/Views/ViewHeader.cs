@@ -78,7 +78,7 @@ namespace SE.Explorer.Tabs.View.Mime.Views
             oName.TextAlign = ContentAlignment.TopLeft;
             oName.Location = new System.Drawing.Point(m_nItemMarginLeft, nTop);
             oName.Size = new System.Drawing.Size(70, m_nItemHeight);
-            oName.Font = new Font ("Tahoma", 8.0f, FontStyle.Bold, GraphicsUnit.Point);
+            oName.Font = new System.Drawing.Font("Tahoma", 8.0f, FontStyle.Bold, GraphicsUnit.Point);
             
             TextBox oValue = new TextBox();
             oValue.Text = strValue;
@@ -88,7 +88,7 @@ namespace SE.Explorer.Tabs.View.Mime.Views
             oValue.Location = new Point(oName.Right + 2, nTop);
             oValue.Width = (this.Width - m_nItemMarginRight) - oValue.Left;
             oValue.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            oValue.Font = new Font ("Tahoma", 8.0f, FontStyle.Regular, GraphicsUnit.Point);
+            oValue.Font = new System.Drawing.Font("Tahoma", 8.0f, FontStyle.Regular, GraphicsUnit.Point);
                    
            oName.Height = oValue.Height;
             

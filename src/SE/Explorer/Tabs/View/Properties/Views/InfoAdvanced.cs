@@ -69,8 +69,8 @@ namespace SE.Explorer.Tabs.View.Properties.Views
 				FileInformation oInfo = new FileInformation();
 				// Version details are merged first and extended properties second, so within each
 				// group the version entries come first.
-				AddInformation(oInfo, FileVersionInfo.FileInfoReader.GetFileInfo(strFullName));
-				AddInformation(oInfo, Extended.ExtenderInfoReader.GetFileInfo(strFullName));
+				AddInformation(oInfo, SE.IO.Info.FileVersionInfo.FileInfoReader.GetFileInfo(strFullName));
+				AddInformation(oInfo, SE.IO.Info.Extended.ExtenderInfoReader.GetFileInfo(strFullName));
 				InitializeList(oInfo);
 				// If every entry was empty or filtered out, the columns are left as they are and
 				// the caller is told nothing was shown.

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace MELSALIO.Explorer.Tabs.View.Html
+namespace SE.Explorer.Tabs.View.Html
 {
 	public partial class ViewHtml : ExplorerWindowFileViewBase
 	{
@@ -14,7 +14,7 @@ namespace MELSALIO.Explorer.Tabs.View.Html
 		#endregion
 
 		#region Properties
-		public override Image TitleImage
+		public override System.Drawing.Image TitleImage
 		{
 			get
 			{
@@ -88,7 +88,7 @@ namespace MELSALIO.Explorer.Tabs.View.Html
 		#endregion
 
 		#region Members variables
-		Bitmap m_oTitleBitmap = MELSALIO.Controls.Properties.Resources.Internet;
+		Bitmap m_oTitleBitmap = SE.Controls.Properties.Resources.Internet;
 		#endregion
 	}
 }

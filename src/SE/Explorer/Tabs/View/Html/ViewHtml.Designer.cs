@@ -1,4 +1,4 @@
-namespace MELSALIO.Explorer.Tabs.View.Html
+namespace SE.Explorer.Tabs.View.Html
 {
 	partial class ViewHtml
 	{
@@ -15,7 +15,7 @@ namespace MELSALIO.Explorer.Tabs.View.Html
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this.webControl1 = new MELSALIO.Controls.Web.WebControl();
+			this.webControl1 = new SE.Controls.Web.WebControl();
 			this.SuspendLayout();
 			// 
 			// webControl1
@@ -40,7 +40,7 @@ namespace MELSALIO.Explorer.Tabs.View.Html
 
 		#endregion
 
-		private MELSALIO.Controls.Web.WebControl webControl1;
+		private SE.Controls.Web.WebControl webControl1;
 
 	}
 }

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 #endregion
 
-namespace MELSALIO.Controls
+namespace SE.Controls
 {
     /// <summary>Image preview control</summary>
     public class PictureBox : System.Windows.Forms.Control
@@ -290,7 +290,7 @@ namespace MELSALIO.Controls
 
         public bool Close()
         {
-            MELSALIO.Classes.ImageManager.Destroy(ref m_oImage);
+            SE.Classes.ImageManager.Destroy(ref m_oImage);
 
             return true;
         }
@@ -379,7 +379,7 @@ namespace MELSALIO.Controls
         {
             try
             {
-                m_oImage =  MELSALIO.Classes.ImageManager.Open(sFullName, true);
+                m_oImage =  SE.Classes.ImageManager.Open(sFullName, true);
             }
             catch
             {

@@ -2,32 +2,32 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using MELSALIO.Controls.Fonts;
-namespace MELSALIO.Explorer.Tabs.View.Font
+using SE.Controls.Fonts;
+namespace SE.Explorer.Tabs.View.Font
 {
-	public class ViewFont : MELSALIO.Explorer.Tabs.View.ExplorerWindowFileViewBase
+	public class ViewFont : SE.Explorer.Tabs.View.ExplorerWindowFileViewBase
 	{
 		private System.ComponentModel.IContainer components = null;
-		private MELSALIO.Controls.Strips.ToolStripCustom toolStripButtons;
-		private MELSALIO.Controls.Fonts.ViewStrings viewStrings;
-		private MELSALIO.Controls.Strips.StatusStripCustom statusStrip1;
+		private SE.Controls.Strips.ToolStripCustom toolStripButtons;
+		private SE.Controls.Fonts.ViewStrings viewStrings;
+		private SE.Controls.Strips.StatusStripCustom statusStrip1;
 		private System.Windows.Forms.ToolStripStatusLabel toolStatusValue1;
 		private System.Windows.Forms.ToolStripStatusLabel toolStatusValue2;
-		private MELSALIO.Controls.SplitContainer splitContainer1;
-		private MELSALIO.Explorer.Tabs.View.Resources.Classes.View.ListViewFiles listViewFiles;
+		private SE.Controls.SplitContainer splitContainer1;
+		private SE.Explorer.Tabs.View.Image.ListViewImages listViewFiles;
 		private System.Windows.Forms.ColumnHeader columnName;
 		private System.Windows.Forms.Label labelBorder1;
 		private System.Windows.Forms.Label labelBorder2;
 		private System.Windows.Forms.ToolStripButton toolButtonShowFiles;
 		private System.Windows.Forms.ToolStripSeparator toolSeparator0;
 		private System.Windows.Forms.ToolStripButton toolStripButtonStrings;
-		private MELSALIO.Controls.Fonts.ViewCharMap viewCharMap;
+		private SE.Controls.Fonts.ViewCharMap viewCharMap;
 		private System.Windows.Forms.ToolStripButton toolStripButtonCharMap;
 		private System.Windows.Forms.ToolStripButton toolButtonPrev;
 		private System.Windows.Forms.ToolStripButton toolButtonNext;
 		private System.Windows.Forms.ToolStripSeparator toolSeparator3;
 
-		private MELSALIO.Controls.Fonts.FontManager m_oFontManager = new FontManager();
+		private SE.Controls.Fonts.FontManager m_oFontManager = new FontManager();
 
 		#region Initialize
 
@@ -62,11 +62,11 @@ namespace MELSALIO.Explorer.Tabs.View.Font
 			listViewFiles.MultiSelect = false;
 			listViewFiles.HideSelection = false;
 			
-			listViewFiles.Type = MELSALIO.Explorer.Tabs.Management.FileManager.Panels.List.ViewTypes.DetailsNameAndIconOnly;
+			listViewFiles.Type = SE.Explorer.Tabs.Management.FileManager.Panels.List.ViewTypes.DetailsNameAndIconOnly;
 			listViewFiles.FullRowSelect = true;
 			listViewFiles.HeaderStyle = ColumnHeaderStyle.None;
 
-			listViewFiles.OptionsLoad( MELSALIO.Explorer.Classes.Options.Main );
+			listViewFiles.OptionsLoad( SE.Explorer.Classes.Options.Main );
 
 			#endregion
 		}
@@ -91,7 +91,7 @@ namespace MELSALIO.Explorer.Tabs.View.Font
 		private void InitializeComponent()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ViewFont));
-			this.toolStripButtons = new MELSALIO.Controls.Strips.ToolStripCustom();
+			this.toolStripButtons = new SE.Controls.Strips.ToolStripCustom();
 			this.toolButtonShowFiles = new System.Windows.Forms.ToolStripButton();
 			this.toolSeparator0 = new System.Windows.Forms.ToolStripSeparator();
 			this.toolButtonPrev = new System.Windows.Forms.ToolStripButton();
@@ -99,15 +99,15 @@ namespace MELSALIO.Explorer.Tabs.View.Font
 			this.toolSeparator3 = new System.Windows.Forms.ToolStripSeparator();
 			this.toolStripButtonStrings = new System.Windows.Forms.ToolStripButton();
 			this.toolStripButtonCharMap = new System.Windows.Forms.ToolStripButton();
-			this.viewStrings = new MELSALIO.Controls.Fonts.ViewStrings();
-			this.statusStrip1 = new MELSALIO.Controls.Strips.StatusStripCustom();
+			this.viewStrings = new SE.Controls.Fonts.ViewStrings();
+			this.statusStrip1 = new SE.Controls.Strips.StatusStripCustom();
 			this.toolStatusValue1 = new System.Windows.Forms.ToolStripStatusLabel();
 			this.toolStatusValue2 = new System.Windows.Forms.ToolStripStatusLabel();
-			this.splitContainer1 = new MELSALIO.Controls.SplitContainer();
-			this.listViewFiles = new MELSALIO.Explorer.Tabs.View.Resources.Classes.View.ListViewFiles();
+			this.splitContainer1 = new SE.Controls.SplitContainer();
+			this.listViewFiles = new SE.Explorer.Tabs.View.Image.ListViewImages();
 			this.columnName = new System.Windows.Forms.ColumnHeader();
 			this.labelBorder1 = new System.Windows.Forms.Label();
-			this.viewCharMap = new MELSALIO.Controls.Fonts.ViewCharMap();
+			this.viewCharMap = new SE.Controls.Fonts.ViewCharMap();
 			this.labelBorder2 = new System.Windows.Forms.Label();
 			this.toolStripButtons.SuspendLayout();
 			this.statusStrip1.SuspendLayout();
@@ -155,7 +155,7 @@ namespace MELSALIO.Explorer.Tabs.View.Font
 			// toolButtonPrev
 			// 
 			this.toolButtonPrev.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.toolButtonPrev.Image = global::MELSALIO.Controls.Properties.Resources.PlayerPrev;
+			this.toolButtonPrev.Image = global::SE.Controls.Properties.Resources.PlayerPrev;
 			this.toolButtonPrev.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.toolButtonPrev.Name = "toolButtonPrev";
 			this.toolButtonPrev.Size = new System.Drawing.Size(23, 22);
@@ -166,7 +166,7 @@ namespace MELSALIO.Explorer.Tabs.View.Font
 			// toolButtonNext
 			// 
 			this.toolButtonNext.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.toolButtonNext.Image = global::MELSALIO.Controls.Properties.Resources.PlayerNext;
+			this.toolButtonNext.Image = global::SE.Controls.Properties.Resources.PlayerNext;
 			this.toolButtonNext.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.toolButtonNext.Name = "toolButtonNext";
 			this.toolButtonNext.Size = new System.Drawing.Size(23, 22);
@@ -273,7 +273,7 @@ namespace MELSALIO.Explorer.Tabs.View.Font
 			this.listViewFiles.SelectedIndex = -1;
 			this.listViewFiles.Size = new System.Drawing.Size(226, 398);
 			this.listViewFiles.TabIndex = 0;
-			this.listViewFiles.Type = MELSALIO.Explorer.Tabs.Management.FileManager.Panels.List.ViewTypes.Standard;
+			this.listViewFiles.Type = SE.Explorer.Tabs.Management.FileManager.Panels.List.ViewTypes.Standard;
 			this.listViewFiles.UseCompatibleStateImageBehavior = false;
 			this.listViewFiles.View = System.Windows.Forms.View.Details;
 			this.listViewFiles.SelectedIndexChanged += new System.EventHandler(this.listViewFiles_SelectedIndexChanged);
@@ -438,7 +438,7 @@ namespace MELSALIO.Explorer.Tabs.View.Font
 			if ( null == listViewFiles.Items[ nFileIndex ].Tag )
 				return false;
 
-			MELSALIO.IO.Items.ItemBase oItem = listViewFiles.Items[ nFileIndex ].Tag as MELSALIO.IO.Items.ItemBase;
+			SE.IO.Items.ItemBase oItem = listViewFiles.Items[ nFileIndex ].Tag as SE.IO.Items.ItemBase;
 
 			string strFullName = oItem.Names.FullName;
 
@@ -463,7 +463,7 @@ namespace MELSALIO.Explorer.Tabs.View.Font
 
 		private bool FindFilesNear( string strFilePath )
 		{
-			MELSALIO.IO.File.Searching.FileList oFileNames = MELSALIO.IO.File.Searching.FileExtensionSearcher.Search( strFilePath, ".ttf" );
+			SE.IO.File.Searching.FileList oFileNames = SE.IO.File.Searching.FileExtensionSearcher.Search( strFilePath, ".ttf" );
 
 			listViewFiles.BeginUpdate();
 			listViewFiles.ItemsClear();
@@ -472,7 +472,7 @@ namespace MELSALIO.Explorer.Tabs.View.Font
 				listViewFiles.AddItem( oFileNames[ nFileIndex ].Name, oFileNames[ nFileIndex ].FilePath, null );
 			
 			listViewFiles.SelectItem( oFileNames.SelectedIndex );
-			listViewFiles.EndUpdate( MELSALIO.Explorer.Tabs.Management.FileManager.Panels.List.Views.ViewBase.UpdateTypes.All );
+			listViewFiles.EndUpdate( SE.Explorer.Tabs.Management.FileManager.Panels.List.Views.ViewBase.UpdateTypes.All );
 
 			return true;
 		}
