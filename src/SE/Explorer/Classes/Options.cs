@@ -206,7 +206,7 @@ namespace SE.Explorer.Classes
 		}
 
 		public Color ColorFilesNormal
-		{get{ return Common.ColorDelta( SystemColors.ControlText, 40); }}
+		{get{ return SE.Classes.Common.ColorDelta( SystemColors.ControlText, 40); }}
 
 		public Color ColorFilesSelected
 		{

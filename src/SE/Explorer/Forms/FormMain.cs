@@ -30,6 +30,13 @@ namespace SE.Explorer.Forms
 			explorerWindows.EventsManager	=	EventsManager.Main;
 
 			// the requests of the windows (each area adds its own)
+			EventsManager.Main.RequestPlugins	+=	new RequestPluginsHandler(EventsManager_RequestPlugins);
+			EventsManager.Main.RequestShowView	+=	new RequestShowViewHandler(EventsManager_RequestShowView);
+			this.Disposed	+=	delegate
+			{
+				EventsManager.Main.RequestPlugins	-=	new RequestPluginsHandler(EventsManager_RequestPlugins);
+				EventsManager.Main.RequestShowView	-=	new RequestShowViewHandler(EventsManager_RequestShowView);
+			};
 		}
 
 		// The tab host
@@ -162,6 +169,52 @@ namespace SE.Explorer.Forms
 		{
 			using(FormHelpSuggest oForm = new FormHelpSuggest())
 				oForm.ShowDialog(this);
+		}
+
+		// Viewers: the plug-in registry, filled once with the extensions each viewer opens
+		private SE.Explorer.Plugins.Plugins		m_oPlugins		=	null;
+
+		private void EventsManager_RequestPlugins(ref SE.Explorer.Plugins.Plugins oPlugins)
+		{
+			if(null == m_oPlugins)
+			{
+				m_oPlugins	=	new SE.Explorer.Plugins.Plugins();
+				m_oPlugins.AddMask(SE.Classes.ImageManager.GetStringFilter().Replace('|', ';'), "SE.Explorer.Tabs.View.Image.ViewImage", "Image Viewer");
+				m_oPlugins.Add(".ttf", "SE.Explorer.Tabs.View.Font.ViewFont", "Font Viewer");
+				m_oPlugins.Add(new string[] { ".pdf", ".djvu" }, "SE.Explorer.Tabs.View.Pdf.ViewPDF", "PDF Viewer");
+				m_oPlugins.Add(new string[] { ".eml", ".mht" }, "SE.Explorer.Tabs.View.Mime.ViewMime", "Mail Viewer");
+				m_oPlugins.Add(new string[] { ".htm", ".html" }, "SE.Explorer.Tabs.View.Html.ViewHtml", "Web Browser");
+				m_oPlugins.Add(".*", "SE.Explorer.Tabs.View.Text.ViewTextSimple", "Text Viewer");
+			}
+			oPlugins	=	m_oPlugins;
+		}
+
+		// Opens a viewer tab: the named type, or for "" the file's first viewer (a folder: its properties)
+		private void EventsManager_RequestShowView(string strWindowID, string strFullPath, string strType)
+		{
+			if(strType.Length < 1 && System.IO.Directory.Exists(strFullPath))
+				strType		=	"SE.Explorer.Tabs.View.Properties.ViewProperties";
+			if(strType.Length < 1)
+			{
+				SE.Explorer.Plugins.Plugins	oPlugins	=	null;
+				SE.Explorer.Plugins.Plugin	oPlugin		=	null;
+				EventsManager.Main.GetPlugins(ref oPlugins);
+				if(null == oPlugins || !oPlugins.GetPluginsByPath(strFullPath, ref oPlugin) || oPlugin.Count < 1)
+					return;
+				strType		=	oPlugin[0].Type;
+			}
+
+			SE.Explorer.Tabs.View.ExplorerWindowFileViewBase	oView	=	SE.Explorer.Plugins.Plugin.Get(strType);
+			if(null == oView)
+				return;
+			oView.ParentID	=	strWindowID;
+			if(!oView.Open(strFullPath))
+			{
+				oView.Close();
+				oView.Dispose();
+				return;
+			}
+			explorerWindows.AddWindow(oView);
 		}
 	}
 }

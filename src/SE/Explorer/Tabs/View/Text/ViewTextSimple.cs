@@ -339,7 +339,7 @@ namespace SE.Explorer.Tabs.View.Text
 				// Going forward starts after the selection, so a found match is not found again.
 				if (bForward) nOffset += textBoxContent.SelectionLength;
 
-				int nLine = textBoxContent.GetLineFromCharIndex(nOffset);
+				int nLine = GetLineFromCharIndex(nOffset);
 				if (nLine < 0) return 0;
 
 				return nLine;
@@ -348,6 +348,17 @@ namespace SE.Explorer.Tabs.View.Text
 
 			return 0;
 		}
+		private int GetLineFromCharIndex(int nOffset)
+		{
+			// The line breaks before the offset; with word wrap off a line of Lines is a display
+			// line. (Mono's TextBox.GetLineFromCharIndex counts lines from 1.)
+			int nLine = 0;
+			string strText = textBoxContent.Text;
+			for (int i = 0; i < nOffset && i < strText.Length; i++)
+				if (strText[i] == '\n') nLine++;
+			return nLine;
+		}
+
 		private int GetCurrentChar(bool bForward)
 		{
 			try
@@ -355,7 +366,7 @@ namespace SE.Explorer.Tabs.View.Text
 				int nOffset = textBoxContent.SelectionStart;
 				if (bForward) nOffset += textBoxContent.SelectionLength;
 
-				int nLine = textBoxContent.GetLineFromCharIndex(nOffset);
+				int nLine = GetLineFromCharIndex(nOffset);
 				if (nLine < 0) return 0;
 
 				int nLineOffset = this.textBoxContent.GetFirstCharIndexFromLine(nLine);
