@@ -11,5 +11,10 @@ namespace SE.Classes.Hooks
 		{
 			return (Control.ModifierKeys & Keys.Control) == Keys.Control;
 		}
+
+		public static bool IsPressedAlt()
+		{
+			return (Control.ModifierKeys & Keys.Alt) == Keys.Alt;
+		}
 	}
 }
