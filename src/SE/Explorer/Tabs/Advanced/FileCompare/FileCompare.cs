@@ -70,7 +70,7 @@ namespace SE.Explorer.Tabs.Advanced.FileCompare
 				else
 					toolStripButtonLayoutHorizontal_Click(this, null);
 				// Layout-SplitterDistance
-				this.splitContainer1.SetSplitter(oOptions.GetValueInt("Layout-SplitterDistance", 50));
+				this.splitContainer1.SetSplitter(oOptions.GetValueDouble("Layout-SplitterDistance", 50));
 				// File1
 				string sFilename;
 				SE.IO.Items.ItemBase oItem1 = null;

@@ -131,7 +131,7 @@ namespace SE.Explorer.Tabs.Advanced.FolderCompare
         else
           toolStripButtonLayoutHorizontal_Click(this, null);        
 
-        compareResult1.SetSplitter(oOptions.GetValueInt("Layout-SplitterDistance", 50));
+        compareResult1.SetSplitter(oOptions.GetValueDouble("Layout-SplitterDistance", 50));
 
         string sPath1 = oOptions.GetValue("Folder1", "");
         string sPath2 = oOptions.GetValue("Folder2", "");

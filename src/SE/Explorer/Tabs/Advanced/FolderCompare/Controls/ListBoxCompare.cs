@@ -5,13 +5,10 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Runtime.CompilerServices;
-using SE.Tools.Tabs.FolderCompare.Controls;
-using SE.Tools.Tabs.FolderCompare.Controls.Utils;
-using SE.Tools.Tabs.FolderCompare.Controls.ListBoxEntries;
 
 namespace SE.Explorer.Tabs.Advanced.FolderCompare.Controls
 {
-    public class ListBoxCompare : SE.Controls.ListBoxCustom
+    public class ListBoxCompare : ListBoxCustom
     {
 		public class PaletteColor
 		{

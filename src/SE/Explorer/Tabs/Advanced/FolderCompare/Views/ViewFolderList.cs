@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace MELSALIO.Explorer.Tabs.Advanced.FolderCompare.Views
+namespace SE.Explorer.Tabs.Advanced.FolderCompare.Views
 {
 	public partial class ViewFolderList : UserControl
 	{
@@ -151,7 +151,7 @@ namespace MELSALIO.Explorer.Tabs.Advanced.FolderCompare.Views
 			try
 			{
 				string sFullName = GetFocusedItem();
-				MELSALIO.Explorer.Plugins.PluginsMenu.CreatePluginsMenu( m_sWindowID, contextMenuActionView.DropDownItems, sFullName );
+				SE.Explorer.Plugins.PluginsMenu.CreatePluginsMenu( m_sWindowID, contextMenuActionView.DropDownItems, sFullName );
 				contextMenuActionCompare.Enabled = OnCanCompare();
 				e.Cancel = contextMenuActionView.DropDownItems.Count == 0;
 			}

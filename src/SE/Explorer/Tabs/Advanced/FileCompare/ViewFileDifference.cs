@@ -9,7 +9,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace MELSALIO.Explorer.Tabs.Advanced.FileCompare {
+namespace SE.Explorer.Tabs.Advanced.FileCompare {
     public class ViewFileDifference : UserControl {
         public event EventHandler ValueChanged = null;
 

@@ -1,6 +1,6 @@
 using System;
 
-namespace MELSALIO.Explorer.Tabs.Advanced.FolderCompare.Views
+namespace SE.Explorer.Tabs.Advanced.FolderCompare.Views
 {
 	partial class ViewFolderList
 	{
@@ -32,8 +32,8 @@ namespace MELSALIO.Explorer.Tabs.Advanced.FolderCompare.Views
 		{
 			this.components = new System.ComponentModel.Container();
 			this.linkLabel1 = new System.Windows.Forms.LinkLabel();
-			this.listBoxCompare1 = new MELSALIO.Explorer.Tabs.Advanced.FolderCompare.Controls.ListBoxCompare();
-			this.contextMenuAction = new MELSALIO.Controls.Strips.ContextMenuStripCustom( this.components );
+			this.listBoxCompare1 = new SE.Explorer.Tabs.Advanced.FolderCompare.Controls.ListBoxCompare();
+			this.contextMenuAction = new SE.Controls.Strips.ContextMenuStripCustom( this.components );
 			this.contextMenuActionOpen = new System.Windows.Forms.ToolStripMenuItem();
 			this.contextMenuActionCompare = new System.Windows.Forms.ToolStripMenuItem();
 			this.contextMenuActionSeparator1 = new System.Windows.Forms.ToolStripSeparator();
@@ -179,7 +179,7 @@ namespace MELSALIO.Explorer.Tabs.Advanced.FolderCompare.Views
 		private System.Windows.Forms.LinkLabel linkLabel1;
 		private Controls.ListBoxCompare listBoxCompare1;
 		private System.Windows.Forms.Label labelNoFolder1;
-		private MELSALIO.Controls.Strips.ContextMenuStripCustom contextMenuAction;
+		private SE.Controls.Strips.ContextMenuStripCustom contextMenuAction;
 		private System.Windows.Forms.ToolStripMenuItem contextMenuActionOpen;
 		private System.Windows.Forms.ToolStripSeparator contextMenuActionSeparator1;
 		private System.Windows.Forms.ToolStripMenuItem contextMenuActionView;

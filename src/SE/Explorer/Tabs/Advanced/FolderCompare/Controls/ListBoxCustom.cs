@@ -2,10 +2,10 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using MELSALIO.Imports;
+using SE.Imports;
 
 
-namespace MELSALIO.Explorer.Tabs.Advanced.FolderCompare.Controls
+namespace SE.Explorer.Tabs.Advanced.FolderCompare.Controls
 {			
 			public class		ListBoxCustom			: ListBox
 			{
