@@ -2,3 +2,5 @@
 #include "win32.h"
 
 EXPORT uintptr_t SHGetFileInfoW(const WCHAR *path, DWORD attributes, void *info, uint32_t size, uint32_t flags) { return 0; }
+/* The shell namespace (File Explorer's browser) is Windows-only: E_FAIL. */
+EXPORT int32_t SHGetDesktopFolder(void **folder) { *folder = 0; return (int32_t)0x80004005; }

@@ -15,6 +15,9 @@ namespace SE.Controls.Explorer.ShellDll
 		Deleted = 4,
 		MediaChange=5,
 	}
+	internal class ShellItemUpdateEventArgs : System.EventArgs
+	{
+	}
 	internal delegate void ShellItemUpdateEventHandler( object sender, ShellItemUpdateEventArgs e );
 	
 

@@ -12,10 +12,6 @@ namespace SE.Explorer.Tabs.Management.FileExplorer
 	using System.Collections.Generic;
 	using System.Drawing;
 	using System.Windows.Forms;
-	using Classes.Application;
-	using Classes.Management.XmlConfiguration;
-	using Classes.Management.Plugins;
-	using SE.Controls.Methods;
 	using SE.Controls.Strips;
 
 	/// <summary>
@@ -262,8 +258,8 @@ namespace SE.Explorer.Tabs.Management.FileExplorer
 
 			// Get last path
 			string strPath = "";
-			// Tag holds the node's shell item; with no tag, an empty path is saved.
-			if( ! (null == browser1.SelectedNode.Tag) )
+			// Tag holds the selected node's shell item; with no node or no tag, an empty path is saved.
+			if( null != browser1.SelectedNode && null != browser1.SelectedNode.Tag )
 			{
 				try
 				{

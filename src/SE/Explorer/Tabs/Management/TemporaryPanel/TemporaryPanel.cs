@@ -11,11 +11,8 @@ using SE.Controls.Properties;
 using SE.Controls.Strips;
 
 using SE.IO.Items;
-using SE.IO.Folder;
 using SE.IO.File.Searching;
 using SE.Classes;
-using SE.OS;
-using SE.FS.Providers;
 
 using SE.Explorer.Classes;
 using SE.Explorer.Controls;
@@ -33,7 +30,7 @@ namespace SE.Explorer.Tabs.Management.TemporaryPanel
     public class TemporaryPanel : ExplorerWindow
     {
         private ToolStripCustom toolStripAddress;
-        private ToolStripDropDownButton toolButtonView;
+        private System.Windows.Forms.ToolStripDropDownButton toolButtonView;
         private ToolStripMenuItem toolButtonViewFileListNoIcons;
         private ToolStripMenuItem toolButtonViewFileListWithIcons;
         private ToolStripSeparator toolButtonViewSeparator0;
@@ -43,10 +40,10 @@ namespace SE.Explorer.Tabs.Management.TemporaryPanel
         private ToolStripMenuItem toolButtonViewThumbnailsSmall;
         private ToolStripMenuItem toolButtonViewThumbnailsLarge;
         private ToolStripCustom toolStripCommands;
-        private ToolStripDropDownButton toolButonCommandNew;
+        private System.Windows.Forms.ToolStripDropDownButton toolButonCommandNew;
         private ToolStripMenuItem toolButonCommandNewFolder;
         private ToolStripMenuItem toolButonCommandNewTextFile;
-        private ToolStripDropDownButton toolButonCommandView;
+        private System.Windows.Forms.ToolStripDropDownButton toolButonCommandView;
         private ToolStripButton toolButonCommandRefresh;
         private ToolStripSeparator toolSeparator2;
         private ToolStripButton toolButonCommandRename;
@@ -64,7 +61,7 @@ namespace SE.Explorer.Tabs.Management.TemporaryPanel
         private ToolStripMenuItem contextMenuFileMove;
         private ToolStripMenuItem contextMenuFileDelete;
         private ToolStripSeparator toolStripSeparator1;
-        private ToolStripDropDownButton toolButtonSaveListTo;
+        private System.Windows.Forms.ToolStripDropDownButton toolButtonSaveListTo;
         private ToolStripMenuItem toolButtonSaveListToTextFile;
         private ToolStripMenuItem toolButtonSaveListToM3U;
         private ToolStripMenuItem toolButtonSaveListToClipboard;
@@ -96,7 +93,7 @@ namespace SE.Explorer.Tabs.Management.TemporaryPanel
 
             listViewItems.Type = ViewTypes.DetailsFull;
 
-            listViewItems.OptionsLoad(Options.Main);
+            listViewItems.OptionsLoad(SE.Explorer.Classes.Options.Main);
         }
 
         private void contextMenuAction_Opening(object sender, System.ComponentModel.CancelEventArgs e)
@@ -252,6 +249,39 @@ namespace SE.Explorer.Tabs.Management.TemporaryPanel
                 strText = strText + arrNames[i] + "\r\n";
 
             Clipboard.SetText(strText, TextDataFormat.UnicodeText);
+        }
+
+        private void toolButonCommandNewFolder_Click(object sender, EventArgs e)
+        {
+            string strFolder = ExecuteGetCurrentItem(true);
+
+            if (strFolder.Length > 0)
+                EventsManager.Main.FolderCreate(strFolder, "");
+        }
+
+        private void toolButonCommandView_DropDownOpening(object sender, EventArgs e)
+        {
+            string strFullName = ExecuteGetCurrentItem(false);
+
+            toolButonCommandView.DropDownItems.Clear();
+
+            if (strFullName.Length > 0)
+                PluginsMenu.CreatePluginsMenu(ID, toolButonCommandView.DropDownItems, strFullName);
+        }
+
+        private void toolButonCommandRefresh_Click(object sender, EventArgs e)
+        {
+            ExecuteSetItems(ExecuteGetAllItems());
+        }
+
+        private void toolButonCommandRename_Click(object sender, EventArgs e)
+        {
+            string strFullName = ExecuteGetCurrentItem(false);
+
+            if (System.IO.Directory.Exists(strFullName))
+                EventsManager.Main.FolderRename(strFullName);
+            else if (System.IO.File.Exists(strFullName))
+                EventsManager.Main.FileRename(strFullName);
         }
 
         private void listViewItems_MouseDoubleClick(object sender, MouseEventArgs e)
@@ -496,11 +526,11 @@ namespace SE.Explorer.Tabs.Management.TemporaryPanel
         /// <summary>
         /// Load options.
         /// </summary>
-        public override bool OptionsLoad(Options oOptionsRoot)
+        public override bool OptionsLoad(SE.Classes.Options oOptionsRoot)
         {
             base.OptionsLoad(oOptionsRoot);
 
-            Options oOptions = oOptionsRoot.GetOptions("TemporaryPanel");
+            SE.Classes.Options oOptions = oOptionsRoot.GetOptions("TemporaryPanel");
 
             int nType = oOptions.GetValueInt("ViewType", 2);
 
@@ -510,7 +540,7 @@ namespace SE.Explorer.Tabs.Management.TemporaryPanel
 
             List<string> arrNames = new List<string>();
 
-            Options oOptionsItems = oOptions.GetOptions("Items");
+            SE.Classes.Options oOptionsItems = oOptions.GetOptions("Items");
 
             if (null != oOptionsItems.XmlNode)
             {
@@ -531,16 +561,16 @@ namespace SE.Explorer.Tabs.Management.TemporaryPanel
         /// <summary>
         /// Save options;
         /// </summary>
-        public override bool OptionsSave(Options oOptionsRoot)
+        public override bool OptionsSave(SE.Classes.Options oOptionsRoot)
         {
             base.OptionsSave(oOptionsRoot);
 
-            Options oOptions = oOptionsRoot.GetOptions("TemporaryPanel");
+            SE.Classes.Options oOptions = oOptionsRoot.GetOptions("TemporaryPanel");
 
             oOptions.SetValue("ViewType", ((int)listViewItems.Type).ToString(NumberFormatInfo.InvariantInfo));
             oOptions.SetValue("Description", m_strToolTip);
 
-            Options oOptionsItems = oOptions.GetOptions("Items");
+            SE.Classes.Options oOptionsItems = oOptions.GetOptions("Items");
 
             if (null != oOptionsItems.XmlNode)
             {
@@ -810,7 +840,6 @@ namespace SE.Explorer.Tabs.Management.TemporaryPanel
             this.toolStripCommands.Size = new System.Drawing.Size(476, 25);
             this.toolStripCommands.TabIndex = 2;
             this.toolStripCommands.Text = "toolStrip1";
-            this.toolStripCommands.Visible = false;
             // 
             // toolButonCommandNew
             // 
@@ -829,6 +858,7 @@ namespace SE.Explorer.Tabs.Management.TemporaryPanel
             this.toolButonCommandNewFolder.Name = "toolButonCommandNewFolder";
             this.toolButonCommandNewFolder.Size = new System.Drawing.Size(126, 22);
             this.toolButonCommandNewFolder.Text = "Folder";
+            this.toolButonCommandNewFolder.Click += new System.EventHandler(this.toolButonCommandNewFolder_Click);
             // 
             // toolButonCommandNewTextFile
             // 
@@ -845,6 +875,7 @@ namespace SE.Explorer.Tabs.Management.TemporaryPanel
             this.toolButonCommandView.Size = new System.Drawing.Size(42, 22);
             this.toolButonCommandView.Text = "View";
             this.toolButonCommandView.ToolTipText = "View selected file (F3)";
+            this.toolButonCommandView.DropDownOpening += new System.EventHandler(this.toolButonCommandView_DropDownOpening);
             // 
             // toolButonCommandRefresh
             // 
@@ -855,6 +886,7 @@ namespace SE.Explorer.Tabs.Management.TemporaryPanel
             this.toolButonCommandRefresh.Size = new System.Drawing.Size(49, 22);
             this.toolButonCommandRefresh.Text = "Refresh";
             this.toolButonCommandRefresh.ToolTipText = "Refresh file list (Ctrl+F5)";
+            this.toolButonCommandRefresh.Click += new System.EventHandler(this.toolButonCommandRefresh_Click);
             // 
             // toolSeparator2
             // 
@@ -870,6 +902,7 @@ namespace SE.Explorer.Tabs.Management.TemporaryPanel
             this.toolButonCommandRename.Size = new System.Drawing.Size(50, 22);
             this.toolButonCommandRename.Text = "Rename";
             this.toolButonCommandRename.ToolTipText = "Rename currently selected file or folder (F2)";
+            this.toolButonCommandRename.Click += new System.EventHandler(this.toolButonCommandRename_Click);
             // 
             // toolButonCommandCopy
             // 
@@ -880,6 +913,7 @@ namespace SE.Explorer.Tabs.Management.TemporaryPanel
             this.toolButonCommandCopy.Size = new System.Drawing.Size(36, 22);
             this.toolButonCommandCopy.Text = "Copy";
             this.toolButonCommandCopy.ToolTipText = "Copy selected files and folders (F5)";
+            this.toolButonCommandCopy.Click += new System.EventHandler(this.contextMenuFileCopy_Click);
             // 
             // toolButonCommandMove
             // 
@@ -890,6 +924,7 @@ namespace SE.Explorer.Tabs.Management.TemporaryPanel
             this.toolButonCommandMove.Size = new System.Drawing.Size(37, 22);
             this.toolButonCommandMove.Text = "Move";
             this.toolButonCommandMove.ToolTipText = "Move selected files and folders (F6)";
+            this.toolButonCommandMove.Click += new System.EventHandler(this.contextMenuFileMove_Click);
             // 
             // toolButonCommandDelete
             // 
@@ -900,6 +935,7 @@ namespace SE.Explorer.Tabs.Management.TemporaryPanel
             this.toolButonCommandDelete.Size = new System.Drawing.Size(42, 22);
             this.toolButonCommandDelete.Text = "Delete";
             this.toolButonCommandDelete.ToolTipText = "Delete selected files and folders (F8)";
+            this.toolButonCommandDelete.Click += new System.EventHandler(this.contextMenuFileDelete_Click);
             // 
             // listViewItems
             // 
