@@ -41,11 +41,13 @@ namespace SE.Explorer.Tabs.Advanced.FileCompare
             listBoxColored1 = new ListBoxColored();
             openFileDialog1 = new OpenFileDialog();
             SuspendLayout();
+            linkLabel1.Name = "linkLabel1";
             linkLabel1.AutoEllipsis = true;
             linkLabel1.Dock = DockStyle.Top;
             linkLabel1.Height = 18;
             linkLabel1.TextAlign = ContentAlignment.MiddleLeft;
             linkLabel1.LinkClicked += new LinkLabelLinkClickedEventHandler(linkLabel1_LinkClicked);
+            listBoxColored1.Name = "listBoxColored1";
             listBoxColored1.BorderStyle = BorderStyle.None;
             listBoxColored1.Dock = DockStyle.Fill;
             listBoxColored1.IntegralHeight = false;

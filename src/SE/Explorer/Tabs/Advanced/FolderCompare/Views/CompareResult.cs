@@ -34,6 +34,9 @@ namespace SE.Explorer.Tabs.Advanced.FolderCompare.Views
             splitContainer1.Panel2.SuspendLayout();
             splitContainer1.SuspendLayout();
             SuspendLayout();
+            viewFolderList1.Name = "viewFolderList1";
+            viewFolderList2.Name = "viewFolderList2";
+            splitContainer1.Name = "splitContainer1";
             viewFolderList1.Dock = DockStyle.Fill;
             viewFolderList2.Dock = DockStyle.Fill;
             splitContainer1.Dock = DockStyle.Fill;
