@@ -45,7 +45,7 @@ namespace SE.Tests
 		{
 			EventsManager.Main.Compare("", strPath1, strPath2);
 			Application.DoEvents();
-			return (T)(Control)m_oForm.ExplorerWindows[m_oForm.ExplorerWindows.WindowsCount - 1];
+			return (T)(Control)m_oForm.ExplorerWindows.CurrentWindow;
 		}
 
 		private static T Find<T>(Control oRoot, string strName) where T : Control
@@ -129,7 +129,7 @@ namespace SE.Tests
 			oLeft.ContextMenuStrip.Items["contextMenuActionCompare"].PerformClick();
 			Application.DoEvents();
 
-			FileCompare oFiles = (FileCompare)m_oForm.ExplorerWindows[m_oForm.ExplorerWindows.WindowsCount - 1];
+			FileCompare oFiles = (FileCompare)m_oForm.ExplorerWindows.CurrentWindow;
 			Assert.Equal(Path.Combine(m_strRoot, "A", "y.txt"), Find<ViewFileContent>(oFiles, "viewFileContent1").Item.FullName);
 			Assert.Equal(Path.Combine(m_strRoot, "B", "y.txt"), Find<ViewFileContent>(oFiles, "viewFileContent2").Item.FullName);
 		}
@@ -138,7 +138,7 @@ namespace SE.Tests
 		public void FileCompare_LayoutAndSplitter_KeptAcrossARestart()
 		{
 			FileCompare oCompare = Open<FileCompare>(Write("a.txt", "a"), Write("b.txt", "b"));
-			Item(oCompare, "toolStrip1", "toolStripButtonLayout").PerformClick();
+			((ToolStripSplitButton)Item(oCompare, "toolStrip1", "toolStripButtonLayout")).PerformButtonClick();
 			SE.Controls.SplitContainer oSplit = Find<SE.Controls.SplitContainer>(oCompare, "splitContainer1");
 			oSplit.SetSplitter(30);
 			double dSplitter = oSplit.GetSplitter();
@@ -147,7 +147,7 @@ namespace SE.Tests
 			FormMain oAgain = new FormMain();
 			oAgain.Show();
 			Application.DoEvents();
-			FileCompare oRestored = (FileCompare)oAgain.ExplorerWindows[oAgain.ExplorerWindows.WindowsCount - 1];
+			FileCompare oRestored = Enumerable.Range(0, oAgain.ExplorerWindows.WindowsCount).Select(i => oAgain.ExplorerWindows[i]).OfType<FileCompare>().Single();
 			Application.DoEvents();
 			Assert.Equal(Orientation.Horizontal, Find<SE.Controls.SplitContainer>(oRestored, "splitContainer1").Orientation);
 			Assert.Equal(dSplitter, Find<SE.Controls.SplitContainer>(oRestored, "splitContainer1").GetSplitter(), 0);

@@ -33,7 +33,7 @@ namespace SE.Tests
 
 		private static T Last<T>(FormMain oForm) where T : class
 		{
-			return oForm.ExplorerWindows[oForm.ExplorerWindows.WindowsCount - 1] as T;
+			return Enumerable.Range(0, oForm.ExplorerWindows.WindowsCount).Select(i => oForm.ExplorerWindows[i]).OfType<T>().Single();
 		}
 
 		private static ListView List(Control oWindow)

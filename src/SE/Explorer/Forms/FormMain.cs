@@ -30,6 +30,13 @@ namespace SE.Explorer.Forms
 			explorerWindows.EventsManager	=	EventsManager.Main;
 
 			// the requests of the windows (each area adds its own)
+
+			// File Compare and Folder Compare: the compare request and the Tools menu
+			RequestCompareHandler	oRequestCompare	=	new RequestCompareHandler(EventsManager_RequestCompare);
+			EventsManager.Main.RequestCompare	+=	oRequestCompare;
+			FormClosed	+=	delegate { EventsManager.Main.RequestCompare	-=	oRequestCompare; };
+			menuTools.DropDownItems.Add(new ToolStripMenuItem("File &Compare", null, delegate { explorerWindows.AddWindow(new SE.Explorer.Tabs.Advanced.FileCompare.FileCompare()); }));
+			menuTools.DropDownItems.Add(new ToolStripMenuItem("Fol&der Compare", null, delegate { explorerWindows.AddWindow(new SE.Explorer.Tabs.Advanced.FolderCompare.FolderCompare()); }));
 		}
 
 		// The tab host
@@ -162,6 +169,25 @@ namespace SE.Explorer.Forms
 		{
 			using(FormHelpSuggest oForm = new FormHelpSuggest())
 				oForm.ShowDialog(this);
+		}
+
+		// Two files open a File Compare tab, two folders a Folder Compare tab
+		private void EventsManager_RequestCompare(string sWindowID, string sPath1, string sPath2)
+		{
+			if(System.IO.File.Exists(sPath1) && System.IO.File.Exists(sPath2))
+			{
+				SE.Explorer.Tabs.Advanced.FileCompare.FileCompare		oWindow	=	new SE.Explorer.Tabs.Advanced.FileCompare.FileCompare();
+				oWindow.ParentID	=	sWindowID;
+				if(explorerWindows.AddWindow(oWindow))
+					oWindow.ItemSetCurrent(SE.IO.Common.AppendPath(sPath1), SE.IO.Common.AppendPath(sPath2));
+			}
+			else if(System.IO.Directory.Exists(sPath1) && System.IO.Directory.Exists(sPath2))
+			{
+				SE.Explorer.Tabs.Advanced.FolderCompare.FolderCompare	oWindow	=	new SE.Explorer.Tabs.Advanced.FolderCompare.FolderCompare();
+				oWindow.ParentID	=	sWindowID;
+				if(explorerWindows.AddWindow(oWindow))
+					oWindow.ItemSetCurrent(sPath1, sPath2);
+			}
 		}
 	}
 }

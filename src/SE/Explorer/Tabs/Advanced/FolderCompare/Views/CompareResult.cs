@@ -40,6 +40,8 @@ namespace SE.Explorer.Tabs.Advanced.FolderCompare.Views
             viewFolderList1.Dock = DockStyle.Fill;
             viewFolderList2.Dock = DockStyle.Fill;
             splitContainer1.Dock = DockStyle.Fill;
+            splitContainer1.Size = new Size(648, 390);
+            splitContainer1.SplitterDistance = 322;
             splitContainer1.TabStop = false;
             splitContainer1.Panel1.Controls.Add(viewFolderList1);
             splitContainer1.Panel2.Controls.Add(viewFolderList2);
