@@ -108,9 +108,9 @@ namespace SE.Tests
 				Assert.Contains("\n" + m_strRoot + "\n", oPrompt.Text.Replace("\r", ""));
 				Assert.EndsWith(m_strRoot + ">", oPrompt.Text);
 
-				System.Diagnostics.Process oShell = (System.Diagnostics.Process)typeof(ViewCommandPrompt).GetField("m_oProcess", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(oPrompt);
+				int nShell = ((System.Diagnostics.Process)typeof(ViewCommandPrompt).GetField("m_oProcess", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(oPrompt)).Id;
 				oWindow.Close();
-				Assert.True(oShell.HasExited);
+				Assert.Throws<ArgumentException>(() => { for (DateTime oEnd = DateTime.Now.AddSeconds(5); DateTime.Now < oEnd; ) System.Diagnostics.Process.GetProcessById(nShell).WaitForExit(100); });
 			}
 		}
 

@@ -37,6 +37,9 @@ namespace SE.Explorer.Forms
 			FormClosed	+=	delegate { EventsManager.Main.RequestCompare	-=	oRequestCompare; };
 			menuTools.DropDownItems.Add(new ToolStripMenuItem("File &Compare", null, delegate { explorerWindows.AddWindow(new SE.Explorer.Tabs.Advanced.FileCompare.FileCompare()); }));
 			menuTools.DropDownItems.Add(new ToolStripMenuItem("Fol&der Compare", null, delegate { explorerWindows.AddWindow(new SE.Explorer.Tabs.Advanced.FolderCompare.FolderCompare()); }));
+			// Command Prompt and File Explorer: the Tools menu
+			menuTools.DropDownItems.Add(new ToolStripMenuItem("Command &Prompt", null, delegate { explorerWindows.AddWindow(new SE.Explorer.Tabs.Management.CommandPrompt.CommandPrompt()); }));
+			menuTools.DropDownItems.Add(new ToolStripMenuItem("File &Explorer", null, delegate { explorerWindows.AddWindow(new SE.Explorer.Tabs.Management.FileExplorer.FileExplorer()); }));
 		}
 
 		// The tab host

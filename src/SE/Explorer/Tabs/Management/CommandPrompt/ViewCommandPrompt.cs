@@ -39,9 +39,10 @@ namespace SE.Explorer.Tabs.Management.CommandPrompt
 
         public void PrintPrompt()
         {
-            if (TextLength > 0 && !Text.EndsWith("\n"))
+            string sPrompt = m_sDirectory + ">";
+            if (TextLength > 0 && !Text.EndsWith("\n") && !Text.EndsWith(sPrompt))
                 AppendText("\r\n");
-            WriteText(m_sDirectory + ">");
+            WriteText(Text.EndsWith(sPrompt) ? "" : sPrompt);
             m_bPrompted = true;
             MoveCaretToEndOfText();
         }
@@ -94,6 +95,14 @@ namespace SE.Explorer.Tabs.Management.CommandPrompt
                 Clear();
                 PrintPrompt();
             }
+        }
+
+        protected override void OnFontChanged(EventArgs e)
+        {
+            base.OnFontChanged(e);
+            // Mono sets the box back to its designed height on a font change; dock it again
+            if (null != Parent)
+                Parent.PerformLayout();
         }
 
         protected override void Dispose(bool disposing)
