@@ -57,7 +57,7 @@ namespace SE.Explorer.Tabs.View.Text
 		private void toolComboFont_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			// Only the family changes; the current size in points and the style are carried over.
-			textBoxContent.Font = new Font(toolComboFont.Text, textBoxContent.Font.SizeInPoints, textBoxContent.Font.Style, GraphicsUnit.Point);
+			textBoxContent.Font = new System.Drawing.Font(toolComboFont.Text, textBoxContent.Font.SizeInPoints, textBoxContent.Font.Style, GraphicsUnit.Point);
 		}
 
 		private void toolComboSize_SelectedIndexChanged(object sender, EventArgs e)
@@ -67,15 +67,15 @@ namespace SE.Explorer.Tabs.View.Text
 			// gives a 12 pt font of the same family and style.
 			if (!int.TryParse(toolComboSize.Text, NumberStyles.Integer, NumberFormatInfo.InvariantInfo, out nValue)) return;
 
-			textBoxContent.Font = new Font(textBoxContent.Font.FontFamily, nValue, textBoxContent.Font.Style, GraphicsUnit.Point);
+			textBoxContent.Font = new System.Drawing.Font(textBoxContent.Font.FontFamily, nValue, textBoxContent.Font.Style, GraphicsUnit.Point);
 		}
 
 		private void toolButtonBold_Click(object sender, EventArgs e)
 		{
 			// The whole style is replaced, so any other style flags are dropped when bold is
 			// toggled.
-			if (toolButtonBold.Checked) textBoxContent.Font = new Font(textBoxContent.Font, FontStyle.Bold);
-			else textBoxContent.Font = new Font(textBoxContent.Font, FontStyle.Regular);
+			if (toolButtonBold.Checked) textBoxContent.Font = new System.Drawing.Font(textBoxContent.Font, FontStyle.Bold);
+			else textBoxContent.Font = new System.Drawing.Font(textBoxContent.Font, FontStyle.Regular);
 		}
 
 
@@ -339,7 +339,7 @@ namespace SE.Explorer.Tabs.View.Text
 				// Going forward starts after the selection, so a found match is not found again.
 				if (bForward) nOffset += textBoxContent.SelectionLength;
 
-				int nLine = textBoxContent.GetLineFromCharIndex(nOffset);
+				int nLine = GetLineFromCharIndex(nOffset);
 				if (nLine < 0) return 0;
 
 				return nLine;
@@ -348,6 +348,17 @@ namespace SE.Explorer.Tabs.View.Text
 
 			return 0;
 		}
+		private int GetLineFromCharIndex(int nOffset)
+		{
+			// The line breaks before the offset; with word wrap off a line of Lines is a display
+			// line. (Mono's TextBox.GetLineFromCharIndex counts lines from 1.)
+			int nLine = 0;
+			string strText = textBoxContent.Text;
+			for (int i = 0; i < nOffset && i < strText.Length; i++)
+				if (strText[i] == '\n') nLine++;
+			return nLine;
+		}
+
 		private int GetCurrentChar(bool bForward)
 		{
 			try
@@ -355,7 +366,7 @@ namespace SE.Explorer.Tabs.View.Text
 				int nOffset = textBoxContent.SelectionStart;
 				if (bForward) nOffset += textBoxContent.SelectionLength;
 
-				int nLine = textBoxContent.GetLineFromCharIndex(nOffset);
+				int nLine = GetLineFromCharIndex(nOffset);
 				if (nLine < 0) return 0;
 
 				int nLineOffset = this.textBoxContent.GetFirstCharIndexFromLine(nLine);
