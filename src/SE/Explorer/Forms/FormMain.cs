@@ -259,6 +259,8 @@ namespace SE.Explorer.Forms
 				return;
 			}
 			explorerWindows.AddWindow(oView);
+		}
+
 		// Two files open a File Compare tab, two folders a Folder Compare tab
 		private void EventsManager_RequestCompare(string sWindowID, string sPath1, string sPath2)
 		{
