@@ -39,10 +39,17 @@ namespace SE.Explorer.Forms
 				EventsManager.Main.RequestShowView	-=	new RequestShowViewHandler(EventsManager_RequestShowView);
 			};
 
-			// size scanner: Tools > Size Scanner (no request opens it)
-			ToolStripMenuItem	oMenuSizeScanner	=	new ToolStripMenuItem("Si&ze Scanner...");
-			oMenuSizeScanner.Click					+=	delegate { explorerWindows.AddWindow(new SE.Explorer.Tabs.Searching.SizeScanner.SizeScanner()); };
-			this.menuTools.DropDownItems.Insert(0, oMenuSizeScanner);
+			// File Compare and Folder Compare: the compare request and the Tools menu
+			RequestCompareHandler	oRequestCompare	=	new RequestCompareHandler(EventsManager_RequestCompare);
+			EventsManager.Main.RequestCompare	+=	oRequestCompare;
+			FormClosed	+=	delegate { EventsManager.Main.RequestCompare	-=	oRequestCompare; };
+			menuTools.DropDownItems.Add(new ToolStripMenuItem("File &Compare", null, delegate { explorerWindows.AddWindow(new SE.Explorer.Tabs.Advanced.FileCompare.FileCompare()); }));
+			menuTools.DropDownItems.Add(new ToolStripMenuItem("Fol&der Compare", null, delegate { explorerWindows.AddWindow(new SE.Explorer.Tabs.Advanced.FolderCompare.FolderCompare()); }));
+			// Command Prompt and File Explorer: the Tools menu
+			menuTools.DropDownItems.Add(new ToolStripMenuItem("Command &Prompt", null, delegate { explorerWindows.AddWindow(new SE.Explorer.Tabs.Management.CommandPrompt.CommandPrompt()); }));
+			menuTools.DropDownItems.Add(new ToolStripMenuItem("File &Explorer", null, delegate { explorerWindows.AddWindow(new SE.Explorer.Tabs.Management.FileExplorer.FileExplorer()); }));
+			// Size Scanner: the Tools menu (no request opens it)
+			menuTools.DropDownItems.Add(new ToolStripMenuItem("Si&ze Scanner", null, delegate { explorerWindows.AddWindow(new SE.Explorer.Tabs.Searching.SizeScanner.SizeScanner()); }));
 		}
 
 		// The tab host
@@ -254,6 +261,25 @@ namespace SE.Explorer.Forms
 				return;
 			}
 			explorerWindows.AddWindow(oView);
+		}
+
+		// Two files open a File Compare tab, two folders a Folder Compare tab
+		private void EventsManager_RequestCompare(string sWindowID, string sPath1, string sPath2)
+		{
+			if(System.IO.File.Exists(sPath1) && System.IO.File.Exists(sPath2))
+			{
+				SE.Explorer.Tabs.Advanced.FileCompare.FileCompare		oWindow	=	new SE.Explorer.Tabs.Advanced.FileCompare.FileCompare();
+				oWindow.ParentID	=	sWindowID;
+				if(explorerWindows.AddWindow(oWindow))
+					oWindow.ItemSetCurrent(SE.IO.Common.AppendPath(sPath1), SE.IO.Common.AppendPath(sPath2));
+			}
+			else if(System.IO.Directory.Exists(sPath1) && System.IO.Directory.Exists(sPath2))
+			{
+				SE.Explorer.Tabs.Advanced.FolderCompare.FolderCompare	oWindow	=	new SE.Explorer.Tabs.Advanced.FolderCompare.FolderCompare();
+				oWindow.ParentID	=	sWindowID;
+				if(explorerWindows.AddWindow(oWindow))
+					oWindow.ItemSetCurrent(sPath1, sPath2);
+			}
 		}
 	}
 }
