@@ -1,0 +1,218 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using SE.Controls.Charts.Columns;
+using SE.Explorer.Forms;
+using SE.Explorer.Handlers;
+using SE.Explorer.Tabs.Searching.SizeScanner;
+using SE.Explorer.Tabs.Searching.SizeScanner.Config;
+using SE.Explorer.Tabs.Searching.SizeScanner.Forms;
+using SE.Explorer.Tabs.Searching.SizeScanner.Views;
+using SE.IO.Items;
+using Xunit;
+using MainOptions = SE.Explorer.Classes.Options;
+
+namespace SE.Tests
+{
+	// The Size Scanner, opened from the main menu as a user opens it, scanning a tree of known sizes.
+	public class SizeScannerTests : IDisposable
+	{
+		private readonly string m_strSavedOptions = MainOptions.Main.XmlDocument.OuterXml;
+		private readonly string m_strRoot = Path.Combine(Path.GetTempPath(), "se-scanner-" + Guid.NewGuid().ToString("N"));
+		private readonly FormMain m_oForm = new FormMain();
+
+		public SizeScannerTests()
+		{
+			Write("one.txt", 1000);
+			Write("a/two.txt", 3000);
+			Write("a/aa/three.bin", 5000);
+			Write("b/four.txt", 20000);
+			Write("b/five.dat", 200);
+			m_oForm.Show();
+			Application.DoEvents();
+		}
+
+		public void Dispose()
+		{
+			m_oForm.Dispose();
+			MainOptions.Main.FromXmlString(m_strSavedOptions);
+			Directory.Delete(m_strRoot, true);
+		}
+
+		private string Write(string strName, int nSize)
+		{
+			string strPath = Path.Combine(m_strRoot, strName);
+			Directory.CreateDirectory(Path.GetDirectoryName(strPath));
+			File.WriteAllBytes(strPath, new byte[nSize]);
+			return strPath;
+		}
+
+		private static T Find<T>(Control oRoot, string strName) where T : Control
+		{
+			return (T)oRoot.Controls.Find(strName, true).First();
+		}
+
+		private static T Field<T>(object oObject, string strName)
+		{
+			return (T)oObject.GetType().GetField(strName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oObject);
+		}
+
+		// Tools > Size Scanner, the scan type chosen, the root typed, Scan clicked; returns the view shown
+		private T Scan<T>(ScanTypes eType, string strRoot) where T : ViewBase
+		{
+			((ToolStripMenuItem)m_oForm.MainMenuStrip.Items[1]).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Si&ze Scanner").PerformClick();
+			Application.DoEvents();
+			SizeScanner oScanner = (SizeScanner)m_oForm.ExplorerWindows.CurrentWindow;
+			ViewConfigMain oConfig = Find<ViewConfigMain>(oScanner, "viewConfigMain1");
+			oConfig.Controls.OfType<RadioButton>().Single(r => (ScanTypes)r.Tag == eType).PerformClick();
+			oConfig.PathFolderRoot = strRoot;
+			Find<Button>(oConfig, "buttonScan").PerformClick();
+			Application.DoEvents();
+			return Find<SE.Controls.SplitContainer>(oScanner, "splitContainer1").Panel2.Controls.OfType<T>().Single();
+		}
+
+		private static string[] Column(ListView oList, int nColumn)
+		{
+			return oList.Items.Cast<ListViewItem>().Select(i => i.SubItems[nColumn].Text).ToArray();
+		}
+
+		private string Status()
+		{
+			StatusStrip oStatus = Find<StatusStrip>(m_oForm.ExplorerWindows.CurrentWindow, "statusStrip1");
+			return oStatus.Items[0].Text + "|" + oStatus.Items[1].Text;
+		}
+
+		[Fact]
+		public void FolderSizes_TreeWithTotals_ChildrenSortable_OpenInFileManagerSelectsFolder()
+		{
+			ViewFolders oView = Scan<ViewFolders>(ScanTypes.Folder, m_strRoot);
+
+			TreeView oTree = Find<TreeView>(oView, "treeViewStructure");
+			FormSearchFolders.TreeNodeTag oTotal = (FormSearchFolders.TreeNodeTag)oTree.Nodes[0].Tag;
+			Assert.Equal(new double[] { 29200, 5, 3 }, new double[] { oTotal.Size, oTotal.Files, oTotal.Folders });
+			ListView oList = Find<ListView>(oView, "listViewItems");
+			Assert.Equal(new[] { "b", "a" }, Column(oList, 0));
+			Assert.Equal(new[] { "69.18 %", "27.40 %" }, Column(oList, 2));
+			Assert.Equal(new[] { "0", "1" }, Column(oList, 3));
+			Assert.Equal("Current folder: \"" + m_strRoot + "\"|Contains: 3 folders and 5 files with total size 28.52 KB (29,200 Bytes)", Status());
+
+			typeof(ListView).GetMethod("OnColumnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oList, new object[] { new ColumnClickEventArgs(0) });
+			Assert.Equal(new[] { "a", "b" }, Column(oList, 0));
+
+			string strSelected = null;
+			SelectedItemChangedHandler oHandler = delegate(string strWindowID, ItemBase oItem, bool bOpen) { strSelected = oItem.Names.FullName; };
+			EventsManager.Main.SelectedItemChanged += oHandler;
+			oTree.SelectedNode = oTree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "a");
+			Assert.Equal(new[] { "aa" }, Column(oList, 0));
+			((ToolStripDropDownButton)oView.GetToolStrip().Items["toolButtonAction"]).DropDownItems["contextMenuActionOpen"].PerformClick();
+			EventsManager.Main.SelectedItemChanged -= oHandler;
+			Assert.Equal(Path.Combine(m_strRoot, "a"), strSelected);
+		}
+
+		[Fact]
+		public void TopFiles_LargestFirstWithShare_ContextMenuOpensTheFileInAViewer()
+		{
+			ViewTopFiles oView = Scan<ViewTopFiles>(ScanTypes.TopFiles, m_strRoot);
+
+			ListView oList = Find<ListView>(oView, "listViewItems");
+			Assert.Equal(new[] { "four.txt", "three.bin", "two.txt", "one.txt", "five.dat" }, Column(oList, 0));
+			Assert.Equal("19.53 KB (20,000 B)", oList.Items[0].SubItems[2].Text);
+			Assert.EndsWith(" %", oList.Items[0].SubItems[3].Text);
+			Assert.StartsWith("Scanned folder: \"" + m_strRoot + "\"|Files found: 5 with total size 28.52 KB", Status());
+
+			oList.Items[0].Selected = true;
+			ToolStripMenuItem oViewMenu = (ToolStripMenuItem)oList.ContextMenuStrip.Items["contextMenuActionView"];
+			oList.ContextMenuStrip.Show(oList, 10, 10);
+			Application.DoEvents();
+			oViewMenu.DropDownItems[0].PerformClick();
+			oList.ContextMenuStrip.Close();
+			Application.DoEvents();
+			Assert.Equal(Path.Combine(m_strRoot, "b", "four.txt"), m_oForm.ExplorerWindows.CurrentWindow.FullPath);
+		}
+
+		[Fact]
+		public void Types_TotalsPerExtensionAndChart_FindAllFilesOfTypeHandsThemToATemporaryPanel()
+		{
+			ViewTopTypes oView = Scan<ViewTopTypes>(ScanTypes.TopTypes, m_strRoot);
+
+			ListView oList = Find<ListView>(oView, "listViewItems");
+			Assert.Equal(new[] { ".txt", ".bin", ".dat" }, Column(oList, 0));
+			Assert.Equal(new[] { "3", "1", "1" }, Column(oList, 3));
+			Assert.Equal(new[] { ".txt", ".bin", ".dat" }, Find<ChartColumns>(oView, "chartColumns").Chart.Values.Select(v => v.Tick));
+
+			List<string> arrListed = null;
+			RequestShowTemporaryPanelHandler oHandler = delegate(string strWindowID, object oItems, string strDescription, int nIcon) { arrListed = (List<string>)oItems; };
+			EventsManager.Main.RequestShowTemporaryPanel += oHandler;
+			oList.Items[0].Selected = true;
+			oView.GetToolStrip().Items["toolButtonFindFiles"].PerformClick();
+			EventsManager.Main.RequestShowTemporaryPanel -= oHandler;
+			Assert.Equal(new[] { "a/two.txt", "b/four.txt", "one.txt" }.Select(s => Path.Combine(m_strRoot, s)), arrListed.OrderBy(s => s));
+
+			ViewTypes oTypes = Scan<ViewTypes>(ScanTypes.Types, m_strRoot);
+			TreeNode oAll = Find<TreeView>(oTypes, "treeViewStructure").Nodes[0];
+			Assert.Equal(5, ((FormSearchTypes.ScanInfo)oAll.Tag).Files);
+		}
+
+		[Fact]
+		public void FileSizes_FilesCountedIntoRanges_WithBarChart()
+		{
+			ViewFilesSizes oView = Scan<ViewFilesSizes>(ScanTypes.FilesSizes, m_strRoot);
+
+			ListView oList = Find<ListView>(oView, "listViewItems");
+			Assert.Equal(new[] { "2", "2", "1", "0", "0", "0", "0", "0", "0", "0" }, Column(oList, 1));
+			Assert.Equal(new double[] { 1200, 8000, 20000 }, Field<FormSearchFilesSizes>(oView, "m_oFormSearch").SearchResult.Take(3).Select(r => r.Size));
+			Assert.Equal(10, Find<ChartColumns>(oView, "chartColumns").Chart.Values.Count);
+		}
+
+		[Fact]
+		public void DisksSummary_OneEntryPerMountWithTheSystemsSizes()
+		{
+			ViewDrivesInfo oView = Scan<ViewDrivesInfo>(ScanTypes.DrivesInfo, m_strRoot);
+
+			ListView oList = Find<ListView>(oView, "listViewItems");
+			SE.IO.Drives.Items arrDrives = new SE.IO.Drives.Items();
+			Assert.Equal(arrDrives.Count, oList.Items.Count);
+			ListViewItem oRoot = oList.Items.Cast<ListViewItem>().Single(i => ((SE.IO.Drives.Item)i.Tag).RootDirectory == "/");
+			DriveInfo oDrive = new DriveInfo("/");
+			Assert.Equal("Total Size: " + SE.Classes.Common.FileSizeToLongString(oDrive.TotalSize, false, false), oRoot.SubItems[2].Text);
+			Assert.StartsWith("Free space: " + SE.Classes.Common.FileSizeToLongString(oDrive.TotalFreeSpace, false, false), oRoot.SubItems[4].Text);
+		}
+
+		[Fact]
+		public void Scan_StopEndsIt_OptionsAndTypeComeBackAfterARestart()
+		{
+			for (int n = 0; n < 50; n++)
+				Write("many/" + n + "/x.bin", 10);
+			Timer oTimer = new Timer();
+			oTimer.Interval = 1;
+			oTimer.Tick += delegate
+			{
+				FormSearchBase oDialog = Application.OpenForms.OfType<FormSearchBase>().FirstOrDefault();
+				if (null != oDialog) { oTimer.Stop(); Find<Button>(oDialog, "buttonCancel").PerformClick(); }
+			};
+			oTimer.Start();
+			ViewFilesSizes oView = Scan<ViewFilesSizes>(ScanTypes.FilesSizes, m_strRoot);
+			oTimer.Dispose();
+			Assert.True(Field<FormSearchFilesSizes>(oView, "m_oFormSearch").SearchResult.Sum(r => r.Count) < 55);
+
+			ViewConfigMain oConfig = Find<ViewConfigMain>(m_oForm.ExplorerWindows.CurrentWindow, "viewConfigMain1");
+			oConfig.ScanHiddenFolders = true;
+			m_oForm.Close();
+
+			FormMain oAgain = new FormMain();
+			oAgain.Show();
+			Application.DoEvents();
+			SizeScanner oRestored = Enumerable.Range(0, oAgain.ExplorerWindows.WindowsCount).Select(i => oAgain.ExplorerWindows[i]).OfType<SizeScanner>().Last();
+			ViewConfigMain oRestoredConfig = Find<ViewConfigMain>(oRestored, "viewConfigMain1");
+			Assert.Equal(m_strRoot, oRestoredConfig.PathFolderRoot);
+			Assert.True(oRestoredConfig.ScanHiddenFolders);
+			Assert.False(oRestoredConfig.ScanSystemFolders);
+			Assert.Equal(ScanTypes.FilesSizes, oRestoredConfig.GetCurrentType());
+			Assert.Single(Find<SE.Controls.SplitContainer>(oRestored, "splitContainer1").Panel2.Controls.OfType<ViewFilesSizes>());
+			oAgain.Dispose();
+		}
+	}
+}
