@@ -20,7 +20,7 @@ namespace SE.IO.File
             public const uint COPY_FILE_OPEN_SOURCE_FOR_WRITE = 0x00000004;
             public const uint COPY_FILE_ALLOW_DECRYPTED_DESTINATION = 0x00000008;
 
-            public delegate void CopyProgressDelegate(
+            public delegate uint CopyProgressDelegate(
                 long TotalFileSize,
                 long TotalBytesTransferred,
                 long StreamSize,
@@ -33,7 +33,7 @@ namespace SE.IO.File
             );
 
             // CopyFileEx
-            [DllImport("kernel32.dll", EntryPoint = "CopyFileEx")]
+            [DllImport("kernel32.dll", EntryPoint = "CopyFileEx", CharSet = CharSet.Unicode)]
             public static extern bool CopyFileEx(
                 string lpExistingFileName,
                 string lpNewFileName,
@@ -58,10 +58,11 @@ namespace SE.IO.File
             get { return m_nBytesTotal; }
         }
 
-        private void CopyProgressCallback(long totalFileSize, long totalBytesTransferred, long streamSize, long streamBytesTransferred, uint dwStreamNumber, uint dwCallbackReason, IntPtr hSourceFile, IntPtr hDestFile, IntPtr lpVoid)
+        private uint CopyProgressCallback(long totalFileSize, long totalBytesTransferred, long streamSize, long streamBytesTransferred, uint dwStreamNumber, uint dwCallbackReason, IntPtr hSourceFile, IntPtr hDestFile, IntPtr lpVoid)
         {
             m_nBytesCopied = totalBytesTransferred;
             m_nBytesTotal = totalFileSize;
+            return Imports.PROGRESS_CONTINUE;
         }
 
         public bool Process(string strSourceFilePath, string strResultFilePath)

@@ -99,7 +99,7 @@ namespace SE.Explorer.Classes.Tasks {
       /// </summary>
       /// <param name="oOptions">options</param>
       /// <returns>file operation</returns>
-      static public FileOperation CreateFromOptions(Options oOptions) {
+      static public FileOperation CreateFromOptions(SE.Classes.Options oOptions) {
          if (null == oOptions) return null;
          FileOperation oOperation = new FileOperation();
          if (!Int32.TryParse(oOptions.GetValue("Type", "0"), NumberStyles.Integer, NumberFormatInfo.InvariantInfo, out oOperation.m_nType))
@@ -115,7 +115,7 @@ namespace SE.Explorer.Classes.Tasks {
       /// </summary>
       /// <param name="oOptions">options</param>
       /// <returns>true - operation copied</returns>
-      public bool ToOptions(Options oOptions) {
+      public bool ToOptions(SE.Classes.Options oOptions) {
          if (null == oOptions) return false;
          oOptions.SetValue("Type", m_nType.ToString(NumberFormatInfo.InvariantInfo));
          oOptions.SetValue("Path1", m_strPath1);

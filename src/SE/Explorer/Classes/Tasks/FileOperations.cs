@@ -31,7 +31,7 @@ namespace SE.Explorer.Classes.Tasks
 			this.Clear();
 			if (arrSourcePaths.Count < 1) return true;
 			if (strResultRoot.Length < 1) return false;
-			if (strResultRoot.EndsWith("\\")) strResultRoot = strResultRoot.Substring(0, strResultRoot.Length - 1);
+			if (strResultRoot.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString())) strResultRoot = strResultRoot.Substring(0, strResultRoot.Length - 1);
 
 			this.Add(FileOperation.CreateFolderCreate(strResultRoot));
 
@@ -48,7 +48,7 @@ namespace SE.Explorer.Classes.Tasks
 			this.Clear();
 			if (arrSourcePaths.Count < 1) return true;
 			if (strResultRoot.Length < 1) return false;
-			if (strResultRoot.EndsWith("\\")) strResultRoot = strResultRoot.Substring(0, strResultRoot.Length - 1);
+			if (strResultRoot.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString())) strResultRoot = strResultRoot.Substring(0, strResultRoot.Length - 1);
 
 			this.Add(FileOperation.CreateFolderCreate(strResultRoot));
 			
@@ -175,24 +175,24 @@ namespace SE.Explorer.Classes.Tasks
 
 			if (strSourceRoot.Length < 1 && strSourceRelative.Length < 1) return false;
 			if (strSourceRoot.Length < 1 || strSourceRelative.Length < 1) if (!this.GetRelativePaths(strSourceRoot + strSourceRelative, out strSourceRoot, out strSourceRelative)) return false;
-			if (strResultRoot.EndsWith("\\")) strResultRoot = strResultRoot.Substring(0, strResultRoot.Length - 1);
+			if (strResultRoot.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString())) strResultRoot = strResultRoot.Substring(0, strResultRoot.Length - 1);
 
-			if (System.IO.File.Exists(strSourceRoot + "\\" + strSourceRelative))
+			if (System.IO.File.Exists(strSourceRoot + System.IO.Path.DirectorySeparatorChar + strSourceRelative))
 			{
-				Add(FileOperation.CreateFileCopy(strSourceRoot + "\\" + strSourceRelative, strResultRoot + "\\" + strSourceRelative, bOverwrite));
+				Add(FileOperation.CreateFileCopy(strSourceRoot + System.IO.Path.DirectorySeparatorChar + strSourceRelative, strResultRoot + System.IO.Path.DirectorySeparatorChar + strSourceRelative, bOverwrite));
 
 				return true;
 			}
 			else if (strSourceRoot.ToLower() == strResultRoot.ToLower()) return false;
-			else if ((strSourceRoot + "\\" + strSourceRelative).ToLower() == strResultRoot.ToLower()) return false;
-			else if (System.IO.Directory.Exists(strSourceRoot + "\\" + strSourceRelative))
+			else if ((strSourceRoot + System.IO.Path.DirectorySeparatorChar + strSourceRelative).ToLower() == strResultRoot.ToLower()) return false;
+			else if (System.IO.Directory.Exists(strSourceRoot + System.IO.Path.DirectorySeparatorChar + strSourceRelative))
 			{
-				Add(FileOperation.CreateFolderCreate(strResultRoot + "\\" + strSourceRelative));
+				Add(FileOperation.CreateFolderCreate(strResultRoot + System.IO.Path.DirectorySeparatorChar + strSourceRelative));
 
 				string[] arrItems = null;
 				try
 				{
-					arrItems = System.IO.Directory.GetFileSystemEntries(strSourceRoot + "\\" + strSourceRelative);
+					arrItems = System.IO.Directory.GetFileSystemEntries(strSourceRoot + System.IO.Path.DirectorySeparatorChar + strSourceRelative);
 					if (arrItems != null && arrItems.Length > 0)
 					{
 						string strRootLow = strSourceRoot.ToLower();
@@ -217,23 +217,23 @@ namespace SE.Explorer.Classes.Tasks
 
 			if (strSourceRoot.Length < 1 && strSourceRelative.Length < 1) return false;
 			if (strSourceRoot.Length < 1 || strSourceRelative.Length < 1) if (!this.GetRelativePaths(strSourceRoot + strSourceRelative, out strSourceRoot, out strSourceRelative)) return false;
-			if (strResultRoot.EndsWith("\\")) strResultRoot = strResultRoot.Substring(0, strResultRoot.Length - 1);
+			if (strResultRoot.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString())) strResultRoot = strResultRoot.Substring(0, strResultRoot.Length - 1);
 
-			if (System.IO.File.Exists(strSourceRoot + "\\" + strSourceRelative))
+			if (System.IO.File.Exists(strSourceRoot + System.IO.Path.DirectorySeparatorChar + strSourceRelative))
 			{
-				this.Add(FileOperation.CreateFileMove(strSourceRoot + "\\" + strSourceRelative, strResultRoot + "\\" + strSourceRelative, bOverwrite));
+				this.Add(FileOperation.CreateFileMove(strSourceRoot + System.IO.Path.DirectorySeparatorChar + strSourceRelative, strResultRoot + System.IO.Path.DirectorySeparatorChar + strSourceRelative, bOverwrite));
 				return true;
 			}
 			else if (strSourceRoot.ToLower() == strResultRoot.ToLower()) return false;
-			else if ((strSourceRoot + "\\" + strSourceRelative).ToLower() == strResultRoot.ToLower()) return false;
-			else if (System.IO.Directory.Exists(strSourceRoot + "\\" + strSourceRelative))
+			else if ((strSourceRoot + System.IO.Path.DirectorySeparatorChar + strSourceRelative).ToLower() == strResultRoot.ToLower()) return false;
+			else if (System.IO.Directory.Exists(strSourceRoot + System.IO.Path.DirectorySeparatorChar + strSourceRelative))
 			{
-				Add(FileOperation.CreateFolderCreate(strResultRoot + "\\" + strSourceRelative));
+				Add(FileOperation.CreateFolderCreate(strResultRoot + System.IO.Path.DirectorySeparatorChar + strSourceRelative));
 
 				string[] arrItems = null;
 				try
 				{
-					arrItems = System.IO.Directory.GetFileSystemEntries(strSourceRoot + "\\" + strSourceRelative);
+					arrItems = System.IO.Directory.GetFileSystemEntries(strSourceRoot + System.IO.Path.DirectorySeparatorChar + strSourceRelative);
 					if (arrItems != null && arrItems.Length > 0)
 					{
 						string strRootLow = strSourceRoot.ToLower();
@@ -259,7 +259,7 @@ namespace SE.Explorer.Classes.Tasks
 						}
 					}
 
-					Add(FileOperation.CreateFolderDelete(strSourceRoot + "\\" + strSourceRelative, true));
+					Add(FileOperation.CreateFolderDelete(strSourceRoot + System.IO.Path.DirectorySeparatorChar + strSourceRelative, true));
 					return true;
 				}
 				catch { }
@@ -327,7 +327,7 @@ namespace SE.Explorer.Classes.Tasks
 			strPathRelative = "";
 			if (strPathProcess == null || strPathProcess.Length < 1) return false;
 
-			int nPos = strPathProcess.LastIndexOf("\\");
+			int nPos = strPathProcess.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
 			if (nPos < 0) return false;
 
 			strPathRoot = strPathProcess.Substring(0, nPos);

@@ -8,14 +8,6 @@ using System.IO;
 using SE.Explorer.Controls;
 
 using SE.Explorer.Classes;
-using SE.Explorer.Tabs.Tasks.FileTasks.NameCollisionResolve;
-using SE.Common.Queue;
-using SE.Common.Logger;
-using SE.IO.Sequencedata;
-using SE.Controls.ContextMenu;
-using SE.Controls.ContextMenu.Item;
-using SE.Controls.ContextMenu.Item.Image;
-using SE.Explorer.Images;
 using SE.Controls.Strips;
 
 #endregion
@@ -217,7 +209,7 @@ namespace SE.Explorer.Tabs.Tasks.FileTasks
 			try
 			{
 				// Create the new task
-				Move.TaskViewFileOperationMove oWindow = new Move.TaskViewFileOperationMove();
+				SE.Explorer.Tabs.Tasks.FileTasks.Move.TaskViewFileOperationMove oWindow = new SE.Explorer.Tabs.Tasks.FileTasks.Move.TaskViewFileOperationMove();
 
 				// Add the window to the form
 				if (!AddWindow(oWindow))

@@ -52,14 +52,14 @@ namespace SE.Explorer.Tabs.Tasks.FileTasks.Copy {
 
 
     private void buttonCopy_Click(object sender, EventArgs e) {
-      m_oTask.Status = SE.IO.Tasks.FileTask.TaskStatus.Active;
+      m_oTask.Status = SE.Explorer.Classes.Tasks.Task.c_nStatusProcess;
       m_bOverwriteExistingFiles = checkBoxOverwriteExistingFiles.Checked;
       if(null != RequestCopy) RequestCopy(this, null);
     }
 
     private void buttonClose_Click(object sender, EventArgs e) {
       m_bOverwriteExistingFiles = checkBoxOverwriteExistingFiles.Checked;
-      m_oTask.Status = SE.IO.Tasks.FileTask.TaskStatus.Canceled;
+      m_oTask.Status = SE.Explorer.Classes.Tasks.Task.c_nStatusDoneCancel;
       if(null != RequestCancel) RequestCancel(this, null);
     }
 
@@ -81,7 +81,7 @@ namespace SE.Explorer.Tabs.Tasks.FileTasks.Copy {
             break;
           }
           string strPath = m_arrSourcePaths[x];
-          int iLast = strPath.LastIndexOf('\\');
+          int iLast = strPath.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
           if(iLast < 0) continue;
           if(bFirst) labelSource.Text += ", ";
           labelSource.Text += "\"" + strPath.Substring(iLast + 1, strPath.Length - iLast - 1).ToString() + "\"";

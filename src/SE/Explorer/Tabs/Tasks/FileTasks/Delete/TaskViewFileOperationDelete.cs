@@ -20,9 +20,9 @@ namespace SE.Explorer.Tabs.Tasks.FileTasks.Delete
         {
             get
             {
-                if( m_oTask.Status == (int)Classes.Tasks.TaskBase.Statuses.Error )
+                if( m_oTask.Status == SE.Explorer.Classes.Tasks.Task.c_nStatusDoneError )
                     return TaskViewBase.CompleteStatuses.WithError;
-                if( m_oTask.Status == (int)Classes.Tasks.TaskBase.Statuses.Cancelled )
+                if( m_oTask.Status == SE.Explorer.Classes.Tasks.Task.c_nStatusDoneCancel )
                     return TaskViewBase.CompleteStatuses.Cancelled;
                 else
                     return TaskViewBase.CompleteStatuses.Successfull;
@@ -96,7 +96,7 @@ namespace SE.Explorer.Tabs.Tasks.FileTasks.Delete
         /// </summary>
         public override void CancelTask()
         {
-            if( null != m_oTask ) m_oTask.Status = (int)Classes.Tasks.TaskBase.Statuses.Cancelled;
+            if( null != m_oTask ) m_oTask.Status = SE.Explorer.Classes.Tasks.Task.c_nStatusDoneCancel;
         }
         #endregion
         #endregion
@@ -138,7 +138,7 @@ namespace SE.Explorer.Tabs.Tasks.FileTasks.Delete
         private bool CreateTask( List<string> arrSourcePaths )
         {
             m_oTask        = new TaskFileOperations();
-            m_oTask.Status = (int)Classes.Tasks.TaskBase.Statuses.Created;
+            m_oTask.Status = SE.Explorer.Classes.Tasks.Task.c_nStatusPrepare;
 
             if( 1 == arrSourcePaths.Count )
                 m_oTask.Name = "Delete \"" + arrSourcePaths[ 0 ] + "\"";

@@ -28,9 +28,9 @@ namespace SE.Explorer.Tabs.Tasks.FileTasks.FtpDelete
 		{
 			get
 			{
-				if (m_oTask.Status == SE.Explorer.Classes.Tasks.TaskStatus.CompletedError)
+				if (m_oTask.Status == SE.Explorer.Classes.Tasks.Task.c_nStatusDoneError)
 					return CompleteStatuses.WithError;
-				else if (m_oTask.Status == SE.Explorer.Classes.Tasks.TaskStatus.Cancelled)
+				else if (m_oTask.Status == SE.Explorer.Classes.Tasks.Task.c_nStatusDoneCancel)
 					return CompleteStatuses.Cancelled;
 				return CompleteStatuses.Successfull;
 			}
@@ -85,7 +85,7 @@ namespace SE.Explorer.Tabs.Tasks.FileTasks.FtpDelete
 		public override void CancelTask()
 		{
 			if (null != m_oTask)
-				m_oTask.Status = SE.Explorer.Classes.Tasks.TaskStatus.Cancelled;
+				m_oTask.Status = SE.Explorer.Classes.Tasks.Task.c_nStatusDoneCancel;
 		}
 
 		#region Create windows

@@ -1,4 +1,4 @@
-namespace MELSALIO.Explorer.Tabs.Tasks.FileTasks
+namespace SE.Explorer.Tabs.Tasks.FileTasks
 {
 	partial class TaskViewFileOperationCompleted
 	{

@@ -10,10 +10,10 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using MELSALIO.Classes;
-using MELSALIO.Explorer.Classes.Tasks;
+using SE.Classes;
+using SE.Explorer.Classes.Tasks;
 
-namespace MELSALIO.Explorer.Tabs.Tasks.FileTasks
+namespace SE.Explorer.Tabs.Tasks.FileTasks
 {
     public class TaskViewFileOperationProcess : TaskViewFileOperationBase
     {       
@@ -194,14 +194,14 @@ namespace MELSALIO.Explorer.Tabs.Tasks.FileTasks
             if (null == m_oTask) return;
             // Only marks the task; the next tick sees a status other than Executing or
             // WaitingToExecute and raises RequestDone.
-            m_oTask.Status = TaskSEStatusType.WaitingToDelete;
+            m_oTask.Status = SE.Explorer.Classes.Tasks.Task.c_nStatusDoneCancel;
         }
         private void timerRefresh_Tick(object sender, EventArgs e)
         {
             try
             {
                 if (null == m_oTask) return;                
-                if (m_oTask.Status != TaskSEStatusType.Executing && m_oTask.Status != TaskSEStatusType.WaitingToExecute)
+                if (m_oTask.Status != SE.Explorer.Classes.Tasks.Task.c_nStatusProcess && m_oTask.Status != SE.Explorer.Classes.Tasks.Task.c_nStatusPrepare)
                 {
                     timerRefresh.Enabled = false;
                     if (null != RequestDone) RequestDone(this, null);
@@ -263,9 +263,9 @@ namespace MELSALIO.Explorer.Tabs.Tasks.FileTasks
                 if (null == m_oTask) return false;
                 // Only a task that is waiting or already running is started; any other status
                 // returns false and leaves the status unchanged.
-                if (m_oTask.Status == TaskSEStatusType.WaitingToExecute || m_oTask.Status == TaskSEStatusType.Executing)
+                if (m_oTask.Status == SE.Explorer.Classes.Tasks.Task.c_nStatusPrepare || m_oTask.Status == SE.Explorer.Classes.Tasks.Task.c_nStatusProcess)
                 {
-                    m_oTask.Status = TaskSEStatusType.Executing;
+                    m_oTask.Status = SE.Explorer.Classes.Tasks.Task.c_nStatusProcess;
                     if (m_oTask.Execute()) return true;
                 }
                 else return false;
@@ -275,7 +275,7 @@ namespace MELSALIO.Explorer.Tabs.Tasks.FileTasks
             }
             // Reached when the task's Execute returns false or throws; both cases mark the task as
             // Error.
-            m_oTask.Status = TaskSEStatusType.Error;
+            m_oTask.Status = SE.Explorer.Classes.Tasks.Task.c_nStatusDoneError;
             return false;
        }
     }

@@ -1,4 +1,4 @@
-namespace SE.Explorer.Tabs.FileTasks.Move
+namespace SE.Explorer.Tabs.Tasks.FileTasks.Move
 {
     partial class TaskViewFileOperationMovePrepare
     {

@@ -12,9 +12,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using IOPath = System.IO.Path;
-using MELSALIO.Classes;
+using SE.Classes;
 
-namespace MELSALIO.Explorer.Tabs.Tasks.FileTasks.Delete
+namespace SE.Explorer.Tabs.Tasks.FileTasks.Delete
 {
     public class TaskViewFileOperationDeletePrepare : TaskViewFileOperationBase
     {
@@ -80,7 +80,7 @@ namespace MELSALIO.Explorer.Tabs.Tasks.FileTasks.Delete
             // 
             // labelIcon
             // 
-            this.labelIcon.Image = global::MELSALIO.Controls.Properties.Resources.IconQuestion;
+            this.labelIcon.Image = global::SE.Controls.Properties.Resources.IconQuestion;
             this.labelIcon.Location = new System.Drawing.Point(6, 6);
             this.labelIcon.Name = "labelIcon";
             this.labelIcon.Size = new System.Drawing.Size(34, 34);
@@ -159,13 +159,13 @@ namespace MELSALIO.Explorer.Tabs.Tasks.FileTasks.Delete
         }
         private void buttonDelete_Click(object sender, EventArgs e)
         {
-            m_oTask.Status = TaskSEStatusType.WaitingToExecute;
+            m_oTask.Status = SE.Explorer.Classes.Tasks.Task.c_nStatusPrepare;
             m_bDeleteToRecycleBin = checkBoxDeleteToRecycleBin.Checked;
             if (null != RequestDelete) RequestDelete(this, null);
         }
         private void buttonClose_Click(object sender, EventArgs e)
         {
-            m_oTask.Status = TaskSEStatusType.WaitingToDelete;
+            m_oTask.Status = SE.Explorer.Classes.Tasks.Task.c_nStatusDoneCancel;
             m_bDeleteToRecycleBin = checkBoxDeleteToRecycleBin.Checked;
             if (null != RequestCancel) RequestCancel(this, null);
         }
@@ -194,7 +194,7 @@ namespace MELSALIO.Explorer.Tabs.Tasks.FileTasks.Delete
             {
                 //get drive
                 string driveLetter = m_arrSourcePaths[0].Substring(0, nDigitIndex);
-                MELSALIO.IO.Drives.Items drives = new MELSALIO.IO.Drives.Items();
+                SE.IO.Drives.Items drives = new SE.IO.Drives.Items();
                 int index = drives.FindByLetter(driveLetter);
                 if (index >= 0)
                 {
@@ -227,13 +227,13 @@ namespace MELSALIO.Explorer.Tabs.Tasks.FileTasks.Delete
                         break;
                     }
                     string item = m_arrSourcePaths[i];
-                    int index = item.LastIndexOf('\\');
-                    // Paths without a backslash are skipped but still use one of the eleven slots.
+                    int index = item.LastIndexOf(IOPath.DirectorySeparatorChar);
+                    // Paths without a separator are skipped but still use one of the eleven slots.
                     if (index < 0) continue;
                     // The flag adds a separator only between names actually written, even when
                     // earlier paths were skipped.
                     if (bFoundFirstItem) labelSource.Text += ", ";
-                    // Only the part after the last backslash is shown: "C:\Docs\report.txt" gives
+                    // Only the part after the last separator is shown: "C:\Docs\report.txt" gives
                     // "report.txt".
                     labelSource.Text += "\"" + item.Substring(index + 1, item.Length - index - 1) + "\"";
                     bFoundFirstItem = true;

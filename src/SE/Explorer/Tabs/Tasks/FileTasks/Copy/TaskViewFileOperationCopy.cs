@@ -9,11 +9,9 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using SE.IO.Enums;
-
-namespace SE.Explorer.Tabs.FileTasks.Copy
+namespace SE.Explorer.Tabs.Tasks.FileTasks.Copy
 {
-    public class TaskViewFileOperationCopy : FileTasks.TaskViewBase
+    public class TaskViewFileOperationCopy : TaskViewBase
     {
         /// <summary>
         /// Maps the task's final status to the panel result. An error wins, then cancellation, and
@@ -23,9 +21,9 @@ namespace SE.Explorer.Tabs.FileTasks.Copy
         {
             get
             {
-                if (m_oTask.Status == TaskStatuses.ErrorFound)
+                if (m_oTask.Status == SE.Explorer.Classes.Tasks.Task.c_nStatusDoneError)
                     return TaskViewBase.CompleteStatuses.WithError;
-                if (m_oTask.Status == TaskStatuses.Cancelled)
+                if (m_oTask.Status == SE.Explorer.Classes.Tasks.Task.c_nStatusDoneCancel)
                     return TaskViewBase.CompleteStatuses.Cancelled;
                 return TaskViewBase.CompleteStatuses.Successfull;
             }
@@ -53,8 +51,9 @@ namespace SE.Explorer.Tabs.FileTasks.Copy
         /// Returns false for an empty source list or target folder, for a failure to build the
         /// panels, or on any exception, including a null argument. A fresh task replaces the
         /// current one before the panels are built, because each panel keeps the task it was given.
+        /// Without the prepare panel the copy starts at once with the given overwrite choice.
         /// </summary>
-        public bool Open(List<string> arrSourcePaths, string strResultFolder)
+        public bool Open(List<string> arrSourcePaths, string strResultFolder, bool bOverwriteExistingFiles, bool bShowPrepareWindow)
         {
             try
             {
@@ -62,20 +61,31 @@ namespace SE.Explorer.Tabs.FileTasks.Copy
                     return false;
 
                 m_oTask = new SE.Explorer.Classes.Tasks.TaskFileOperations();
+                if (arrSourcePaths.Count == 1)
+                    m_oTask.Name = "Copy \"" + arrSourcePaths[0] + "\" to \"" + strResultFolder + "\"";
+                else
+                    m_oTask.Name = "Copy " + arrSourcePaths.Count.ToString() + " items to \"" + strResultFolder + "\"";
                 if (this.CreateWindows() == false)
                     return false;
                 m_oWindowPrepare.SourcePaths = arrSourcePaths;
                 m_oWindowPrepare.ResultFolder = strResultFolder;
-                // Copies start without overwriting. The prepare panel holds this value, and
-                // OpenWindowProcess reads it from there.
-                m_oWindowPrepare.OverwriteExistingFiles = false;
-                if (this.OpenWindowPrepare() == false)
-                    return false;
+                // The prepare panel holds the overwrite choice, and OpenWindowProcess reads it
+                // from there.
+                m_oWindowPrepare.OverwriteExistingFiles = bOverwriteExistingFiles;
+                if (bShowPrepareWindow)
+                    return this.OpenWindowPrepare();
 
+                this.OpenWindowProcess();
                 return true;
             }
             catch { }
             return false;
+        }
+
+        public override void CancelTask()
+        {
+            if (m_oTask != null)
+                m_oTask.Status = SE.Explorer.Classes.Tasks.Task.c_nStatusDoneCancel;
         }
 
         #region private methods
@@ -178,6 +188,9 @@ namespace SE.Explorer.Tabs.FileTasks.Copy
             if (m_oWindowProcess.Task.FileOperations.CreateCopy(m_oWindowPrepare.SourcePaths,
                 m_oWindowPrepare.ResultFolder, m_oWindowPrepare.OverwriteExistingFiles) == false)
             {
+                // A plan that cannot be made (a folder into itself) is no cancel: the completed
+                // panel reports it from the prepare status.
+                m_oWindowProcess.Task.Status = SE.Explorer.Classes.Tasks.Task.c_nStatusPrepare;
                 return this.OpenWindowCompleted();
             }
             if (m_oWindowProcess.Execute() == false)

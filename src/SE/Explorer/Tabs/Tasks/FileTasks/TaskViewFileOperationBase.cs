@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace MELSALIO.Explorer.Tabs.Tasks.FileTasks
+namespace SE.Explorer.Tabs.Tasks.FileTasks
 {
 	public class TaskViewFileOperationBase : UserControl
 	{

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using SE.Explorer.Classes.Tasks;
 
-namespace SE.Explorer.Tabs.FileTasks.Move
+namespace SE.Explorer.Tabs.Tasks.FileTasks.Move
 {
 	public partial class TaskViewFileOperationMovePrepare : TaskViewFileOperationBase
 	{
@@ -85,7 +85,7 @@ namespace SE.Explorer.Tabs.FileTasks.Move
 		{
 			// The task is reset to NotYetStarted before RequestMove, so a handler can tell a
 			// confirmed move from a cancelled one.
-			m_oTask.Status = TaskBase.ExecuteStatuses.NotYetStarted;
+			m_oTask.Status = SE.Explorer.Classes.Tasks.Task.c_nStatusPrepare;
 
 			m_bOverwriteExistingFiles = checkBoxOverwriteExistingFiles.Checked;
 
@@ -95,7 +95,7 @@ namespace SE.Explorer.Tabs.FileTasks.Move
 
 		private void buttonClose_Click(object sender, EventArgs e)
 		{
-			m_oTask.Status = TaskBase.ExecuteStatuses.Cancelled;
+			m_oTask.Status = SE.Explorer.Classes.Tasks.Task.c_nStatusDoneCancel;
 
 			m_bOverwriteExistingFiles = checkBoxOverwriteExistingFiles.Checked;
 
@@ -142,9 +142,9 @@ namespace SE.Explorer.Tabs.FileTasks.Move
 				{
 					string strPath = m_arrSourcePaths[i];
 
-					// Paths with no backslash are left out of the label, so it can list fewer
+					// Paths with no separator are left out of the label, so it can list fewer
 					// names than the count it shows.
-					int nIndex = strPath.LastIndexOf('\\');
+					int nIndex = strPath.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
 
 					if (nIndex < 0)
 						continue;

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
 
-namespace MELSALIO.Explorer.Tabs.Tasks.FileTasks
+namespace SE.Explorer.Tabs.Tasks.FileTasks
 {
 	public partial class TaskViewFileOperationCompleted : TaskViewFileOperationBase
 	{
@@ -26,31 +26,31 @@ namespace MELSALIO.Explorer.Tabs.Tasks.FileTasks
 			{
 				labelSource.Text = m_oTask.Name;
 				Boolean bSuccess = true;
-				if ( m_oTask.Status == (int)Classes.Tasks.TaskStatuses.ErrorInitParams )
+				if ( m_oTask.Status == SE.Explorer.Classes.Tasks.Task.c_nStatusPrepare )
 				{
 					labelResult.Text = "Operation failed with error: invalid source/destination paths.";
 					bSuccess = false;
 				}
 				else
-					if ( m_oTask.Status == (int)Classes.Tasks.TaskStatuses.Cancelled )
+					if ( m_oTask.Status == SE.Explorer.Classes.Tasks.Task.c_nStatusProcess )
 					{
 						labelResult.Text = "Operation cancelled during execution";
 						bSuccess = false;
 					}
 					else
-						if ( m_oTask.Status == (int)Classes.Tasks.TaskStatuses.CompletedCancelled )
+						if ( m_oTask.Status == SE.Explorer.Classes.Tasks.Task.c_nStatusDoneCancel )
 						{
 							labelResult.Text = "Operation cancelled by user";
 							bSuccess = true;
 						}
 						else
-							if ( m_oTask.Status == (int)Classes.Tasks.TaskStatuses.CompletedFail )
+							if ( m_oTask.Status == SE.Explorer.Classes.Tasks.Task.c_nStatusDoneError )
 							{
 								labelResult.Text = "Operation failed with " + m_oTask.Fails.Count.ToString( NumberFormatInfo.InvariantInfo ) + " errors";
 								bSuccess = false;
 							}
 							else
-								if ( m_oTask.Status == (int)Classes.Tasks.TaskStatuses.CompletedSuccess )
+								if ( m_oTask.Status == SE.Explorer.Classes.Tasks.Task.c_nStatusDoneSuccess )
 								{
 									labelResult.Text = "Operation successfully completed";
 									bSuccess = true;
