@@ -186,3 +186,60 @@ EXPORT void GetSystemTime(SYSTEMTIME *st)
 	clock_gettime(CLOCK_REALTIME, &ts);
 	to_systemtime(ts.tv_sec, ts.tv_nsec / 1000000, st);
 }
+
+/* CopyFileExW: copies the file's bytes, mode and times with POSIX, reporting the start and each chunk to
+   the progress routine; honours COPY_FILE_FAIL_IF_EXISTS, *cancel and PROGRESS_CANCEL / PROGRESS_STOP. */
+#include <fcntl.h>
+#include <unistd.h>
+
+typedef DWORD (*PROGRESS_ROUTINE)(int64_t total, int64_t done, int64_t stream_size, int64_t stream_done,
+	DWORD stream, DWORD reason, HANDLE source, HANDLE target, void *data);
+
+/* Calls the routine unless it asked for quiet; 0 when it asks to cancel or stop. */
+static int report(PROGRESS_ROUTINE *progress, int64_t total, int64_t done, DWORD reason, void *data)
+{
+	DWORD answer;
+
+	if (*progress == NULL)
+		return 1;
+	answer = (*progress)(total, done, total, done, 1, reason, NULL, NULL, data);
+	if (answer == 3) /* PROGRESS_QUIET */
+		*progress = NULL;
+	return answer != 1 && answer != 2; /* PROGRESS_CANCEL, PROGRESS_STOP */
+}
+
+EXPORT BOOL CopyFileExW(const WCHAR *existing, const WCHAR *target, PROGRESS_ROUTINE progress, void *data,
+	BOOL *cancel, DWORD flags)
+{
+	char *from = utf16_to_utf8(existing), *to = utf16_to_utf8(target);
+	int in = open(from, O_RDONLY), out = -1, ok = 0;
+	struct stat st;
+	int64_t done = 0;
+	char buffer[65536];
+	ssize_t n;
+
+	if (in >= 0 && fstat(in, &st) == 0 && !S_ISDIR(st.st_mode))
+		out = open(to, O_WRONLY | O_CREAT | O_TRUNC | ((flags & 1) ? O_EXCL : 0), st.st_mode & 07777);
+	if (out >= 0) {
+		ok = report(&progress, st.st_size, 0, 1, data); /* CALLBACK_STREAM_SWITCH */
+		while (ok && !(cancel && *cancel) && (n = read(in, buffer, sizeof(buffer))) != 0) {
+			if (n < 0 || write(out, buffer, n) != n)
+				break;
+			done += n;
+			ok = report(&progress, st.st_size, done, 0, data); /* CALLBACK_CHUNK_FINISHED */
+		}
+		ok = ok && done == st.st_size && !(cancel && *cancel);
+		if (ok) {
+			struct timespec times[2] = { st.st_atim, st.st_mtim };
+			futimens(out, times);
+		}
+		close(out);
+		if (!ok)
+			unlink(to);
+	}
+	if (in >= 0)
+		close(in);
+	free(from);
+	free(to);
+	return ok;
+}

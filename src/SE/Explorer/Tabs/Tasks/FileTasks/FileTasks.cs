@@ -252,6 +252,7 @@ namespace SE.Explorer.Tabs.Tasks.FileTasks
 
 		#region FtpDelete
 
+#if FTP_CLIENT
 		public bool ExecuteFtpDelete(List<string> arrSourcePaths, IO.Ftp.FtpClient oFtpClient)
 		{
 			try
@@ -271,6 +272,7 @@ namespace SE.Explorer.Tabs.Tasks.FileTasks
 			return false;
 		}
 
+#endif
 		#endregion
 
 		#endregion
