@@ -31,6 +31,13 @@ namespace SE.Explorer.Forms
 			explorerWindows.EventsManager	=	EventsManager.Main;
 
 			// the requests of the windows (each area adds its own)
+
+			// File Tasks: copy, move and delete run in the single File Tasks tab
+			EventsManager.Main.RequestFilesCopy		+=	new RequestFilesCopyHandler(EventsManager_RequestFilesCopy);
+			EventsManager.Main.RequestFilesCopy2	+=	new RequestFilesCopyHandler2(EventsManager_RequestFilesCopy2);
+			EventsManager.Main.RequestFilesMove		+=	new RequestFilesMoveHandler(EventsManager_RequestFilesMove);
+			EventsManager.Main.RequestFilesDelete	+=	new RequestFilesDeleteHandler(EventsManager_RequestFilesDelete);
+			EventsManager.Main.RequestShowTasks		+=	new RequestShowTasksHandler(EventsManager_RequestShowTasks);
 		}
 
 		// The tab host
@@ -122,6 +129,17 @@ namespace SE.Explorer.Forms
 			oOptions.FormMainWindowState	=	(this.WindowState == FormWindowState.Maximized) ? (int)FormWindowState.Maximized : (int)FormWindowState.Normal;
 
 			explorerWindows.OptionsSave(oOptions);
+
+			// running file tasks stop after their current item
+			SE.Explorer.Tabs.Tasks.FileTasks.FileTasks	oFileTasks	=	FindFileTasks();
+			if(oFileTasks != null)
+				oFileTasks.ExecuteCancelTasks();
+			EventsManager.Main.RequestFilesCopy		-=	new RequestFilesCopyHandler(EventsManager_RequestFilesCopy);
+			EventsManager.Main.RequestFilesCopy2	-=	new RequestFilesCopyHandler2(EventsManager_RequestFilesCopy2);
+			EventsManager.Main.RequestFilesMove		-=	new RequestFilesMoveHandler(EventsManager_RequestFilesMove);
+			EventsManager.Main.RequestFilesDelete	-=	new RequestFilesDeleteHandler(EventsManager_RequestFilesDelete);
+			EventsManager.Main.RequestShowTasks		-=	new RequestShowTasksHandler(EventsManager_RequestShowTasks);
+
 			explorerWindows.RemoveAllWindows();
 			notifyIcon.Visible	=	false;
 		}
@@ -197,5 +215,75 @@ namespace SE.Explorer.Forms
 			using(FormHelpSuggest oForm = new FormHelpSuggest())
 				oForm.ShowDialog(this);
 		}
+
+		#region File Tasks
+
+		// The File Tasks tab, or null when it is not open
+		private SE.Explorer.Tabs.Tasks.FileTasks.FileTasks FindFileTasks()
+		{
+			SE.Controls.Strips.Tabs.TabStripButton	oButton	=	null;
+			ExplorerWindow							oWindow	=	null;
+			explorerWindows.FindWindowByName("FileTasks", out oButton, out oWindow);
+			return oWindow as SE.Explorer.Tabs.Tasks.FileTasks.FileTasks;
+		}
+
+		// Selects the File Tasks tab, opening it first when needed
+		private SE.Explorer.Tabs.Tasks.FileTasks.FileTasks ShowFileTasks()
+		{
+			SE.Explorer.Tabs.Tasks.FileTasks.FileTasks	oFileTasks	=	FindFileTasks();
+			if(oFileTasks == null)
+			{
+				oFileTasks	=	new SE.Explorer.Tabs.Tasks.FileTasks.FileTasks();
+				explorerWindows.AddWindow(oFileTasks);
+			}
+			explorerWindows.SetCurrentWindowByName("FileTasks");
+			return oFileTasks;
+		}
+
+		// A request without a destination asks the user for the folder
+		private bool AskDestination(ref string strDestination)
+		{
+			if(!string.IsNullOrEmpty(strDestination))
+				return true;
+			using(FolderBrowserDialog oDialog = new FolderBrowserDialog())
+			{
+				if(oDialog.ShowDialog(this) != DialogResult.OK)
+					return false;
+				strDestination	=	oDialog.SelectedPath;
+			}
+			return true;
+		}
+
+		private void EventsManager_RequestFilesCopy(System.Collections.Generic.List<string> arrSources, string strDestination)
+		{
+			if(AskDestination(ref strDestination))
+				ShowFileTasks().ExecuteCopyItems(arrSources, strDestination, false, true);
+		}
+
+		private void EventsManager_RequestFilesCopy2(System.Collections.Generic.List<SE.IO.Items.ItemBase> arrSources, SE.IO.Items.ItemBase oDestination)
+		{
+			System.Collections.Generic.List<string>	arrPaths	=	new System.Collections.Generic.List<string>();
+			foreach(SE.IO.Items.ItemBase oItem in arrSources)
+				arrPaths.Add(oItem.Names.FullName);
+			EventsManager_RequestFilesCopy(arrPaths, oDestination == null ? "" : oDestination.Names.FullName);
+		}
+
+		private void EventsManager_RequestFilesMove(System.Collections.Generic.List<string> arrSources, string strDestination)
+		{
+			if(AskDestination(ref strDestination))
+				ShowFileTasks().ExecuteMoveItems(arrSources, strDestination, false, true);
+		}
+
+		private void EventsManager_RequestFilesDelete(System.Collections.Generic.List<string> arrSources, bool bDeleteToRecycleBin)
+		{
+			ShowFileTasks().ExecuteDeleteItems(arrSources, bDeleteToRecycleBin, true);
+		}
+
+		private void EventsManager_RequestShowTasks(string strWindowID)
+		{
+			ShowFileTasks();
+		}
+
+		#endregion
 	}
 }
