@@ -136,12 +136,15 @@ namespace SE.Tests
 			EventsManager.Main.FilesCopy(new List<string> { strMany }, Dst());
 			oTask = Newest();
 			Find<Button>(oTask, "buttonCopy").PerformClick();
+			SE.Explorer.Classes.Tasks.TaskFileOperations oRun = oTask.Controls.OfType<TaskViewFileOperationProcess>().Single().Task;
+			while (oRun.CurrentOperation < 2 && oRun.Status == SE.Explorer.Classes.Tasks.Task.c_nStatusProcess)
+				System.Threading.Thread.Sleep(0);
 			// the process panel's Cancel answers the mouse press
 			Button oCancel = Find<Button>(oTask, "buttonClose");
 			typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
 				.Invoke(oCancel, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
 			Assert.Equal("Operation cancelled by user", WaitCompleted(oTask));
-			Assert.True(Directory.GetFiles(Dst("many")).Length < 300);
+			Assert.InRange(Directory.GetFiles(Dst("many")).Length, 1, 299);
 		}
 
 		[Fact]
