@@ -63,6 +63,8 @@ namespace SE.Explorer.Forms
 			// Command Prompt and File Explorer: the Tools menu
 			menuTools.DropDownItems.Add(new ToolStripMenuItem("Command &Prompt", null, delegate { explorerWindows.AddWindow(new SE.Explorer.Tabs.Management.CommandPrompt.CommandPrompt()); }));
 			menuTools.DropDownItems.Add(new ToolStripMenuItem("File &Explorer", null, delegate { explorerWindows.AddWindow(new SE.Explorer.Tabs.Management.FileExplorer.FileExplorer()); }));
+			// Size Scanner: the Tools menu (no request opens it)
+			menuTools.DropDownItems.Add(new ToolStripMenuItem("Si&ze Scanner", null, delegate { explorerWindows.AddWindow(new SE.Explorer.Tabs.Searching.SizeScanner.SizeScanner()); }));
 		}
 
 		// The tab host
