@@ -266,6 +266,7 @@ namespace SE.Explorer.Tabs.Tasks.FileTasks
                 if (m_oTask.Status == SE.Explorer.Classes.Tasks.Task.c_nStatusPrepare || m_oTask.Status == SE.Explorer.Classes.Tasks.Task.c_nStatusProcess)
                 {
                     m_oTask.Status = SE.Explorer.Classes.Tasks.Task.c_nStatusProcess;
+                    m_oTask.TimeStarted = DateTime.Now;
                     if (m_oTask.Execute()) return true;
                 }
                 else return false;
