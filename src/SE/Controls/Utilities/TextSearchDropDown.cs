@@ -103,13 +103,13 @@ namespace SE.Controls.Utilities
 			this.labelSeparator.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.labelSeparator.Location = new System.Drawing.Point(11, 85);
 			this.labelSeparator.Size = new System.Drawing.Size(219, 2);
-			this.buttonFindPrev.Location = new System.Drawing.Point(74, 96);
-			this.buttonFindPrev.Size = new System.Drawing.Size(75, 23);
+			this.buttonFindPrev.Location = new System.Drawing.Point(54, 96);
+			this.buttonFindPrev.Size = new System.Drawing.Size(85, 23);
 			this.buttonFindPrev.TabIndex = 4;
 			this.buttonFindPrev.Text = "Find Prev";
 			this.buttonFindPrev.Click += new System.EventHandler(this.buttonFindPrev_Click);
-			this.buttonFindNext.Location = new System.Drawing.Point(155, 96);
-			this.buttonFindNext.Size = new System.Drawing.Size(75, 23);
+			this.buttonFindNext.Location = new System.Drawing.Point(145, 96);
+			this.buttonFindNext.Size = new System.Drawing.Size(85, 23);
 			this.buttonFindNext.TabIndex = 5;
 			this.buttonFindNext.Text = "Find Next";
 			this.buttonFindNext.Click += new System.EventHandler(this.buttonFindNext_Click);

@@ -136,6 +136,9 @@ namespace SE.Explorer.Forms
 		// Window keys (Ctrl+Tab, Ctrl+F4, Escape, ...) go to the windows before the dialog keys
 		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
 		{
+			// a strip that holds the keyboard (after a drop-down closed by Escape) gets its keys first
+			if(Control.FromHandle(msg.HWnd) is ToolStrip)
+				return base.ProcessCmdKey(ref msg, keyData);
 			if(explorerWindows.ProcessKeyDown(new KeyEventArgs(keyData)))
 				return true;
 			return base.ProcessCmdKey(ref msg, keyData);
