@@ -142,6 +142,7 @@ namespace SE.Tests
 			Assert.Equal(new[] { ".txt", ".bin", ".dat" }, Column(oList, 0));
 			Assert.Equal(new[] { "3", "1", "1" }, Column(oList, 3));
 			Assert.Equal(new[] { ".txt", ".bin", ".dat" }, Find<ChartColumns>(oView, "chartColumns").Chart.Values.Select(v => v.Tick));
+			Assert.False(Find<SplitContainer>(oView, "splitContainer1").Panel1Collapsed);
 
 			List<string> arrListed = null;
 			RequestShowTemporaryPanelHandler oHandler = delegate(string strWindowID, object oItems, string strDescription, int nIcon) { arrListed = (List<string>)oItems; };

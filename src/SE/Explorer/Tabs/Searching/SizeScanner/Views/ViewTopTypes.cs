@@ -177,6 +177,7 @@ namespace SE.Explorer.Tabs.Searching.SizeScanner.Views
             listViewItems.EndUpdate();
             
             UpdateChart();
+            splitContainer1.Panel1Collapsed = (listViewItems.Items.Count < 1);
 
             UpdateStatus(dTotalSize, nTotalFiles);
             UpdateToolbar();
