@@ -10,7 +10,7 @@ using System.Collections.Generic;
 using SE.IO.Items;
 using System.Windows.Forms;
 using System.Drawing;
-using SE.IO.Common;
+using static SE.IO.Common;
 
 namespace SE.Explorer.Tabs.Management.FileManager.Controls
 {

@@ -5,15 +5,9 @@ using SE.IO;
 using SE.IO.Items;
 using SE.Explorer;
 using SE.Explorer.Controls;
-using SE.Explorer.Settings;
-using SE.IO.Wrappers;
 using SE.Explorer.Handlers;
-using SE.Explorer.Controls.Events.Args;
 using SE.Explorer.Tabs;
 using SE.Controls.Strips;
-using SE.Controls.EventArgs;
-using SE.Explorer.Tools.Controls;
-using SE.Controls.EditBoxes;
 
 namespace SE.Explorer.Tabs.Management.FileManager.Panels.Header
 {

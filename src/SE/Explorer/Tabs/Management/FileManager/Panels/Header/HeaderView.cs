@@ -6,10 +6,7 @@ using SE.IO;
 using SE.IO.Items;
 using SE.Explorer;
 using SE.Explorer.Controls;
-using SE.Explorer.Settings;
-using SE.IO.Wrappers;
 using SE.Explorer.Handlers;
-using SE.Explorer.Controls.Events.Args;
 using SE.Explorer.Tabs;
 
 namespace SE.Explorer.Tabs.Management.FileManager.Panels.Header

@@ -79,11 +79,11 @@ namespace SE.Explorer.Tabs.Management.FileManager.Panels.List
 						}
 						else if(ViewTypes.DetailsSizeAndAttributesAndModified == m_eType)
 						{
-							oViewDetails.ViewType = Views.ViewDetails.DetailsTypes.Name | Views.ViewDetails.DetailsTypes.Size | Views.ViewDetails.DetailsTypes.Attributes | Views.ViewDetails.DetailsTypes.Modified;
+							oViewDetails.ViewType = Views.ViewDetails.DetailsTypes.Name | Views.ViewDetails.DetailsTypes.Size | Views.ViewDetails.DetailsTypes.Attributes | Views.ViewDetails.DetailsTypes.DateModified;
 						}
 						else if(ViewTypes.DetailsFull == m_eType)
 						{
-							oViewDetails.ViewType = Views.ViewDetails.DetailsTypes.Name | Views.ViewDetails.DetailsTypes.Size | Views.ViewDetails.DetailsTypes.Attributes | Views.ViewDetails.DetailsTypes.Modified | Views.ViewDetails.DetailsTypes.Type;
+							oViewDetails.ViewType = Views.ViewDetails.DetailsTypes.Name | Views.ViewDetails.DetailsTypes.Size | Views.ViewDetails.DetailsTypes.Attributes | Views.ViewDetails.DetailsTypes.DateModified | Views.ViewDetails.DetailsTypes.Folder;
 						}
 						else if(ViewTypes.DetailsNameAndIconOnly == m_eType)
 						{

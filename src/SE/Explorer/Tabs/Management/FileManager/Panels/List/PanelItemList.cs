@@ -118,11 +118,19 @@ namespace SE.Explorer.Tabs.Management.FileManager.Panels.List
         oEventArgs.Handled = true;
         ItemExecute(oEventArgs);
       }
-      else if (oEventArgs.KeyCode == Keys.Insert
+      else if ((oEventArgs.KeyCode == Keys.Insert || oEventArgs.KeyCode == Keys.Space)
         && !oEventArgs.Control && !oEventArgs.Alt && !oEventArgs.Shift)
       {
         oEventArgs.Handled = true;
         ExecuteItemSelect();
+      }
+      else if (oEventArgs.KeyCode == Keys.A
+        && oEventArgs.Control && !oEventArgs.Alt && !oEventArgs.Shift)
+      {
+        // marks all: clear, then invert
+        oEventArgs.Handled = true;
+        OnKeyDown_Minus(oEventArgs);
+        OnKeyDown_Multiply(oEventArgs);
       }
       else if (oEventArgs.KeyCode == Keys.Subtract
         && !oEventArgs.Control && !oEventArgs.Alt && !oEventArgs.Shift)

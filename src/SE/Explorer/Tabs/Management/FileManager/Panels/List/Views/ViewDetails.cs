@@ -8,7 +8,6 @@ using IO = System.IO;
 using SE.Controls.Lists;
 using SE.IO;
 using SE.IO.Items;
-using SE.Explorer.Interfaces.General;
 using SE.Explorer.Controls;
 using SE.Explorer.Tabs;
 
@@ -345,7 +344,7 @@ namespace SE.Explorer.Tabs.Management.FileManager.Panels.List.Views
             if (!IsValid)
                 return false;
 
-            if (null == e.Item || null == e.Item.Tag || ListViewItemStates.Undefined == e.State)
+            if (null == e.Item || null == e.Item.Tag)
                 return false;
 
             ItemBase oItem = e.Item.Tag as ItemBase;
@@ -379,7 +378,7 @@ namespace SE.Explorer.Tabs.Management.FileManager.Panels.List.Views
             if (!IsValid)
                 return false;
 
-            if (null == e.Item || null == e.Item.Tag || ListViewItemStates.Undefined == e.ItemState)
+            if (null == e.Item || null == e.Item.Tag)
                 return false;
 
             ItemBase oItem = e.Item.Tag as ItemBase;
@@ -676,18 +675,18 @@ namespace SE.Explorer.Tabs.Management.FileManager.Panels.List.Views
                     oItem.ItemType == ItemTypes.Folder ||
                     oItem.ItemType == ItemTypes.Drive)
                 {
-                    int nAttributes = (int)IO.File.GetAttributes(oItem.Names.FullName);
+                    int nAttributes = (int)System.IO.File.GetAttributes(oItem.Names.FullName);
 
-                    if ((nAttributes & (int)IO.FileAttributes.ReadOnly) != 0)
+                    if ((nAttributes & (int)System.IO.FileAttributes.ReadOnly) != 0)
                         strAttributes += "R";
 
-                    if ((nAttributes & (int)IO.FileAttributes.Hidden) != 0)
+                    if ((nAttributes & (int)System.IO.FileAttributes.Hidden) != 0)
                         strAttributes += "H";
 
-                    if ((nAttributes & (int)IO.FileAttributes.System) != 0)
+                    if ((nAttributes & (int)System.IO.FileAttributes.System) != 0)
                         strAttributes += "S";
 
-                    if ((nAttributes & (int)IO.FileAttributes.Archive) != 0)
+                    if ((nAttributes & (int)System.IO.FileAttributes.Archive) != 0)
                         strAttributes += "A";
                 }
             }
@@ -705,7 +704,7 @@ namespace SE.Explorer.Tabs.Management.FileManager.Panels.List.Views
             {
                 try
                 {
-                    IO.FileInfo oInfo = new IO.FileInfo(oItem.Names.FullName);
+                    System.IO.FileInfo oInfo = new System.IO.FileInfo(oItem.Names.FullName);
                     oItemInfo.DateCreated = oInfo.CreationTime.ToString("dd.MM.yyyy HH:mm");
                     oItemInfo.DateModified = oInfo.LastWriteTime.ToString("dd.MM.yyyy HH:mm");
                     oItemInfo.DateAccessed = oInfo.LastAccessTime.ToString("dd.MM.yyyy HH:mm");
@@ -717,7 +716,7 @@ namespace SE.Explorer.Tabs.Management.FileManager.Panels.List.Views
             {
                 try
                 {
-                    IO.DirectoryInfo oInfo = new IO.DirectoryInfo(oItem.Names.FullName);
+                    System.IO.DirectoryInfo oInfo = new System.IO.DirectoryInfo(oItem.Names.FullName);
                     oItemInfo.DateCreated = oInfo.CreationTime.ToString("dd.MM.yyyy HH:mm");
                     oItemInfo.DateModified = oInfo.LastWriteTime.ToString("dd.MM.yyyy HH:mm");
                     oItemInfo.DateAccessed = oInfo.LastAccessTime.ToString("dd.MM.yyyy HH:mm");

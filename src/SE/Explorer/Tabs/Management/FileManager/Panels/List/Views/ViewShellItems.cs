@@ -169,7 +169,7 @@ namespace SE.Explorer.Tabs.Management.FileManager.Panels.List.Views
 			char chAuxChar = (char)m.WParam.ToInt32();
 
 			//reset auto select on alt key	or ctrl key
-			if(SE.Classes.Hooks.UserActivityHook.IsPressedAlt() || SE.Classes.Hooks.UserActivityHook.IsPressedControl())
+			if((Control.ModifierKeys & (Keys.Alt | Keys.Control)) != 0)
 			{
 				// Alt or Ctrl chords are left unconsumed so that shortcuts still work.
 				m_strSelection = "";

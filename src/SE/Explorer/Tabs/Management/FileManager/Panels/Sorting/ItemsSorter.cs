@@ -7,11 +7,11 @@
  */
 using System;
 
-using MELSALIO.IO;
-using MELSALIO.IO.Items;
-using MELSALIO.IO.Items.Compare;
+using SE.IO;
+using SE.IO.Items;
+using SE.IO.Items.Compare;
 
-namespace MELSALIO.Explorer.Tabs.Management.FileManager.Panels.Sorting
+namespace SE.Explorer.Tabs.Management.FileManager.Panels.Sorting
 {
     /// <summary>
     /// Represents the implementation of item sorting in panels.

@@ -7,31 +7,34 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 
-using MELSALIO.Controls;
-using MELSALIO.Explorer;
-using MELSALIO.Explorer.Controls;
-using MELSALIO.Explorer.Handlers;
-using MELSALIO.Explorer.Plugins;
-using MELSALIO.Explorer.Tabs.FileManager.Panels;
-using MELSALIO.IO;
-using MELSALIO.IO.Items;
+using SE.Controls;
+using SE.Explorer;
+using SE.Explorer.Controls;
+using SE.Explorer.Handlers;
+using SE.Explorer.Plugins;
+using SE.Explorer.Tabs.Management.FileManager.Controls;
+using SE.Explorer.Tabs.Management.FileManager.Panels;
+using SE.Explorer.Tabs.Management.FileManager.Panels.List;
+using SE.Explorer.Tabs.Management.FileManager.Panels.Sorting;
+using SE.IO;
+using SE.IO.Items;
 
 #endregion
 
-namespace MELSALIO.Explorer.Tabs.FileManager
+namespace SE.Explorer.Tabs.Management.FileManager
 {
 	public class FileManager : ExplorerWindow
 	{				
 		#region Classes: Windows..
 
-		private MELSALIO.Controls.ToolStrip toolStripAddress;
+		private SE.Controls.ToolStrip toolStripAddress;
 		private ToolStripLabel toolLabelAddress;
 		private ToolStripSeparator toolSeparator1;
 		private ToolStripDropDownButton toolButtonView;
 		private ToolStripButton toolButtonMoveUp;
-		private ToolStripTextBox toolComboPath;
-		private MELSALIO.Controls.ToolStrip toolStripCommands;
-		private MELSALIO.Controls.SplitContainer splitContainer1;
+		private ToolStripAddressBox toolComboPath;
+		private SE.Controls.ToolStrip toolStripCommands;
+		private SE.Controls.SplitContainer splitContainer1;
 		private ToolStripDropDownButton toolButonCommandNew;
 		private ToolStripMenuItem toolButonCommandNewFolder;
 		private ToolStripMenuItem toolButonCommandNewTextFile;
@@ -71,7 +74,7 @@ namespace MELSALIO.Explorer.Tabs.FileManager
 		private void InitializeComponent()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FileManager));
-			this.toolStripAddress = new MELSALIO.Controls.ToolStrip();
+			this.toolStripAddress = new SE.Controls.ToolStrip();
 			this.toolButtonView = new System.Windows.Forms.ToolStripDropDownButton();
 			this.toolButtonViewFileListNoIcons = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolButtonViewFileListWithIcons = new System.Windows.Forms.ToolStripMenuItem();
@@ -84,8 +87,8 @@ namespace MELSALIO.Explorer.Tabs.FileManager
 			this.toolButtonMoveUp = new System.Windows.Forms.ToolStripButton();
 			this.toolSeparator1 = new System.Windows.Forms.ToolStripSeparator();
 			this.toolLabelAddress = new System.Windows.Forms.ToolStripLabel();
-			this.toolComboPath = new System.Windows.Forms.ToolStripTextBox();
-			this.toolStripCommands = new MELSALIO.Controls.ToolStrip();
+			this.toolComboPath = new ToolStripAddressBox();
+			this.toolStripCommands = new SE.Controls.ToolStrip();
 			this.toolButonCommandNew = new System.Windows.Forms.ToolStripDropDownButton();
 			this.toolButonCommandNewFolder = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolButonCommandNewTextFile = new System.Windows.Forms.ToolStripMenuItem();
@@ -98,7 +101,7 @@ namespace MELSALIO.Explorer.Tabs.FileManager
 			this.toolButonCommandDelete = new System.Windows.Forms.ToolStripButton();
 			this.toolSeparator3 = new System.Windows.Forms.ToolStripSeparator();
 			this.toolButonCommandProperties = new System.Windows.Forms.ToolStripButton();
-			this.splitContainer1 = new MELSALIO.Controls.SplitContainer();
+			this.splitContainer1 = new SE.Controls.SplitContainer();
 			this.toolButtonViewSeparator2 = new System.Windows.Forms.ToolStripSeparator();
 			this.toolButtonViewTreeSimple = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripAddress.SuspendLayout();
@@ -112,14 +115,13 @@ namespace MELSALIO.Explorer.Tabs.FileManager
 			this.toolStripAddress.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
 			this.toolStripAddress.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toolButtonView,
-            this.toolButtonMoveUp,
             this.toolSeparator1,
             this.toolLabelAddress,
             this.toolComboPath});
 			this.toolStripAddress.Location = new System.Drawing.Point(0, 0);
 			this.toolStripAddress.Name = "toolStripAddress";
 			this.toolStripAddress.Padding = new System.Windows.Forms.Padding(0);
-			this.toolStripAddress.RenderStyle = MELSALIO.Controls.ToolStrip.RenderStyles.Flat;
+			this.toolStripAddress.RenderStyle = SE.Controls.ToolStrip.RenderStyles.Flat;
 			this.toolStripAddress.Size = new System.Drawing.Size(718, 25);
 			this.toolStripAddress.TabIndex = 0;
 			this.toolStripAddress.Text = "toolStrip1";
@@ -138,7 +140,7 @@ namespace MELSALIO.Explorer.Tabs.FileManager
             this.toolButtonViewThumbnailsLarge,
             this.toolButtonViewSeparator2,
             this.toolButtonViewTreeSimple});
-			this.toolButtonView.Image = ((System.Drawing.Image)(MELSALIO.Controls.Properties.Resources.ViewType));
+			this.toolButtonView.Image = ((System.Drawing.Image)(SE.Controls.Properties.Resources.ViewType));
 			this.toolButtonView.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.toolButtonView.Name = "toolButtonView";
 			this.toolButtonView.Size = new System.Drawing.Size(29, 22);
@@ -199,7 +201,7 @@ namespace MELSALIO.Explorer.Tabs.FileManager
 			// toolButtonMoveUp
 			// 
 			this.toolButtonMoveUp.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.toolButtonMoveUp.Image = ((System.Drawing.Image)(MELSALIO.Controls.Properties.Resources.FolderMoveUp));
+			this.toolButtonMoveUp.Image = ((System.Drawing.Image)(SE.Controls.Properties.Resources.FolderMoveUp));
 			this.toolButtonMoveUp.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.toolButtonMoveUp.Name = "toolButtonMoveUp";
 			this.toolButtonMoveUp.Size = new System.Drawing.Size(23, 22);
@@ -244,7 +246,7 @@ namespace MELSALIO.Explorer.Tabs.FileManager
 			this.toolStripCommands.Location = new System.Drawing.Point(0, 394);
 			this.toolStripCommands.Name = "toolStripCommands";
 			this.toolStripCommands.Padding = new System.Windows.Forms.Padding(0);
-			this.toolStripCommands.RenderStyle = MELSALIO.Controls.ToolStrip.RenderStyles.Flat;
+			this.toolStripCommands.RenderStyle = SE.Controls.ToolStrip.RenderStyles.Flat;
 			this.toolStripCommands.Size = new System.Drawing.Size(718, 25);
 			this.toolStripCommands.TabIndex = 1;
 			this.toolStripCommands.Text = "toolStrip1";
@@ -413,6 +415,11 @@ namespace MELSALIO.Explorer.Tabs.FileManager
 		private PanelHost m_oPanel1 = new PanelHost();
 		private PanelHost m_oPanel2 = new PanelHost();
 
+		// button panels of the address strip
+		private ToolStripPanelFolders m_oToolStripFolders = new ToolStripPanelFolders();
+		private ToolStripPanelDrives m_oToolStripDrives = new ToolStripPanelDrives();
+		private ToolStripPanelNetwork m_oToolStripNetwork = new ToolStripPanelNetwork();
+
 		public PanelHost ActivePanel
 		{
 			get { return m_bPanel1Focused ? this.Panel1 : this.Panel2; }
@@ -460,7 +467,7 @@ namespace MELSALIO.Explorer.Tabs.FileManager
 			}
 		}
 		
-		private void PanelN_SelectedItemChanged(MELSALIO.IO.Items.ItemBase oNewItem, bool bOpened )
+		private void PanelN_SelectedItemChanged(string strWindowID, ItemBase oNewItem, bool bOpened)
 		{
 			if (oNewItem != null) toolComboPath.Text = oNewItem.Names.FullName;
 		}
@@ -476,43 +483,39 @@ namespace MELSALIO.Explorer.Tabs.FileManager
 		#region Drop-downs : Options..
 		private void toolButtonViewFileListNoIcons_Click(object sender, EventArgs e)
 		{
-			this.ActivePanel.Type = PanelTypes.ListNoIcons;
+			this.ActivePanel.Type = ViewTypes.ListNoIcons;
 		}
 
 		private void toolButtonViewFileListWithIcons_Click(object sender, EventArgs e)
 		{
-			this.ActivePanel.Type = PanelTypes.ListWithIcons;
+			this.ActivePanel.Type = ViewTypes.ListWithIcons;
 		}
 
 		private void toolButtonViewThumbnailsSmall_Click(object sender, EventArgs e)
 		{
-			this.ActivePanel.Type = PanelTypes.ThumbnailsSmall;
+			this.ActivePanel.Type = ViewTypes.ThumbnailsSmall;
 		}
 
 		private void toolButtonViewThumbnailsLarge_Click(object sender, EventArgs e)
 		{
-			this.ActivePanel.Type = PanelTypes.ThumbnailsLarge;
+			this.ActivePanel.Type = ViewTypes.ThumbnailsLarge;
 		}
 
 		private void toolButtonViewDetailsSize_Click(object sender, EventArgs e)
 		{
-			this.ActivePanel.Type = PanelTypes.DetailsSize;
+			this.ActivePanel.Type = ViewTypes.DetailsSize;
 		}
 
 		private void toolButtonViewDetailsSizeAttributes_Click(object sender, EventArgs e)
 		{
-			this.ActivePanel.Type = PanelTypes.DetailsSizeAndAttributes;
+			this.ActivePanel.Type = ViewTypes.DetailsSizeAndAttributes;
 		}
 
 		private void toolButtonViewTreeSimple_Click(object sender, EventArgs e)
 		{
-			this.ActivePanel.Type = PanelTypes.TreeSimple;
+			this.ActivePanel.Type = ViewTypes.TreeSimple;
 		}
 
-		private void toolButtonViewFileTree_Click(object sender, EventArgs e)
-		{
-			this.ActivePanel.Type = PanelTypes.TreeFolders;
-		}
 		#endregion
 
 		#region Command buttons events
@@ -522,7 +525,7 @@ namespace MELSALIO.Explorer.Tabs.FileManager
 			{
 				string strFocusedPath = "";
 				this.ActivePanel.ItemGetFocused(ref strFocusedPath);
-				if (strFocusedPath != null & strFocusedPath.Length > 0) EventsManager.Main.ShowProperties(strFocusedPath);
+				if (strFocusedPath != null & strFocusedPath.Length > 0) EventsManager.Main.ShowView(this.ID, strFocusedPath, "SE.Explorer.Tabs.View.Properties.ViewProperties");
 			}
 			catch 
 			{
@@ -547,7 +550,7 @@ namespace MELSALIO.Explorer.Tabs.FileManager
 				if (strFocusedPath != null & strFocusedPath.Length > 0)
 				{
 					//based on item selected action menu is created
-					PluginsMenu.CreatePluginsMenu(toolButonCommandView.DropDownItems, strFocusedPath);
+					PluginsMenu.CreatePluginsMenu(this.ID, toolButonCommandView.DropDownItems, strFocusedPath);
 				}
 			}
 			catch 
@@ -567,17 +570,33 @@ namespace MELSALIO.Explorer.Tabs.FileManager
 
 		private void toolButonCommandCopy_Click(object sender, EventArgs e)
 		{
-			EventsManager.Main.FilesCopy();
+			this.ExecuteFilesCopy(false);
 		}
 
 		private void toolButonCommandMove_Click(object sender, EventArgs e)
 		{
-			EventsManager.Main.FilesMove();
+			this.ExecuteFilesCopy(true);
 		}
 
 		private void toolButonCommandDelete_Click(object sender, EventArgs e)
 		{
-			EventsManager.Main.FilesDelete();
+			this.ExecuteFilesDelete();
+		}
+
+		private void toolButtonViewSort_Click(object sender, EventArgs e)
+		{
+			this.ActivePanel.SortType = (SortTypes)(sender as ToolStripItem).Tag;
+		}
+
+		private void ToolStripPanel_ItemClicked(object sender, EventArgs e)
+		{
+			if (sender is ItemBase)
+				this.ActivePanel.ItemSetCurrent(sender as ItemBase, true);
+			else if (ToolStripPanelFolders.c_nCommandMoveRoot.Equals(sender))
+				this.ExecuteMoveRoot();
+			else if (ToolStripPanelFolders.c_nCommandMoveUp.Equals(sender))
+				this.ActivePanel.ViewMoveUp();
+			this.SetFocus();
 		}
 		#endregion		
 
@@ -610,7 +629,7 @@ namespace MELSALIO.Explorer.Tabs.FileManager
 			this.Panel1.Location = new System.Drawing.Point( 0, 0 );
 			this.Panel1.Size = new System.Drawing.Size( 300, 300 );
 			this.Panel1.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.Panel1.Type = PanelTypes.ListWithIcons;
+			this.Panel1.Type = ViewTypes.ListWithIcons;
 			this.Panel1.SelectedItemChanged += new SelectedItemChangedHandler( PanelN_SelectedItemChanged );
 			this.Panel1.GotFocus += new EventHandler(Panel1_GotFocus);
 
@@ -619,9 +638,23 @@ namespace MELSALIO.Explorer.Tabs.FileManager
 			this.Panel2.Location = new System.Drawing.Point( 0, 0 );
 			this.Panel2.Size = new System.Drawing.Size( 300, 300 );
 			this.Panel2.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.Panel2.Type = PanelTypes.ListWithIcons;
+			this.Panel2.Type = ViewTypes.ListWithIcons;
 			this.Panel2.SelectedItemChanged += new SelectedItemChangedHandler( PanelN_SelectedItemChanged );
 			this.Panel2.GotFocus += new EventHandler(Panel2_GotFocus);
+
+			// folders, drives and network buttons follow the Views button
+			m_oToolStripFolders.Create(this.toolStripAddress, this.toolButtonView, false);
+			m_oToolStripDrives.Create(this.toolStripAddress, m_oToolStripFolders.LastItem, true);
+			m_oToolStripNetwork.Create(this.toolStripAddress, m_oToolStripDrives.LastItem, true);
+			m_oToolStripFolders.ItemClicked += new EventHandler(ToolStripPanel_ItemClicked);
+			m_oToolStripDrives.ItemClicked += new EventHandler(ToolStripPanel_ItemClicked);
+			m_oToolStripNetwork.ItemClicked += new EventHandler(ToolStripPanel_ItemClicked);
+
+			// sort orders at the end of the Views menu
+			this.toolButtonView.DropDownItems.Add(new ToolStripSeparator());
+			string[] arrSortNames = { "Name", "Name, Descending", "Extension", "Extension, Descending", "Size", "Size, Descending", "Date Modified", "Date Modified, Descending" };
+			for (int i = 0; i < arrSortNames.Length; i++)
+				this.toolButtonView.DropDownItems.Add(new ToolStripMenuItem("Sort : " + arrSortNames[i], null, toolButtonViewSort_Click)).Tag = (SortTypes)(i + 1);
 
 			this.ResumeLayout();
 		}
@@ -657,7 +690,7 @@ namespace MELSALIO.Explorer.Tabs.FileManager
 		{
 			get
 			{
-				return global::MELSALIO.Controls.Properties.Resources.FileManager;
+				return global::SE.Controls.Properties.Resources.FileManager;
 			}
 			
 		}
@@ -674,10 +707,11 @@ namespace MELSALIO.Explorer.Tabs.FileManager
 			return true;
 		}
 
-		public override bool OptionsLoad()
+		public override bool OptionsLoad(SE.Classes.Options oOptionsRoot)
 		{
-			( this.splitContainer1.Panel1.Controls[0] as PanelHost ).OptionsLoad( global::MELSALIO.Explorer.Classes.Options.Main.GetOptions("Panel1") );
-			( this.splitContainer1.Panel2.Controls[0] as PanelHost ).OptionsLoad( global::MELSALIO.Explorer.Classes.Options.Main.GetOptions("Panel2") );
+			( this.splitContainer1.Panel1.Controls[0] as PanelHost ).OptionsLoad( oOptionsRoot.GetOptions("Panel1") );
+			( this.splitContainer1.Panel2.Controls[0] as PanelHost ).OptionsLoad( oOptionsRoot.GetOptions("Panel2") );
+			m_bPanel1Focused = oOptionsRoot.GetValueBool("Panel1Active", true);
 
 			if( this.Panel1.Item.Names.FullName == this.Panel2.Item.Names.FullName )
 			{
@@ -687,10 +721,11 @@ namespace MELSALIO.Explorer.Tabs.FileManager
 			
 			return true;
 		}
-		public override bool OptionsSave()
+		public override bool OptionsSave(SE.Classes.Options oOptionsRoot)
 		{
-			( this.splitContainer1.Panel1.Controls[0] as PanelHost ).OptionsSave( global::MELSALIO.Explorer.Classes.Options.Main.GetOptions("Panel1") );
-			( this.splitContainer1.Panel2.Controls[0] as PanelHost ).OptionsSave( global::MELSALIO.Explorer.Classes.Options.Main.GetOptions("Panel2") );
+			( this.splitContainer1.Panel1.Controls[0] as PanelHost ).OptionsSave( oOptionsRoot.GetOptions("Panel1") );
+			( this.splitContainer1.Panel2.Controls[0] as PanelHost ).OptionsSave( oOptionsRoot.GetOptions("Panel2") );
+			oOptionsRoot.SetValueBool("Panel1Active", this.ActivePanel == this.splitContainer1.Panel1.Controls[0]);
 
 			return true;
 		}
@@ -698,6 +733,8 @@ namespace MELSALIO.Explorer.Tabs.FileManager
 		{
 			if( this.toolComboPath.Focused )
 			{
+				if (this.toolComboPath.ProcessKeyDown(oEventArgs))
+					return true;
 				if (!oEventArgs.Control && !oEventArgs.Alt && !oEventArgs.Shift && oEventArgs.KeyCode == Keys.Return)
 				{
 					this.ItemSetCurrent( this.toolComboPath.Text );
@@ -706,6 +743,18 @@ namespace MELSALIO.Explorer.Tabs.FileManager
 				return oEventArgs.Handled;
 			}
 
+			//go to root: CTRL+\
+			if (oEventArgs.Control && !oEventArgs.Alt && !oEventArgs.Shift && oEventArgs.KeyCode == Keys.OemPipe)
+			{
+				this.ExecuteMoveRoot();
+				oEventArgs.Handled = true; return true;
+			}
+			//go up: BACKSPACE
+			if (!oEventArgs.Control && !oEventArgs.Alt && !oEventArgs.Shift && oEventArgs.KeyCode == Keys.Back)
+			{
+				this.ActivePanel.ViewMoveUp();
+				oEventArgs.Handled = true; return true;
+			}
 			//toggle panels: CTRL+U
 			if (oEventArgs.Control && !oEventArgs.Alt && !oEventArgs.Shift && oEventArgs.KeyCode == Keys.U)
 			{
@@ -747,7 +796,7 @@ namespace MELSALIO.Explorer.Tabs.FileManager
 					m_bPanel1Focused = true;
 					this.SetFocus();
 				}
-				this.Panel1.ItemSetCurrent(MELSALIO.IO.Common.MyComputer, true);
+				this.Panel1.ItemSetCurrent(SE.IO.Common.MyComputer, true);
 				oEventArgs.Handled = true;
 				return true;
 			}
@@ -758,7 +807,7 @@ namespace MELSALIO.Explorer.Tabs.FileManager
 					m_bPanel1Focused = false;
 					this.SetFocus();
 				}
-				this.Panel2.ItemSetCurrent(MELSALIO.IO.Common.MyComputer, true);
+				this.Panel2.ItemSetCurrent(SE.IO.Common.MyComputer, true);
 				oEventArgs.Handled = true;
 				return true;
 			}
@@ -796,14 +845,14 @@ namespace MELSALIO.Explorer.Tabs.FileManager
 			}
 			if (!oEventArgs.Control && !oEventArgs.Alt && !oEventArgs.Shift && oEventArgs.KeyCode == Keys.F5)
 			{
-				EventsManager.Main.FilesCopy();
+				this.ExecuteFilesCopy(false);
 				oEventArgs.Handled = true;
 				return true;
 			}
 			//F6 - move
 			if (!oEventArgs.Control && !oEventArgs.Alt && !oEventArgs.Shift && oEventArgs.KeyCode == Keys.F6)
 			{
-				EventsManager.Main.FilesMove();
+				this.ExecuteFilesCopy(true);
 				oEventArgs.Handled = true;
 				return true;
 			}
@@ -825,7 +874,7 @@ namespace MELSALIO.Explorer.Tabs.FileManager
 			if ((!oEventArgs.Control && !oEventArgs.Alt && !oEventArgs.Shift && oEventArgs.KeyCode == Keys.F8) ||
 						(!oEventArgs.Control && !oEventArgs.Alt && oEventArgs.Shift && oEventArgs.KeyCode == Keys.Delete))
 			{
-				EventsManager.Main.FilesDelete();
+				this.ExecuteFilesDelete();
 				oEventArgs.Handled = true;
 				return true;
 			}
@@ -905,7 +954,7 @@ namespace MELSALIO.Explorer.Tabs.FileManager
 		{
 			string strFocusedPath = "";
 			this.ActivePanel.ItemGetFocused(ref strFocusedPath);
-			if (strFocusedPath != null & strFocusedPath.Length > 0) EventsManager.Main.ShowView(strFocusedPath,"");
+			if (strFocusedPath != null & strFocusedPath.Length > 0) EventsManager.Main.ShowView(this.ID, strFocusedPath, "");
 		}
 
 		private void ExecuteSearchFiles()
@@ -916,13 +965,13 @@ namespace MELSALIO.Explorer.Tabs.FileManager
 				//only work for directories and drives
 				strTargetDir= this.ActivePanel.Item.Names.FullName;
 			}
-			EventsManager.Main.ShowSearch(strTargetDir);
+			EventsManager.Main.ShowSearch(this.ID, strTargetDir);
 		}
 
 		private void ExecuteCreateFolder()
 		{
 			string DefParentPath = this.ActivePanel.Item.Names.FullName;
-			string DefPath = DefParentPath + "\\New Folder";
+			string DefPath = Path.Combine(DefParentPath, "New Folder");
 			if (Directory.Exists(DefPath))
 			{
 				int iNdx = 1;
@@ -946,7 +995,49 @@ namespace MELSALIO.Explorer.Tabs.FileManager
 
 		private void ExecuteCreateFile()
 		{
+			string DefPath = Path.Combine(this.ActivePanel.Item.Names.FullName, "New Text File");
+			string DefPath1 = DefPath + ".txt";
+			for (int iNdx = 1; File.Exists(DefPath1) || Directory.Exists(DefPath1); iNdx++)
+				DefPath1 = DefPath + " " + iNdx.ToString(System.Globalization.NumberFormatInfo.InvariantInfo) + ".txt";
+			try
+			{
+				File.Create(DefPath1).Close();
+				this.ActivePanel.ItemSetFocused(Path.GetFileName(DefPath1));
+			}
+			catch
+			{
+			}
+		}
 
+		private void ExecuteFilesCopy(bool bMove)
+		{
+			List<string> arrSources = new List<string>();
+			string strTarget = "";
+			if (!this.ExecuteGetFileCopyInfo(ref arrSources, ref strTarget))
+				return;
+			if (bMove)
+				EventsManager.Main.FilesMove(arrSources, strTarget);
+			else
+				EventsManager.Main.FilesCopy(arrSources, strTarget);
+		}
+
+		private void ExecuteFilesDelete()
+		{
+			List<string> arrSources = new List<string>();
+			if (this.ExecuteGetFileDeleteInfo(ref arrSources))
+				EventsManager.Main.FilesDelete(arrSources, true);
+		}
+
+		// the top most root view of the current location
+		private void ExecuteMoveRoot()
+		{
+			ItemBase oItem = this.ActivePanel.Item;
+			if (oItem.ItemType == ItemTypes.Virtual)
+				this.ActivePanel.ItemSetCurrent(SE.IO.Common.Desktop, true);
+			else if (oItem.ItemType == ItemTypes.Network || SE.IO.Common.IsNetworkResource(oItem.Names.FullName))
+				this.ActivePanel.ItemSetCurrent(SE.IO.Common.MyNetworkPlaces, true);
+			else
+				this.ActivePanel.ItemSetCurrent(SE.IO.Common.MyComputer, true);
 		}
 
 		#endregion

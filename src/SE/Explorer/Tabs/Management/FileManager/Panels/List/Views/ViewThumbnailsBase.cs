@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace MELSALIO.Explorer.Tabs.Management.FileManager.Panels.List.Views
+namespace SE.Explorer.Tabs.Management.FileManager.Panels.List.Views
 {
 	/// <summary>
 	/// Standard thumbnails

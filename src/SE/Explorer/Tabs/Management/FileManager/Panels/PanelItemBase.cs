@@ -7,16 +7,17 @@ using SE.IO;
 using SE.IO.Items;
 using System.Collections.Generic;
 using SE.Classes;
+using SE.Explorer.Tabs.Management.FileManager.Panels.Sorting;
 
-namespace SE.Explorer.Tabs.FileManager.Panels
+namespace SE.Explorer.Tabs.Management.FileManager.Panels
 {
-    public class PanelBase : ExplorerWindow
+    public class PanelItemBase : ExplorerWindow
     {
         public event SelectedItemChangedHandler SelectedItemChanged;
         //---------------------------------------------
         // Internal variables
         //---------------------------------------------
-        private ItemBase m_oItem = Common.Desktop;
+        private ItemBase m_oItem = SE.IO.Common.Desktop;
         /// <summary>
         /// The timer ticks every 50 ms. The 500 ms timeout is compared against ticks multiplied by
         /// that interval.
@@ -26,8 +27,10 @@ namespace SE.Explorer.Tabs.FileManager.Panels
         private int m_nTimerTimeout = 500;
         private int m_nTimerElapsed = 0;
         private bool m_bTimerItemUpdated = false;
+        private ItemsSorter m_oSorter = new ItemsSorter();
+        private SortTypes m_eSortType = SortTypes.NameAsc;
         //=============================================================
-        public PanelBase()
+        public PanelItemBase()
             : base()
         {
             // Create refresh timer and system watcher
@@ -42,6 +45,14 @@ namespace SE.Explorer.Tabs.FileManager.Panels
         public ItemBase Item
         {
             get { return m_oItem; }
+        }
+        /// <summary>
+        /// Get or set the order of the listed items
+        /// </summary>
+        public virtual SortTypes SortType
+        {
+            get { return m_eSortType; }
+            set { m_eSortType = value; this.ViewRefresh(); }
         }
         #endregion
         #region Event methods
@@ -74,11 +85,11 @@ namespace SE.Explorer.Tabs.FileManager.Panels
 
             // The event fires for selection-only changes too (bOpened false), and then the current
             // item is not changed.
-            RaiseSelectedItemChanged(oItem, bOpened);
+            RaiseSelectedItemChanged(this.ID, oItem, bOpened);
         }
         public virtual void ItemSetCurrent(string strFullName)
         {
-            ItemBase oItem = Common.AppendPath(strFullName);
+            ItemBase oItem = SE.IO.Common.AppendPath(strFullName);
             if (oItem == null)
                 return;
             this.ItemSetCurrent(oItem, true);
@@ -98,10 +109,17 @@ namespace SE.Explorer.Tabs.FileManager.Panels
                     arrSelectedItems.Add(m_oItem.Items[i].Names.FullName);
             }
         }
-        public virtual void ItemSetFocused(string strItemName)
+        public virtual bool ItemSetFocused(string strItemName)
         {
+            return false;
         }
         public virtual void ItemGetFocused(ref string strFullName)
+        {
+        }
+        public virtual void ItemGetFocused(ref ItemBase oItem)
+        {
+        }
+        public virtual void ItemExecute(KeyEventArgs oKeys)
         {
         }
         public virtual void ItemRename()
@@ -121,6 +139,10 @@ namespace SE.Explorer.Tabs.FileManager.Panels
         {
             this.TimerRestart();
         }
+        protected void SortItems(Items oItems)
+        {
+            m_oSorter.Sort(oItems, m_eSortType);
+        }
         /// <summary>
         /// Raise event item changed
         /// </summary>
@@ -130,7 +152,7 @@ namespace SE.Explorer.Tabs.FileManager.Panels
         {
             if (SelectedItemChanged != null)
             {
-                SelectedItemChanged(oItem, bOpened);
+                SelectedItemChanged(this.ID, oItem, bOpened);
             }
         }
         #endregion
@@ -245,17 +267,19 @@ namespace SE.Explorer.Tabs.FileManager.Panels
         //=============================================================
         public virtual bool OptionsLoad(Options oOptions)
         {
-            // An empty saved path falls back to the Desktop.
+            // An empty saved path falls back to My Computer.
+            m_eSortType = (SortTypes)oOptions.GetValueInt("SortType", (int)SortTypes.NameAsc);
             string strLastPath = oOptions.GetValue("LastPath", "");
             if (strLastPath.Length > 0)
                 ItemSetCurrent(strLastPath);
             else
-                this.ItemSetCurrent(Common.Desktop, true);
+                this.ItemSetCurrent(SE.IO.Common.MyComputer, true);
             return true;
         }
         public virtual bool OptionsSave(Options oOptions)
         {
             oOptions.SetValue("LastPath", m_oItem.Names.FullName);
+            oOptions.SetValueInt("SortType", (int)m_eSortType);
             return true;
         }
     }

@@ -2,11 +2,11 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using MELSALIO.Classes;
-using MELSALIO.Explorer.Classes;
-using MELSALIO.IO;
+using SE.Classes;
+using SE.Explorer.Classes;
+using SE.IO;
 
-namespace MELSALIO.Explorer.Tabs.Management.FileManager.Panels.List.Views
+namespace SE.Explorer.Tabs.Management.FileManager.Panels.List.Views
 {
 	public class PaintSettings
 	{
@@ -34,7 +34,7 @@ namespace MELSALIO.Explorer.Tabs.Management.FileManager.Panels.List.Views
 		private Color m_oColorFolder = Color.Black, m_oColorFolderSelected = Color.Violet;
 		private SizeTypes m_eSizeType = SizeTypes.Kb;
 
-		public void OptionsLoad(Control oBaseControl, MELSALIO.Explorer.Classes.Options oOptions)
+		public void OptionsLoad(Control oBaseControl, SE.Explorer.Classes.Options oOptions)
 		{
 			m_oColorFile=oOptions.ColorFilesNormal; m_oColorFileSelected=oOptions.ColorFilesSelected;
 			m_oColorFolder=oOptions.ColorFoldersNormal; m_oColorFolderSelected=oOptions.ColorFoldersSelected;

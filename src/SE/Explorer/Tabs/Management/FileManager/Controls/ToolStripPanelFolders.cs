@@ -1,10 +1,10 @@
 using System;
 using System.Windows.Forms;
 
-using MELSALIO.IO.Common;
-using MELSALIO.IO.Items;
+using static SE.IO.Common;
+using SE.IO.Items;
 
-namespace MELSALIO.Explorer.Tabs.Management.FileManager.Controls
+namespace SE.Explorer.Tabs.Management.FileManager.Controls
 {
 	/// <summary>
 	/// Class ToolStripPanelFolders
@@ -30,14 +30,14 @@ namespace MELSALIO.Explorer.Tabs.Management.FileManager.Controls
             if (null == m_oToolStrip) return;
 
 			m_oButtonRoot.Text = "Go to Root (Ctrl+\\)";
-            m_oButtonRoot.Image = MELSALIO.Controls.Properties.Resources.FolderMoveRoot;
+            m_oButtonRoot.Image = SE.Controls.Properties.Resources.FolderMoveRoot;
 			m_oButtonRoot.DisplayStyle = ToolStripItemDisplayStyle.Image;
 			m_oButtonRoot.Tag = c_nCommandMoveRoot;
 			m_oButtonRoot.ToolTipText = m_oButtonRoot.Text;
 			m_oButtonRoot.Click += new EventHandler(ToolStripButton_Click);
 
 			m_oButtonUp.Text = "Up (Backspace)";
-			m_oButtonUp.Image = MELSALIO.Controls.Properties.Resources.FolderMoveUp;
+			m_oButtonUp.Image = SE.Controls.Properties.Resources.FolderMoveUp;
 			m_oButtonUp.DisplayStyle = ToolStripItemDisplayStyle.Image;
 			m_oButtonUp.Tag = c_nCommandMoveUp;
 			m_oButtonUp.ToolTipText = m_oButtonUp.Text;

@@ -1,6 +1,6 @@
 /*
- * Hosts exactly one child panel, either a PanelList or a PanelListTree, docked to fill this
- * control, and presents it to callers as a single PanelBase. Setting Type chooses the child. The
+ * Hosts exactly one child panel, either a PanelItemList or a PanelItemListTree, docked to fill this
+ * control, and presents it to callers as a single PanelItemBase. Setting Type chooses the child. The
  * first non-Unknown value creates it. A value of the same kind, list or tree, only updates the
  * child's view type. A value of the other kind replaces the child and carries the focused item
  * across. The child's selection and focus events are raised again from the host, every other
@@ -15,32 +15,32 @@ using System.Windows.Forms;
 
 using SE.Classes;
 using SE.Explorer.Handlers;
-using SE.Explorer.Tabs.FileManager.Panels.List;
-using SE.Explorer.Tabs.FileManager.Panels.List.Views;
+using SE.Explorer.Tabs.Management.FileManager.Panels.List;
+using SE.Explorer.Tabs.Management.FileManager.Panels.Sorting;
 using SE.IO.Items;
 
-namespace SE.Explorer.Tabs.FileManager.Panels
+namespace SE.Explorer.Tabs.Management.FileManager.Panels
 {
    /// <summary>
    /// Contains actual panel control and handles its type
    /// </summary>
-   public class PanelHost : PanelBase
+   public class PanelHost : PanelItemBase
    {
       /// <summary>
       /// Last type accepted by the Type setter; while it is Unknown the next valid assignment
       /// builds the child from scratch.
       /// </summary>
-      private PanelTypes m_eType;
+      private ViewTypes m_eType;
       /// <summary>
       /// The hosted child, created by LayoutCreateList or LayoutCreateListTree and replaced only in
       /// TypeSetChangePanel; it stays null until Type is first set.
       /// </summary>
-      private PanelBase m_oActivePanel;
+      private PanelItemBase m_oActivePanel;
 
       /// <summary>
       /// Gets or sets panel type; switches the contained panel when needed
       /// </summary>
-      public PanelTypes Type
+      public ViewTypes Type
       {
          get
          {
@@ -54,22 +54,22 @@ namespace SE.Explorer.Tabs.FileManager.Panels
             {
                return;
             }
-            if (PanelTypes.Unknown == value)
+            if (ViewTypes.Unknown == value)
             {
                return;
             }
             // Layout is suspended because switching kinds removes one child and adds another, and
             // the resize work should happen once at ResumeLayout.
             this.SuspendLayout();
-            if (PanelTypes.Unknown == m_eType)
+            if (ViewTypes.Unknown == m_eType)
             {
                TypeSetFirstTime(value);
             }
             else if (null != m_oActivePanel)
             {
                // True when old and new types fall on the same side of IsPanelTypeList. For
-               // example, ListWithIcons to DetailsSize reuses the PanelList, while ListWithIcons
-               // to TreeSimple rebuilds the child as a PanelListTree.
+               // example, ListWithIcons to DetailsSize reuses the PanelItemList, while ListWithIcons
+               // to TreeSimple rebuilds the child as a PanelItemListTree.
                bool bNewIsListType = IsPanelTypeList(m_eType) == IsPanelTypeList(value);
                if (bNewIsListType)
                {
@@ -88,49 +88,47 @@ namespace SE.Explorer.Tabs.FileManager.Panels
       }
 
       /// <summary>
-      /// The PanelTypes value is cast straight to ViewTypes, so the child gets the ViewTypes member
-      /// with the same underlying integer.
+      /// Builds the first child and gives it the type.
       /// </summary>
-      private void TypeSetFirstTime(PanelTypes eNewValue)
+      private void TypeSetFirstTime(ViewTypes eNewValue)
       {
          m_eType = eNewValue;
          if (IsPanelTypeList(Type))
          {
-            PanelList oPL = LayoutCreateList();
-            oPL.Type = (ViewTypes)Type;
+            PanelItemList oPL = LayoutCreateList();
+            oPL.Type = Type;
             m_oActivePanel = oPL;
          }
          else
          {
-            PanelListTree oPLT = LayoutCreateListTree();
-            oPLT.Type = (ViewTypes)Type;
+            PanelItemListTree oPLT = LayoutCreateListTree();
+            oPLT.Type = Type;
             m_oActivePanel = oPLT;
          }
       }
 
       /// <summary>
-      /// Updates the stored type and then the child's view type, only when the integers differ. A
-      /// non-list type other than TreeSimple changes m_eType alone.
+      /// Updates the stored type and then the child's view type, only when the integers differ.
       /// </summary>
-      private void TypeSetSamePanel(PanelTypes eNewValue)
+      private void TypeSetSamePanel(ViewTypes eNewValue)
       {
          m_eType = eNewValue;
          if (IsPanelTypeList(Type))
          {
-            int nOldType = (int)(m_oActivePanel as PanelList).Type;
+            int nOldType = (int)(m_oActivePanel as PanelItemList).Type;
             int nNewType = (int)Type;
             if (nOldType != nNewType)
             {
-               (m_oActivePanel as PanelList).Type = (ViewTypes)nNewType;
+               (m_oActivePanel as PanelItemList).Type = (ViewTypes)nNewType;
             }
          }
-         else if (PanelTypes.TreeSimple == Type)
+         else if (ViewTypes.TreeSimple == Type)
          {
-            int nOldType = (int)(m_oActivePanel as PanelListTree).Type;
+            int nOldType = (int)(m_oActivePanel as PanelItemListTree).Type;
             int nNewType = (int)Type;
             if (nOldType != nNewType)
             {
-               (m_oActivePanel as PanelListTree).Type = (ViewTypes)nNewType;
+               (m_oActivePanel as PanelItemListTree).Type = (ViewTypes)nNewType;
             }
          }
       }
@@ -140,9 +138,10 @@ namespace SE.Explorer.Tabs.FileManager.Panels
       /// is then given to the new child with bOpened set to true, before TypeSetSamePanel sets that
       /// child's view type from Unknown.
       /// </summary>
-      private void TypeSetChangePanel(PanelTypes eNewValue)
+      private void TypeSetChangePanel(ViewTypes eNewValue)
       {
          ItemBase oFocusedItem = null;
+         SortTypes eSortType = SortType;
          if (null != ActivePanel)
          {
             oFocusedItem = ActivePanel.Item;
@@ -160,6 +159,7 @@ namespace SE.Explorer.Tabs.FileManager.Panels
          {
             return;
          }
+         m_oActivePanel.SortType = eSortType;
          if (null != oFocusedItem)
          {
             m_oActivePanel.ItemSetCurrent(oFocusedItem, true);
@@ -170,7 +170,7 @@ namespace SE.Explorer.Tabs.FileManager.Panels
       /// <summary>
       /// Gets active panel
       /// </summary>
-      public PanelBase ActivePanel
+      public PanelItemBase ActivePanel
       {
          get
          {
@@ -182,7 +182,7 @@ namespace SE.Explorer.Tabs.FileManager.Panels
       /// Selection changes from whichever child is current are raised again from the host, so
       /// listeners subscribe once and keep working across child swaps.
       /// </summary>
-      private void Panel_SelectedItemChanged(ItemBase oItem, bool bOpened)
+      private void Panel_SelectedItemChanged(string strWindowID, ItemBase oItem, bool bOpened)
       {
          RaiseSelectedItemChanged(oItem, bOpened);
       }
@@ -196,17 +196,11 @@ namespace SE.Explorer.Tabs.FileManager.Panels
       }
 
       /// <summary>
-      /// Exactly these six values count as list types; every other value, including TreeSimple and
-      /// Unknown, leads to the tree panel.
+      /// Every view type except TreeSimple shows the list panel.
       /// </summary>
-      private bool IsPanelTypeList(PanelTypes eType)
+      private bool IsPanelTypeList(ViewTypes eType)
       {
-         return PanelTypes.ListNoIcons == eType || 
-            PanelTypes.ListWithIcons == eType ||
-            PanelTypes.ThumbnailsSmall == eType ||
-            PanelTypes.ThumbnailsLarge == eType ||
-            PanelTypes.DetailsSize == eType ||
-            PanelTypes.DetailsSizeAndAttributes == eType;
+         return ViewTypes.TreeSimple != eType;
       }
 
       /// <summary>
@@ -228,9 +222,9 @@ namespace SE.Explorer.Tabs.FileManager.Panels
       /// The child starts with view type Unknown; callers set the real type afterwards. Dock Fill
       /// makes it cover the host whatever the initial 300 by 300 size.
       /// </summary>
-      private PanelList LayoutCreateList()
+      private PanelItemList LayoutCreateList()
       {
-         PanelList oPL = new PanelList();
+         PanelItemList oPL = new PanelItemList();
          this.Controls.Add(oPL);
          oPL.Name = "List";
          oPL.Location = new Point(0, 0);
@@ -246,9 +240,9 @@ namespace SE.Explorer.Tabs.FileManager.Panels
       /// Builds the tree child the same way as LayoutCreateList, with the same Unknown start,
       /// docking and event wiring.
       /// </summary>
-      private PanelListTree LayoutCreateListTree()
+      private PanelItemListTree LayoutCreateListTree()
       {
-         PanelListTree oPLT = new PanelListTree();
+         PanelItemListTree oPLT = new PanelItemListTree();
          this.Controls.Add(oPLT);
          oPLT.Name = "TreeList";
          oPLT.Location = new Point(0, 0);
@@ -324,9 +318,9 @@ namespace SE.Explorer.Tabs.FileManager.Panels
       /// Sets item focused
       /// </summary>
       /// <param name="strItemName">item name</param>
-      public override void ItemSetFocused(string strItemName)
+      public override bool ItemSetFocused(string strItemName)
       {
-         ActivePanel.ItemSetFocused(strItemName);
+         return ActivePanel.ItemSetFocused(strItemName);
       }
 
       /// <summary>
@@ -336,6 +330,38 @@ namespace SE.Explorer.Tabs.FileManager.Panels
       public override void ItemGetFocused(ref string strFullName)
       {
          ActivePanel.ItemGetFocused(ref strFullName);
+      }
+
+      /// <summary>
+      /// Gets item focused
+      /// </summary>
+      /// <param name="oItem">focused item</param>
+      public override void ItemGetFocused(ref ItemBase oItem)
+      {
+         ActivePanel.ItemGetFocused(ref oItem);
+      }
+
+      /// <summary>
+      /// Gets or sets the order of the child's items
+      /// </summary>
+      public override SortTypes SortType
+      {
+         get
+         {
+            return ActivePanel.SortType;
+         }
+         set
+         {
+            ActivePanel.SortType = value;
+         }
+      }
+
+      /// <summary>
+      /// Shows or hides the child's status bar
+      /// </summary>
+      public void ViewShowStatus(bool bShow)
+      {
+         (ActivePanel as PanelItemList).ViewShowStatus(bShow);
       }
 
       /// <summary>
@@ -375,10 +401,10 @@ namespace SE.Explorer.Tabs.FileManager.Panels
          {
             nViewType = 2;
          }
-         // Any integer is cast to PanelTypes without range checks. Setting Type here creates or
+         // Any integer is cast to ViewTypes without range checks. Setting Type here creates or
          // switches the child, which must exist before the child's own options are loaded on the
          // next line.
-         Type = (PanelTypes)nViewType;
+         Type = (ViewTypes)nViewType;
          return ActivePanel.OptionsLoad(oOptions);
       }
 

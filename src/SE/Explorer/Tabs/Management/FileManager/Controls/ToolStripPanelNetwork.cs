@@ -1,10 +1,10 @@
 using System;
 using System.Windows.Forms;
 
-using Common = MELSALIO.IO.Common;
-using MELSALIO.IO.Items;
+using Common = SE.IO.Common;
+using SE.IO.Items;
 
-namespace MELSALIO.Explorer.Tabs.Management.FileManager.Controls
+namespace SE.Explorer.Tabs.Management.FileManager.Controls
 {
 	/// <summary>
 	/// Class ToolStripPanelNetwork

@@ -3,13 +3,13 @@ using System.Drawing;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using MELSALIO.IO;
-using MELSALIO.IO.Common;
-using MELSALIO.IO.Drives;
-using MELSALIO.IO.Drives.Detector;
-using MELSALIO.IO.Items;
+using SE.IO;
+using static SE.IO.Common;
+using SE.IO.Drives;
+using SE.IO.Drives.Detector;
+using SE.IO.Items;
 
-namespace MELSALIO.Explorer.Tabs.Management.FileManager.Controls
+namespace SE.Explorer.Tabs.Management.FileManager.Controls
 {
 	/// <summary>
 	/// Class ToolStripPanelDrives

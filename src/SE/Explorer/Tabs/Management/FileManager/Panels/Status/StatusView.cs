@@ -3,12 +3,12 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using MELSALIO.Classes;
-using MELSALIO.Explorer.Classes;
-using MELSALIO.IO;
-using MELSALIO.IO.Items;
+using SE.Classes;
+using SE.Explorer.Classes;
+using SE.IO;
+using SE.IO.Items;
 
-namespace MELSALIO.Explorer.Tabs.Management.FileManager.Panels.Status
+namespace SE.Explorer.Tabs.Management.FileManager.Panels.Status
 {
 	public class StatusView : UserControl
 	{
@@ -16,7 +16,7 @@ namespace MELSALIO.Explorer.Tabs.Management.FileManager.Panels.Status
 		private Label labelStatusFileName;
 		private Label labelStatusSelectionInfo;
 		private Label labelStatusTotalInfo;
-		private MELSALIO.Controls.Strips.ContextMenuStripCustom contextMenuSizeTypes;
+		private SE.Controls.Strips.ContextMenuStripCustom contextMenuSizeTypes;
 		private ToolStripMenuItem contextMenuSizeTypesBytes;
 		private ToolStripMenuItem contextMenuSizeTypesKb;
 		private ToolStripMenuItem contextMenuSizeTypesMb;
@@ -67,7 +67,7 @@ namespace MELSALIO.Explorer.Tabs.Management.FileManager.Panels.Status
 
 		public void ExecuteRefresh() { UpdateItems(); UpdateSelected(); }
 
-		public void ExecuteOptionsLoad(MELSALIO.Classes.Options oOptions)
+		public void ExecuteOptionsLoad(SE.Classes.Options oOptions)
 		{
 			ExecuteOptionsLoadDefaults();
 			if(null != oOptions) m_eSizeType=(SizeTypes)Int32.Parse(oOptions.GetValue("SizeType", "1"), System.Globalization.NumberFormatInfo.InvariantInfo);
@@ -75,11 +75,11 @@ namespace MELSALIO.Explorer.Tabs.Management.FileManager.Panels.Status
 
 		public void ExecuteOptionsLoadDefaults()
 		{
-			m_oColorFile=MELSALIO.Explorer.Classes.Options.Main.ColorFilesNormal; m_oColorFileSelected=MELSALIO.Explorer.Classes.Options.Main.ColorFilesSelected;
-			m_oColorFolder=MELSALIO.Explorer.Classes.Options.Main.ColorFoldersNormal; m_oColorFolderSelected=MELSALIO.Explorer.Classes.Options.Main.ColorFoldersSelected;
+			m_oColorFile=SE.Explorer.Classes.Options.Main.ColorFilesNormal; m_oColorFileSelected=SE.Explorer.Classes.Options.Main.ColorFilesSelected;
+			m_oColorFolder=SE.Explorer.Classes.Options.Main.ColorFoldersNormal; m_oColorFolderSelected=SE.Explorer.Classes.Options.Main.ColorFoldersSelected;
 		}
 
-		public void ExecuteOptionsSave(MELSALIO.Classes.Options oOptions)
+		public void ExecuteOptionsSave(SE.Classes.Options oOptions)
 		{
 			oOptions.SetValue("SizeType", ((int)m_eSizeType).ToString(System.Globalization.NumberFormatInfo.InvariantInfo));
 		}
@@ -101,8 +101,8 @@ if(null!=m_oItems) {
 } }
 			catch {}
 
-			labelStatusTotalInfo.Text=iFileCount.ToString(System.Globalization.NumberFormatInfo.InvariantInfo) + " : " + sPrefix + Common.FileSizeToString(iSizeTotal, m_eSizeType, true);
-			labelStatusSelectionInfo.Text=iSelectedCount.ToString(System.Globalization.NumberFormatInfo.InvariantInfo) + " : " + sPrefix + Common.FileSizeToString(iSizeSelection, m_eSizeType, true);
+			labelStatusTotalInfo.Text=iFileCount.ToString(System.Globalization.NumberFormatInfo.InvariantInfo) + " : " + sPrefix + SE.Classes.Common.FileSizeToString(iSizeTotal, m_eSizeType, true);
+			labelStatusSelectionInfo.Text=iSelectedCount.ToString(System.Globalization.NumberFormatInfo.InvariantInfo) + " : " + sPrefix + SE.Classes.Common.FileSizeToString(iSizeSelection, m_eSizeType, true);
 			labelStatusTotalInfo.ForeColor=m_oColorFile; labelStatusSelectionInfo.ForeColor=m_oColorFileSelected;
 		}
 
@@ -134,7 +134,7 @@ if(null!=m_oItemSelected) {
 		private void InitializeComponent() {
 this.components = new System.ComponentModel.Container();
 this.labelStatusFileSize = new System.Windows.Forms.Label();
-this.contextMenuSizeTypes = new MELSALIO.Controls.Strips.ContextMenuStripCustom(this.components);
+this.contextMenuSizeTypes = new SE.Controls.Strips.ContextMenuStripCustom(this.components);
 this.contextMenuSizeTypesBytes = new System.Windows.Forms.ToolStripMenuItem();
 this.contextMenuSizeTypesKb = new System.Windows.Forms.ToolStripMenuItem();
 this.contextMenuSizeTypesMb = new System.Windows.Forms.ToolStripMenuItem();
