@@ -91,10 +91,13 @@ public class FileManagerTests : IDisposable
         Assert.Equal(Path.Combine(m_strRoot, "left", "sub"), oPanel.Item.Names.FullName);
         Key(Keys.Back);
         Assert.Equal(Path.Combine(m_strRoot, "left"), oPanel.Item.Names.FullName);
-        m_oFileManager.ItemSetCurrent(Path.Combine(m_strRoot, "missing"));
+        ToolStripTextBox oAddress = (m_oForm.Controls.Find("toolStripAddress", true)[0] as ToolStrip).Items["toolComboPath"] as ToolStripTextBox;
+        oAddress.Focus();
+        oAddress.Text = Path.Combine(m_strRoot, "missing");
+        Key(Keys.Return);
         Assert.Equal(Path.Combine(m_strRoot, "left"), oPanel.Item.Names.FullName);
-        m_oFileManager.ItemSetCurrent(Path.Combine(m_strRoot, "right"));
-        Pump();
+        oAddress.Text = Path.Combine(m_strRoot, "right");
+        Key(Keys.Return);
         Assert.Equal(Path.Combine(m_strRoot, "right"), oPanel.Item.Names.FullName);
     }
 

@@ -607,13 +607,10 @@ namespace SE.Explorer.Tabs.Management.FileManager
 			try
 			{
 				// resize used up space...
-				Rectangle rcLabelScreen = this.RectangleToScreen(toolLabelAddress.Bounds);
-				
-				Rectangle rcThisScreen = this.RectangleToScreen(this.Bounds);
-				int iNewWidth = rcThisScreen.Right - rcLabelScreen.Right - 2;
+				int iNewWidth = toolStripAddress.DisplayRectangle.Right - toolLabelAddress.Bounds.Right - toolComboPath.Margin.Horizontal - 2;
 
 				if (toolComboPath.Width != iNewWidth && iNewWidth > 0)
-					toolComboPath.Width = iNewWidth;
+					toolComboPath.TextBox.Width = toolComboPath.Width = iNewWidth;
 			}
 			catch
 			{
@@ -654,7 +651,7 @@ namespace SE.Explorer.Tabs.Management.FileManager
 			this.toolButtonView.DropDownItems.Add(new ToolStripSeparator());
 			string[] arrSortNames = { "Name", "Name, Descending", "Extension", "Extension, Descending", "Size", "Size, Descending", "Date Modified", "Date Modified, Descending" };
 			for (int i = 0; i < arrSortNames.Length; i++)
-				this.toolButtonView.DropDownItems.Add(new ToolStripMenuItem("Sort : " + arrSortNames[i], null, toolButtonViewSort_Click)).Tag = (SortTypes)(i + 1);
+				this.toolButtonView.DropDownItems.Add("Sort : " + arrSortNames[i], null, toolButtonViewSort_Click).Tag = (SortTypes)(i + 1);
 
 			this.ResumeLayout();
 		}
@@ -737,7 +734,9 @@ namespace SE.Explorer.Tabs.Management.FileManager
 					return true;
 				if (!oEventArgs.Control && !oEventArgs.Alt && !oEventArgs.Shift && oEventArgs.KeyCode == Keys.Return)
 				{
-					this.ItemSetCurrent( this.toolComboPath.Text );
+					// a typed path that does not exist leaves the panel where it was
+					if (Directory.Exists(this.toolComboPath.Text) || File.Exists(this.toolComboPath.Text) || SE.IO.Common.IsNetworkResource(this.toolComboPath.Text))
+						this.ItemSetCurrent( this.toolComboPath.Text );
 					oEventArgs.Handled = true;
 				}
 				return oEventArgs.Handled;

@@ -104,7 +104,7 @@ namespace SE.Explorer.Tabs.Management.FileManager.Controls
 
 			Graphics oGraphics = Graphics.FromImage(oImage);
 			oGraphics.Clear(Color.Transparent);
-			oGraphics.DrawImage(oItem.Images.Image16, 0, 0, 16, 16);
+			if (null != oItem.Images.Image16) oGraphics.DrawImage(oItem.Images.Image16, 0, 0, 16, 16);
 
 			oGraphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
 

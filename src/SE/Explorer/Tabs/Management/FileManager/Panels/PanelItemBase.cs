@@ -85,7 +85,7 @@ namespace SE.Explorer.Tabs.Management.FileManager.Panels
 
             // The event fires for selection-only changes too (bOpened false), and then the current
             // item is not changed.
-            RaiseSelectedItemChanged(this.ID, oItem, bOpened);
+            RaiseSelectedItemChanged(oItem, bOpened);
         }
         public virtual void ItemSetCurrent(string strFullName)
         {

@@ -214,7 +214,7 @@ namespace SE.Explorer.Tabs.Management.FileManager.Panels.List.Views
 
             m_oBaseView.SmallImageList = new ImageList();
             m_oBaseView.SmallImageList.ImageSize = new Size(16, 16);
-            m_oBaseView.View = View.Details;
+            m_oBaseView.View = System.Windows.Forms.View.Details;
 
             // Create Columns
             m_oBaseView.Columns.Clear();

@@ -23,7 +23,7 @@ namespace SE.Explorer.Tabs.Management.FileManager.Panels.List.Views
 
 			this.m_oBaseView.Columns.Clear();
 			this.m_oBaseView.HeaderStyle = ColumnHeaderStyle.None;
-			this.m_oBaseView.View = View.Details;
+			this.m_oBaseView.View = System.Windows.Forms.View.Details;
 
 			return true;
 		}

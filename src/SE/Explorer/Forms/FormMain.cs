@@ -1,0 +1,262 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+
+using SE.Controls.Strips;
+using SE.Explorer.Controls;
+using SE.Explorer.Handlers;
+using SE.Explorer.Tabs.Management.FileManager;
+using SE.IO.Items;
+
+namespace SE.Explorer.Forms
+{
+	/// <summary>
+	/// The main window: a menu and the tab host of the explorer windows.
+	/// </summary>
+	public class FormMain : FormBase
+	{
+		private MenuStripCustom				menuMain;
+		private ToolStripMenuItem			menuFile;
+		private ToolStripMenuItem			menuFileExit;
+		private ToolStripMenuItem			menuTools;
+		private ToolStripMenuItem			menuToolsOptions;
+		private ToolStripMenuItem			menuHelp;
+		private ToolStripMenuItem			menuHelpAbout;
+		private ToolStripMenuItem			menuHelpSuggest;
+		private ExplorerWindows				explorerWindows;
+
+		public FormMain()
+		{
+			InitializeComponent();
+
+			explorerWindows.EventsManager	=	EventsManager.Main;
+
+			// the requests of the windows (each area adds its own)
+
+			// File Manager: navigation, rename and new folder
+			EventsManager.Main.SelectedItemChanged	+=	new SelectedItemChangedHandler(EventsManager_SelectedItemChanged);
+			EventsManager.Main.RequestShowFiles		+=	new RequestShowFilesHandler(EventsManager_RequestShowFiles);
+			EventsManager.Main.RequestFileRename	+=	new RequestFileRenameHandler(EventsManager_RequestItemRename);
+			EventsManager.Main.RequestFolderRename	+=	new RequestFolderRenameHandler(EventsManager_RequestItemRename);
+			EventsManager.Main.RequestFolderCreate	+=	new RequestFolderCreateHandler(EventsManager_RequestFolderCreate);
+		}
+
+		// The tab host
+		public ExplorerWindows ExplorerWindows
+		{
+			get { return explorerWindows; }
+		}
+
+		private void InitializeComponent()
+		{
+			this.menuMain			=	new MenuStripCustom();
+			this.menuFile			=	new ToolStripMenuItem("&File");
+			this.menuFileExit		=	new ToolStripMenuItem("E&xit");
+			this.menuTools			=	new ToolStripMenuItem("&Tools");
+			this.menuToolsOptions	=	new ToolStripMenuItem("&Options...");
+			this.menuHelp			=	new ToolStripMenuItem("&Help");
+			this.menuHelpAbout		=	new ToolStripMenuItem("&About...");
+			this.menuHelpSuggest	=	new ToolStripMenuItem("&Suggest...");
+			this.explorerWindows	=	new ExplorerWindows();
+			this.menuMain.SuspendLayout();
+			this.SuspendLayout();
+
+			this.menuFile.DropDownItems.Add(this.menuFileExit);
+			this.menuTools.DropDownItems.Add(this.menuToolsOptions);
+			this.menuHelp.DropDownItems.AddRange(new ToolStripItem[] { this.menuHelpAbout, this.menuHelpSuggest });
+			this.menuMain.Items.AddRange(new ToolStripItem[] { this.menuFile, this.menuTools, this.menuHelp });
+			this.menuMain.Name		=	"menuMain";
+
+			this.menuFileExit.Click		+=	new EventHandler(this.menuFileExit_Click);
+			this.menuToolsOptions.Click	+=	new EventHandler(this.menuToolsOptions_Click);
+			this.menuHelpAbout.Click	+=	new EventHandler(this.menuHelpAbout_Click);
+			this.menuHelpSuggest.Click	+=	new EventHandler(this.menuHelpSuggest_Click);
+
+			this.explorerWindows.Dock	=	DockStyle.Fill;
+			this.explorerWindows.Name	=	"explorerWindows";
+
+			this.ClientSize			=	new Size(800, 600);
+			this.Controls.Add(this.explorerWindows);
+			this.Controls.Add(this.menuMain);
+			this.MainMenuStrip		=	this.menuMain;
+			this.Name				=	"FormMain";
+			this.StartPosition		=	FormStartPosition.WindowsDefaultBounds;
+			this.Text				=	Application.ProductName;
+			this.menuMain.ResumeLayout(false);
+			this.menuMain.PerformLayout();
+			this.ResumeLayout(false);
+			this.PerformLayout();
+		}
+
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+
+			SE.Explorer.Classes.Options	oOptions	=	SE.Explorer.Classes.Options.Main;
+
+			// restore the last place and size
+			if(oOptions.FormMainBoundsWidth > 0 && oOptions.FormMainBoundsHeight > 0 && oOptions.FormMainBoundsCenterX > -10000 && oOptions.FormMainBoundsCenterY > -10000)
+			{
+				this.StartPosition	=	FormStartPosition.Manual;
+				this.Bounds			=	new Rectangle((int)oOptions.FormMainBoundsCenterX - oOptions.FormMainBoundsWidth / 2, (int)oOptions.FormMainBoundsCenterY - oOptions.FormMainBoundsHeight / 2, oOptions.FormMainBoundsWidth, oOptions.FormMainBoundsHeight);
+			}
+			if(oOptions.FormMainWindowState == (int)FormWindowState.Maximized)
+				this.WindowState	=	FormWindowState.Maximized;
+
+			ApplyOptions();
+
+			explorerWindows.OptionsLoad(oOptions);
+
+			// a File Manager is always there, the first tab when the saved tabs hold none
+			if(null == FileManagerFind(""))
+			{
+				FileManager				oFileManager	=	new FileManager();
+				SE.Classes.Options		oWindow			=	new SE.Classes.Options();
+				oWindow.FromXmlString("<Window/>");
+				oFileManager.OptionsLoad(oWindow);
+				explorerWindows.AddWindow(oFileManager);
+			}
+		}
+
+		protected override void OnFormClosing(FormClosingEventArgs e)
+		{
+			base.OnFormClosing(e);
+			if(e.Cancel)
+				return;
+
+			SE.Explorer.Classes.Options	oOptions	=	SE.Explorer.Classes.Options.Main;
+
+			// the normal bounds are kept when the window is maximized or minimized
+			Rectangle	oBounds	=	(this.WindowState == FormWindowState.Normal) ? this.Bounds : this.RestoreBounds;
+			oOptions.FormMainBoundsCenterX	=	oBounds.Left + oBounds.Width / 2.0;
+			oOptions.FormMainBoundsCenterY	=	oBounds.Top + oBounds.Height / 2.0;
+			oOptions.FormMainBoundsWidth	=	oBounds.Width;
+			oOptions.FormMainBoundsHeight	=	oBounds.Height;
+			oOptions.FormMainWindowState	=	(this.WindowState == FormWindowState.Maximized) ? (int)FormWindowState.Maximized : (int)FormWindowState.Normal;
+
+			explorerWindows.OptionsSave(oOptions);
+			explorerWindows.RemoveAllWindows();
+		}
+
+		// Window keys (Ctrl+Tab, Ctrl+F4, Escape, ...) go to the windows before the dialog keys
+		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+		{
+			if(explorerWindows.ProcessKeyDown(new KeyEventArgs(keyData)))
+				return true;
+			return base.ProcessCmdKey(ref msg, keyData);
+		}
+
+		// Applies the options that belong to the main window
+		private void ApplyOptions()
+		{
+			this.TopMost		=	SE.Explorer.Classes.Options.Main.FormMainAlwaysOnTop;
+			this.ShowInTaskbar	=	SE.Explorer.Classes.Options.Main.FormMainShowInTaskbar != 1;
+			SE.Controls.Strips.Common.SetCurrentStyleAndColor(SE.Explorer.Classes.Options.Main.InterfaceButtonsStyle, SE.Explorer.Classes.Options.Main.InterfaceButtonsColors);
+		}
+
+		// The File Manager that serves a request: the requesting one, else its parent, else the first
+		private FileManager FileManagerFind(string strWindowID)
+		{
+			SE.Controls.Strips.Tabs.TabStripButton	oButton;
+			ExplorerWindow							oWindow		=	null;
+
+			if(strWindowID.Length > 0 && explorerWindows.FindWindowByID(strWindowID, out oButton, out oWindow) && !(oWindow is FileManager) && oWindow.ParentID.Length > 0)
+				explorerWindows.FindWindowByID(oWindow.ParentID, out oButton, out oWindow);
+			if(!(oWindow is FileManager))
+				explorerWindows.FindWindowByName("FileManager", out oButton, out oWindow);
+			return oWindow as FileManager;
+		}
+
+		private void EventsManager_SelectedItemChanged(string strWindowID, ItemBase oNewItem, bool bOpen)
+		{
+			FileManager		oFileManager	=	FileManagerFind(strWindowID);
+			if(null == oFileManager || null == oNewItem)
+				return;
+
+			explorerWindows.SetCurrentWindowByID(oFileManager.ID);
+			// a file opens its folder with the file focused
+			if(oNewItem.IsContainer)
+				oFileManager.ActivePanel.ItemSetCurrent(oNewItem, bOpen);
+			else
+				oFileManager.ItemSetCurrent(oNewItem.Names.FullName);
+		}
+
+		private void EventsManager_RequestShowFiles(string strWindowID, string strFullPath)
+		{
+			FileManager		oFileManager	=	FileManagerFind(strWindowID);
+			if(null == oFileManager)
+				return;
+
+			explorerWindows.SetCurrentWindowByID(oFileManager.ID);
+			oFileManager.ItemSetCurrent(strFullPath);
+		}
+
+		// Asks for the new name of a file or folder, renames it and keeps it focused
+		private void EventsManager_RequestItemRename(string strPath)
+		{
+			string		strName		=	Microsoft.VisualBasic.Interaction.InputBox("New name:", "Rename", Path.GetFileName(strPath), -1, -1);
+			if(strName.Length < 1 || strName == Path.GetFileName(strPath))
+				return;
+
+			string		strNewPath	=	Path.Combine(Path.GetDirectoryName(strPath), strName);
+			try
+			{
+				if(Directory.Exists(strPath))
+					Directory.Move(strPath, strNewPath);
+				else
+					File.Move(strPath, strNewPath);
+			}
+			catch(Exception oException)
+			{
+				MessageBox.Show(this, oException.Message, "Rename");
+				return;
+			}
+
+			FileManager		oFileManager	=	FileManagerFind("");
+			if(null != oFileManager)
+				oFileManager.ActivePanel.ItemSetFocused(strName);
+		}
+
+		private void EventsManager_RequestFolderCreate(string strParentFolder, string strNewName)
+		{
+			try
+			{
+				Directory.CreateDirectory(Path.Combine(strParentFolder, strNewName));
+			}
+			catch(Exception oException)
+			{
+				MessageBox.Show(this, oException.Message, "New Folder");
+			}
+		}
+
+		private void menuFileExit_Click(object sender, EventArgs e)
+		{
+			Close();
+		}
+
+		private void menuToolsOptions_Click(object sender, EventArgs e)
+		{
+			using(FormOptions oForm = new FormOptions())
+			{
+				oForm.Options	=	SE.Explorer.Classes.Options.Main;
+				oForm.ShowDialog(this);
+			}
+
+			explorerWindows.OptionsLoadDefaults();
+			ApplyOptions();
+		}
+
+		private void menuHelpAbout_Click(object sender, EventArgs e)
+		{
+			using(FormAbout oForm = new FormAbout())
+				oForm.ShowDialog(this);
+		}
+
+		private void menuHelpSuggest_Click(object sender, EventArgs e)
+		{
+			using(FormHelpSuggest oForm = new FormHelpSuggest())
+				oForm.ShowDialog(this);
+		}
+	}
+}
