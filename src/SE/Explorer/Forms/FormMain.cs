@@ -25,6 +25,7 @@ namespace SE.Explorer.Forms
 		private ToolStripMenuItem			menuHelpAbout;
 		private ToolStripMenuItem			menuHelpSuggest;
 		private ExplorerWindows				explorerWindows;
+		private NotifyIcon					notifyIcon;
 
 		public FormMain()
 		{
@@ -40,6 +41,33 @@ namespace SE.Explorer.Forms
 			EventsManager.Main.RequestFileRename	+=	new RequestFileRenameHandler(EventsManager_RequestItemRename);
 			EventsManager.Main.RequestFolderRename	+=	new RequestFolderRenameHandler(EventsManager_RequestItemRename);
 			EventsManager.Main.RequestFolderCreate	+=	new RequestFolderCreateHandler(EventsManager_RequestFolderCreate);
+			this.Disposed	+=	delegate
+			{
+				EventsManager.Main.SelectedItemChanged	-=	new SelectedItemChangedHandler(EventsManager_SelectedItemChanged);
+				EventsManager.Main.RequestShowFiles		-=	new RequestShowFilesHandler(EventsManager_RequestShowFiles);
+				EventsManager.Main.RequestFileRename	-=	new RequestFileRenameHandler(EventsManager_RequestItemRename);
+				EventsManager.Main.RequestFolderRename	-=	new RequestFolderRenameHandler(EventsManager_RequestItemRename);
+				EventsManager.Main.RequestFolderCreate	-=	new RequestFolderCreateHandler(EventsManager_RequestFolderCreate);
+			};
+			EventsManager.Main.RequestPlugins	+=	new RequestPluginsHandler(EventsManager_RequestPlugins);
+			EventsManager.Main.RequestShowView	+=	new RequestShowViewHandler(EventsManager_RequestShowView);
+			this.Disposed	+=	delegate
+			{
+				EventsManager.Main.RequestPlugins	-=	new RequestPluginsHandler(EventsManager_RequestPlugins);
+				EventsManager.Main.RequestShowView	-=	new RequestShowViewHandler(EventsManager_RequestShowView);
+			};
+
+			// File Compare and Folder Compare: the compare request and the Tools menu
+			RequestCompareHandler	oRequestCompare	=	new RequestCompareHandler(EventsManager_RequestCompare);
+			EventsManager.Main.RequestCompare	+=	oRequestCompare;
+			FormClosed	+=	delegate { EventsManager.Main.RequestCompare	-=	oRequestCompare; };
+			menuTools.DropDownItems.Add(new ToolStripMenuItem("File &Compare", null, delegate { explorerWindows.AddWindow(new SE.Explorer.Tabs.Advanced.FileCompare.FileCompare()); }));
+			menuTools.DropDownItems.Add(new ToolStripMenuItem("Fol&der Compare", null, delegate { explorerWindows.AddWindow(new SE.Explorer.Tabs.Advanced.FolderCompare.FolderCompare()); }));
+			// Command Prompt and File Explorer: the Tools menu
+			menuTools.DropDownItems.Add(new ToolStripMenuItem("Command &Prompt", null, delegate { explorerWindows.AddWindow(new SE.Explorer.Tabs.Management.CommandPrompt.CommandPrompt()); }));
+			menuTools.DropDownItems.Add(new ToolStripMenuItem("File &Explorer", null, delegate { explorerWindows.AddWindow(new SE.Explorer.Tabs.Management.FileExplorer.FileExplorer()); }));
+			// Size Scanner: the Tools menu (no request opens it)
+			menuTools.DropDownItems.Add(new ToolStripMenuItem("Si&ze Scanner", null, delegate { explorerWindows.AddWindow(new SE.Explorer.Tabs.Searching.SizeScanner.SizeScanner()); }));
 		}
 
 		// The tab host
@@ -59,6 +87,7 @@ namespace SE.Explorer.Forms
 			this.menuHelpAbout		=	new ToolStripMenuItem("&About...");
 			this.menuHelpSuggest	=	new ToolStripMenuItem("&Suggest...");
 			this.explorerWindows	=	new ExplorerWindows();
+			this.notifyIcon			=	new NotifyIcon();
 			this.menuMain.SuspendLayout();
 			this.SuspendLayout();
 
@@ -75,6 +104,10 @@ namespace SE.Explorer.Forms
 
 			this.explorerWindows.Dock	=	DockStyle.Fill;
 			this.explorerWindows.Name	=	"explorerWindows";
+
+			this.notifyIcon.Text		=	Application.ProductName;
+			this.notifyIcon.Icon		=	Icon.FromHandle(SE.Controls.Properties.Resources.SEExplorer48.GetHicon());
+			this.notifyIcon.Click		+=	new EventHandler(this.notifyIcon_Click);
 
 			this.ClientSize			=	new Size(800, 600);
 			this.Controls.Add(this.explorerWindows);
@@ -137,6 +170,7 @@ namespace SE.Explorer.Forms
 
 			explorerWindows.OptionsSave(oOptions);
 			explorerWindows.RemoveAllWindows();
+			notifyIcon.Visible	=	false;
 		}
 
 		// Window keys (Ctrl+Tab, Ctrl+F4, Escape, ...) go to the windows before the dialog keys
@@ -152,6 +186,7 @@ namespace SE.Explorer.Forms
 		{
 			this.TopMost		=	SE.Explorer.Classes.Options.Main.FormMainAlwaysOnTop;
 			this.ShowInTaskbar	=	SE.Explorer.Classes.Options.Main.FormMainShowInTaskbar != 1;
+			notifyIcon.Visible	=	SE.Explorer.Classes.Options.Main.FormMainShowInTaskbar != 0;
 			SE.Controls.Strips.Common.SetCurrentStyleAndColor(SE.Explorer.Classes.Options.Main.InterfaceButtonsStyle, SE.Explorer.Classes.Options.Main.InterfaceButtonsColors);
 		}
 
@@ -230,6 +265,32 @@ namespace SE.Explorer.Forms
 			}
 		}
 
+		// Snaps the window to the screen's edges when it ends near them
+		protected override void OnResizeEnd(EventArgs e)
+		{
+			base.OnResizeEnd(e);
+			if(!SE.Explorer.Classes.Options.Main.FormMainEnableDock || this.WindowState != FormWindowState.Normal)
+				return;
+
+			const int	nSnap	=	10;
+			Rectangle	oArea	=	Screen.FromControl(this).WorkingArea;
+			Rectangle	oBounds	=	this.Bounds;
+			if(Math.Abs(oBounds.Left - oArea.Left) < nSnap)				oBounds.X	=	oArea.Left;
+			else if(Math.Abs(oBounds.Right - oArea.Right) < nSnap)		oBounds.X	=	oArea.Right - oBounds.Width;
+			if(Math.Abs(oBounds.Top - oArea.Top) < nSnap)				oBounds.Y	=	oArea.Top;
+			else if(Math.Abs(oBounds.Bottom - oArea.Bottom) < nSnap)	oBounds.Y	=	oArea.Bottom - oBounds.Height;
+			this.Bounds	=	oBounds;
+		}
+
+		// The tray icon brings the window back
+		private void notifyIcon_Click(object sender, EventArgs e)
+		{
+			Show();
+			if(this.WindowState == FormWindowState.Minimized)
+				this.WindowState	=	FormWindowState.Normal;
+			Activate();
+		}
+
 		private void menuFileExit_Click(object sender, EventArgs e)
 		{
 			Close();
@@ -257,6 +318,71 @@ namespace SE.Explorer.Forms
 		{
 			using(FormHelpSuggest oForm = new FormHelpSuggest())
 				oForm.ShowDialog(this);
+		}
+
+		// Viewers: the plug-in registry, filled once with the extensions each viewer opens
+		private SE.Explorer.Plugins.Plugins		m_oPlugins		=	null;
+
+		private void EventsManager_RequestPlugins(ref SE.Explorer.Plugins.Plugins oPlugins)
+		{
+			if(null == m_oPlugins)
+			{
+				m_oPlugins	=	new SE.Explorer.Plugins.Plugins();
+				m_oPlugins.AddMask(SE.Classes.ImageManager.GetStringFilter().Replace('|', ';'), "SE.Explorer.Tabs.View.Image.ViewImage", "Image Viewer");
+				m_oPlugins.Add(".ttf", "SE.Explorer.Tabs.View.Font.ViewFont", "Font Viewer");
+				m_oPlugins.Add(new string[] { ".pdf", ".djvu" }, "SE.Explorer.Tabs.View.Pdf.ViewPDF", "PDF Viewer");
+				m_oPlugins.Add(new string[] { ".eml", ".mht" }, "SE.Explorer.Tabs.View.Mime.ViewMime", "Mail Viewer");
+				m_oPlugins.Add(new string[] { ".htm", ".html" }, "SE.Explorer.Tabs.View.Html.ViewHtml", "Web Browser");
+				m_oPlugins.Add(".*", "SE.Explorer.Tabs.View.Text.ViewTextSimple", "Text Viewer");
+			}
+			oPlugins	=	m_oPlugins;
+		}
+
+		// Opens a viewer tab: the named type, or for "" the file's first viewer (a folder: its properties)
+		private void EventsManager_RequestShowView(string strWindowID, string strFullPath, string strType)
+		{
+			if(strType.Length < 1 && System.IO.Directory.Exists(strFullPath))
+				strType		=	"SE.Explorer.Tabs.View.Properties.ViewProperties";
+			if(strType.Length < 1)
+			{
+				SE.Explorer.Plugins.Plugins	oPlugins	=	null;
+				SE.Explorer.Plugins.Plugin	oPlugin		=	null;
+				EventsManager.Main.GetPlugins(ref oPlugins);
+				if(null == oPlugins || !oPlugins.GetPluginsByPath(strFullPath, ref oPlugin) || oPlugin.Count < 1)
+					return;
+				strType		=	oPlugin[0].Type;
+			}
+
+			SE.Explorer.Tabs.View.ExplorerWindowFileViewBase	oView	=	SE.Explorer.Plugins.Plugin.Get(strType);
+			if(null == oView)
+				return;
+			oView.ParentID	=	strWindowID;
+			if(!oView.Open(strFullPath))
+			{
+				oView.Close();
+				oView.Dispose();
+				return;
+			}
+			explorerWindows.AddWindow(oView);
+		}
+
+		// Two files open a File Compare tab, two folders a Folder Compare tab
+		private void EventsManager_RequestCompare(string sWindowID, string sPath1, string sPath2)
+		{
+			if(System.IO.File.Exists(sPath1) && System.IO.File.Exists(sPath2))
+			{
+				SE.Explorer.Tabs.Advanced.FileCompare.FileCompare		oWindow	=	new SE.Explorer.Tabs.Advanced.FileCompare.FileCompare();
+				oWindow.ParentID	=	sWindowID;
+				if(explorerWindows.AddWindow(oWindow))
+					oWindow.ItemSetCurrent(SE.IO.Common.AppendPath(sPath1), SE.IO.Common.AppendPath(sPath2));
+			}
+			else if(System.IO.Directory.Exists(sPath1) && System.IO.Directory.Exists(sPath2))
+			{
+				SE.Explorer.Tabs.Advanced.FolderCompare.FolderCompare	oWindow	=	new SE.Explorer.Tabs.Advanced.FolderCompare.FolderCompare();
+				oWindow.ParentID	=	sWindowID;
+				if(explorerWindows.AddWindow(oWindow))
+					oWindow.ItemSetCurrent(sPath1, sPath2);
+			}
 		}
 	}
 }

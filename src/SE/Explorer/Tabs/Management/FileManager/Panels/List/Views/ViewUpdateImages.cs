@@ -97,10 +97,8 @@ namespace SE.Explorer.Tabs.Management.FileManager.Panels.List.Views
           bool bUpdate32 = oItem.Images.Image32 == null && m_bCheckImages96;
           bool bUpdate96 = oItem.Images.Image96 == null && m_bCheckImages96;
 
-#if ITEMS_IMAGES // until ItemsImages builds (it needs the viewers' ImageManager)
           if (bUpdate16 || bUpdate32 || bUpdate96)
             ItemsImages.UpdateItemIcons(oItem, bUpdate16, bUpdate32, bUpdate96);
-#endif
 
           m_nUpdateIndex++;
         }
