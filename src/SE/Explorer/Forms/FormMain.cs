@@ -57,6 +57,21 @@ namespace SE.Explorer.Forms
 				EventsManager.Main.RequestShowView	-=	new RequestShowViewHandler(EventsManager_RequestShowView);
 			};
 
+			// File Tasks: copy, move and delete run in the single File Tasks tab
+			EventsManager.Main.RequestFilesCopy		+=	new RequestFilesCopyHandler(EventsManager_RequestFilesCopy);
+			EventsManager.Main.RequestFilesCopy2	+=	new RequestFilesCopyHandler2(EventsManager_RequestFilesCopy2);
+			EventsManager.Main.RequestFilesMove		+=	new RequestFilesMoveHandler(EventsManager_RequestFilesMove);
+			EventsManager.Main.RequestFilesDelete	+=	new RequestFilesDeleteHandler(EventsManager_RequestFilesDelete);
+			EventsManager.Main.RequestShowTasks		+=	new RequestShowTasksHandler(EventsManager_RequestShowTasks);
+			this.Disposed	+=	delegate
+			{
+				EventsManager.Main.RequestFilesCopy		-=	new RequestFilesCopyHandler(EventsManager_RequestFilesCopy);
+				EventsManager.Main.RequestFilesCopy2	-=	new RequestFilesCopyHandler2(EventsManager_RequestFilesCopy2);
+				EventsManager.Main.RequestFilesMove		-=	new RequestFilesMoveHandler(EventsManager_RequestFilesMove);
+				EventsManager.Main.RequestFilesDelete	-=	new RequestFilesDeleteHandler(EventsManager_RequestFilesDelete);
+				EventsManager.Main.RequestShowTasks		-=	new RequestShowTasksHandler(EventsManager_RequestShowTasks);
+			};
+
 			// File Compare and Folder Compare: the compare request and the Tools menu
 			RequestCompareHandler	oRequestCompare	=	new RequestCompareHandler(EventsManager_RequestCompare);
 			EventsManager.Main.RequestCompare	+=	oRequestCompare;
@@ -169,6 +184,12 @@ namespace SE.Explorer.Forms
 			oOptions.FormMainWindowState	=	(this.WindowState == FormWindowState.Maximized) ? (int)FormWindowState.Maximized : (int)FormWindowState.Normal;
 
 			explorerWindows.OptionsSave(oOptions);
+
+			// running file tasks stop after their current item
+			SE.Explorer.Tabs.Tasks.FileTasks.FileTasks	oFileTasks	=	FindFileTasks();
+			if(oFileTasks != null)
+				oFileTasks.ExecuteCancelTasks();
+
 			explorerWindows.RemoveAllWindows();
 			notifyIcon.Visible	=	false;
 		}
@@ -176,6 +197,9 @@ namespace SE.Explorer.Forms
 		// Window keys (Ctrl+Tab, Ctrl+F4, Escape, ...) go to the windows before the dialog keys
 		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
 		{
+			// a strip that holds the keyboard (after a drop-down closed by Escape) gets its keys first
+			if(Control.FromHandle(msg.HWnd) is ToolStrip)
+				return base.ProcessCmdKey(ref msg, keyData);
 			if(explorerWindows.ProcessKeyDown(new KeyEventArgs(keyData)))
 				return true;
 			return base.ProcessCmdKey(ref msg, keyData);
@@ -366,6 +390,75 @@ namespace SE.Explorer.Forms
 			explorerWindows.AddWindow(oView);
 		}
 
+		#region File Tasks
+
+		// The File Tasks tab, or null when it is not open
+		private SE.Explorer.Tabs.Tasks.FileTasks.FileTasks FindFileTasks()
+		{
+			SE.Controls.Strips.Tabs.TabStripButton	oButton	=	null;
+			ExplorerWindow							oWindow	=	null;
+			explorerWindows.FindWindowByName("FileTasks", out oButton, out oWindow);
+			return oWindow as SE.Explorer.Tabs.Tasks.FileTasks.FileTasks;
+		}
+
+		// Selects the File Tasks tab, opening it first when needed
+		private SE.Explorer.Tabs.Tasks.FileTasks.FileTasks ShowFileTasks()
+		{
+			SE.Explorer.Tabs.Tasks.FileTasks.FileTasks	oFileTasks	=	FindFileTasks();
+			if(oFileTasks == null)
+			{
+				oFileTasks	=	new SE.Explorer.Tabs.Tasks.FileTasks.FileTasks();
+				explorerWindows.AddWindow(oFileTasks);
+			}
+			explorerWindows.SetCurrentWindowByName("FileTasks");
+			return oFileTasks;
+		}
+
+		// A request without a destination asks the user for the folder
+		private bool AskDestination(ref string strDestination)
+		{
+			if(!string.IsNullOrEmpty(strDestination))
+				return true;
+			using(FolderBrowserDialog oDialog = new FolderBrowserDialog())
+			{
+				if(oDialog.ShowDialog(this) != DialogResult.OK)
+					return false;
+				strDestination	=	oDialog.SelectedPath;
+			}
+			return true;
+		}
+
+		private void EventsManager_RequestFilesCopy(System.Collections.Generic.List<string> arrSources, string strDestination)
+		{
+			if(AskDestination(ref strDestination))
+				ShowFileTasks().ExecuteCopyItems(arrSources, strDestination, false, true);
+		}
+
+		private void EventsManager_RequestFilesCopy2(System.Collections.Generic.List<SE.IO.Items.ItemBase> arrSources, SE.IO.Items.ItemBase oDestination)
+		{
+			System.Collections.Generic.List<string>	arrPaths	=	new System.Collections.Generic.List<string>();
+			foreach(SE.IO.Items.ItemBase oItem in arrSources)
+				arrPaths.Add(oItem.Names.FullName);
+			EventsManager_RequestFilesCopy(arrPaths, oDestination == null ? "" : oDestination.Names.FullName);
+		}
+
+		private void EventsManager_RequestFilesMove(System.Collections.Generic.List<string> arrSources, string strDestination)
+		{
+			if(AskDestination(ref strDestination))
+				ShowFileTasks().ExecuteMoveItems(arrSources, strDestination, false, true);
+		}
+
+		private void EventsManager_RequestFilesDelete(System.Collections.Generic.List<string> arrSources, bool bDeleteToRecycleBin)
+		{
+			ShowFileTasks().ExecuteDeleteItems(arrSources, bDeleteToRecycleBin, true);
+		}
+
+		private void EventsManager_RequestShowTasks(string strWindowID)
+		{
+			ShowFileTasks();
+		}
+
+		#endregion
 		// Two files open a File Compare tab, two folders a Folder Compare tab
 		private void EventsManager_RequestCompare(string sWindowID, string sPath1, string sPath2)
 		{
