@@ -47,14 +47,15 @@ namespace SE.Tests
 		}
 
 		[Fact]
-		public void Start_ShowsMenuAndEmptyTabHost_ExitCloses()
+		public void Start_ShowsMenuAndFileManagerTab_ExitCloses()
 		{
 			FormMain oForm = new FormMain();
 			oForm.Show();
 			Application.DoEvents();
 
 			Assert.Equal(new[] { "&File", "&Tools", "&Help" }, oForm.MainMenuStrip.Items.Cast<ToolStripItem>().Select(i => i.Text));
-			Assert.Equal(0, oForm.ExplorerWindows.WindowsCount);
+			Assert.Equal(1, oForm.ExplorerWindows.WindowsCount);
+			Assert.IsType<SE.Explorer.Tabs.Management.FileManager.FileManager>(oForm.ExplorerWindows.CurrentWindow);
 
 			((ToolStripMenuItem)oForm.MainMenuStrip.Items[0]).DropDownItems[0].PerformClick();
 			Application.DoEvents();
@@ -210,6 +211,7 @@ namespace SE.Tests
 			MainWindow oForm = new MainWindow();
 			oForm.Show();
 			ExplorerWindows oHost = oForm.ExplorerWindows;
+			ExplorerWindow oFileManager = oHost.CurrentWindow;
 			TestWindow oFirst = new TestWindow("First");
 			TestWindow oSecond = new TestWindow("Second");
 			TestWindow oChild = new TestWindow("Child");
@@ -219,22 +221,23 @@ namespace SE.Tests
 			Application.DoEvents();
 			Assert.Same(oSecond, oHost.CurrentWindow);
 
+			// the File Manager is the first tab
 			Assert.True(oForm.PressKeys(Keys.Control | Keys.Tab));
-			Assert.Same(oFirst, oHost.CurrentWindow);
-			Assert.True(oFirst.Visible);
+			Assert.Same(oFileManager, oHost.CurrentWindow);
+			Assert.True(oFileManager.Visible);
 
 			oHost.SetCurrentWindowByID(oSecond.ID);
 			oHost.AddWindow(oChild);
 			Assert.True(oForm.PressKeys(Keys.Control | Keys.F4));
-			Assert.Equal(2, oHost.WindowsCount);
+			Assert.Equal(3, oHost.WindowsCount);
 			Assert.True(oChild.IsDisposed);
 			Assert.Same(oFirst, oHost.CurrentWindow);
 
-			// closing the last window leaves none current
+			// the File Manager stays when the others are closed
 			Assert.True(oForm.PressKeys(Keys.Control | Keys.F4));
 			Assert.True(oForm.PressKeys(Keys.Control | Keys.F4));
-			Assert.Equal(0, oHost.WindowsCount);
-			Assert.Null(oHost.CurrentWindow);
+			Assert.Equal(1, oHost.WindowsCount);
+			Assert.Same(oFileManager, oHost.CurrentWindow);
 			oForm.Close();
 		}
 	
