@@ -101,6 +101,24 @@ namespace SE.Tests
 		}
 
 		[Fact]
+		public void Restart_RestoresTheOpenTabsAndTheActiveOne()
+		{
+			FormMain oForm = new FormMain();
+			oForm.Show();
+			oForm.ExplorerWindows.AddWindow(new SE.Explorer.Tabs.Advanced.FileCompare.FileCompare());
+			oForm.ExplorerWindows.AddWindow(new SE.Explorer.Tabs.Advanced.FolderCompare.FolderCompare());
+			oForm.ExplorerWindows.SetCurrentWindowByName("FileCompare");
+			oForm.Close();
+
+			FormMain oAgain = new FormMain();
+			oAgain.Show();
+			Application.DoEvents();
+			Assert.Equal(2, oAgain.ExplorerWindows.WindowsCount);
+			Assert.IsType<SE.Explorer.Tabs.Advanced.FileCompare.FileCompare>(oAgain.ExplorerWindows.CurrentWindow);
+			oAgain.Close();
+		}
+
+		[Fact]
 		public void Options_MissingOrBrokenSettingsFile_FallsBackToTheDefaults()
 		{
 			string strFile = Path.Combine(Path.GetTempPath(), "se-core-" + Guid.NewGuid().ToString("N") + ".xml");
