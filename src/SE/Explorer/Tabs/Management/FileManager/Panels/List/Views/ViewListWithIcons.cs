@@ -31,7 +31,7 @@ public override bool Create(ViewShellItems oBaseView,
 if(!base.Create(oBaseView, oPaintSettings))
 	return false;
 
-this.m_oBaseView.View = View.List;
+this.m_oBaseView.View = System.Windows.Forms.View.List;
 
 return true;
 } // Create
