@@ -11,7 +11,6 @@ using SE.Explorer.Tabs.Searching.SizeScanner;
 using SE.Explorer.Tabs.Searching.SizeScanner.Config;
 using SE.Explorer.Tabs.Searching.SizeScanner.Forms;
 using SE.Explorer.Tabs.Searching.SizeScanner.Views;
-using SE.IO.Items;
 using Xunit;
 using MainOptions = SE.Explorer.Classes.Options;
 
@@ -102,14 +101,12 @@ namespace SE.Tests
 			typeof(ListView).GetMethod("OnColumnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oList, new object[] { new ColumnClickEventArgs(0) });
 			Assert.Equal(new[] { "a", "b" }, Column(oList, 0));
 
-			string strSelected = null;
-			SelectedItemChangedHandler oHandler = delegate(string strWindowID, ItemBase oItem, bool bOpen) { strSelected = oItem.Names.FullName; };
-			EventsManager.Main.SelectedItemChanged += oHandler;
 			oTree.SelectedNode = oTree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "a");
 			Assert.Equal(new[] { "aa" }, Column(oList, 0));
 			((ToolStripDropDownButton)oView.GetToolStrip().Items["toolButtonAction"]).DropDownItems["contextMenuActionOpen"].PerformClick();
-			EventsManager.Main.SelectedItemChanged -= oHandler;
-			Assert.Equal(Path.Combine(m_strRoot, "a"), strSelected);
+			Application.DoEvents();
+			SE.Explorer.Tabs.Management.FileManager.FileManager oManager = (SE.Explorer.Tabs.Management.FileManager.FileManager)m_oForm.ExplorerWindows.CurrentWindow;
+			Assert.Equal(Path.Combine(m_strRoot, "a"), oManager.ActivePanel.Item.Names.FullName);
 		}
 
 		[Fact]
@@ -179,7 +176,11 @@ namespace SE.Tests
 			ListViewItem oRoot = oList.Items.Cast<ListViewItem>().Single(i => ((SE.IO.Drives.Item)i.Tag).RootDirectory == "/");
 			DriveInfo oDrive = new DriveInfo("/");
 			Assert.Equal("Total Size: " + SE.Classes.Common.FileSizeToLongString(oDrive.TotalSize, false, false), oRoot.SubItems[2].Text);
-			Assert.StartsWith("Free space: " + SE.Classes.Common.FileSizeToLongString(oDrive.TotalFreeSpace, false, false), oRoot.SubItems[4].Text);
+			// the free space moves while other programs write; the shown value is the system's at scan time
+			SE.IO.Drives.Item oShown = (SE.IO.Drives.Item)oRoot.Tag;
+			Assert.InRange(oShown.SizeFree, oDrive.TotalFreeSpace - (1L << 30), oDrive.TotalFreeSpace + (1L << 30));
+			Assert.Equal(oDrive.TotalSize, oShown.SizeUsed + oShown.SizeFree);
+			Assert.StartsWith("Free space: " + SE.Classes.Common.FileSizeToLongString(oShown.SizeFree, false, false), oRoot.SubItems[4].Text);
 		}
 
 		[Fact]
