@@ -114,7 +114,9 @@ namespace SE.Tests
 			FormMain oAgain = new FormMain();
 			oAgain.Show();
 			Application.DoEvents();
-			Assert.Equal(2, oAgain.ExplorerWindows.WindowsCount);
+			string[] arrNames = Enumerable.Range(0, oAgain.ExplorerWindows.WindowsCount).Select(i => oAgain.ExplorerWindows[i].WindowName).ToArray();
+			Assert.Equal(1, arrNames.Count(n => n == "FileCompare"));
+			Assert.Equal(1, arrNames.Count(n => n == "FolderCompare"));
 			Assert.IsType<SE.Explorer.Tabs.Advanced.FileCompare.FileCompare>(oAgain.ExplorerWindows.CurrentWindow);
 			oAgain.Close();
 		}
