@@ -31,7 +31,7 @@ namespace SE.Controls.Web
 			toolButtonForward.Click += delegate { webControlView1.GoForward(); };
 			toolTextAddress.KeyDown += new KeyEventHandler(toolTextAddress_KeyDown);
 			webControlView1.Dock = DockStyle.Fill;
-			webControlView1.Navigated += delegate { toolTextAddress.Text = webControlView1.Url == null ? "" : webControlView1.Url.ToString(); };
+			webControlView1.Navigated += delegate { if (null != webControlView1.Url) toolTextAddress.Text = webControlView1.Url.ToString(); };
 			Controls.Add(webControlView1);
 			Controls.Add(toolStripButtons);
 		}
