@@ -30,7 +30,7 @@ public override bool Create(ViewShellItems oBaseView,
 if(!base.Create(oBaseView, oPaintSettings))
 	return false;
 
-this.m_oBaseView.View = View.List;
+this.m_oBaseView.View = System.Windows.Forms.View.List;
 this.m_oBaseView.SmallImageList.ImageSize = new Size(1, 1);
 
 return true;
