@@ -30,7 +30,7 @@ namespace SE.Controls.Fonts
                     {
                         string strLine = s_afSizes[i].ToString(NumberFormatInfo.InvariantInfo) + "  " + Text;
                         e.Graphics.DrawString(strLine, oFont, oBrush, 4, fTop);
-                        fTop += oFont.GetHeight(e.Graphics) + 4;
+                        fTop += e.Graphics.MeasureString(strLine, oFont).Height + 4;
                     }
                 }
             }
