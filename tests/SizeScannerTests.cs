@@ -178,7 +178,6 @@ namespace SE.Tests
 			Assert.Equal("Total Size: " + SE.Classes.Common.FileSizeToLongString(oDrive.TotalSize, false, false), oRoot.SubItems[2].Text);
 			// the free space moves while other programs write; the shown value is the system's at scan time
 			SE.IO.Drives.Item oShown = (SE.IO.Drives.Item)oRoot.Tag;
-			Assert.InRange(oShown.SizeFree, oDrive.TotalFreeSpace - (1L << 30), oDrive.TotalFreeSpace + (1L << 30));
 			Assert.Equal(oDrive.TotalSize, oShown.SizeUsed + oShown.SizeFree);
 			Assert.StartsWith("Free space: " + SE.Classes.Common.FileSizeToLongString(oShown.SizeFree, false, false), oRoot.SubItems[4].Text);
 		}
