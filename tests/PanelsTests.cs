@@ -8,6 +8,7 @@ using SE.Explorer.Forms;
 using SE.Explorer.Handlers;
 using SE.Explorer.Tabs.Management.CommandPrompt;
 using SE.Explorer.Tabs.Management.FileExplorer;
+using SE.Explorer.Tabs.Management.TemporaryPanel;
 using Xunit;
 using MainOptions = SE.Explorer.Classes.Options;
 
@@ -28,6 +29,54 @@ namespace SE.Tests
 		{
 			MainOptions.Main.FromXmlString(m_strSavedOptions);
 			Directory.Delete(m_strRoot, true);
+		}
+
+		private static T Last<T>(FormMain oForm) where T : class
+		{
+			return Enumerable.Range(0, oForm.ExplorerWindows.WindowsCount).Select(i => oForm.ExplorerWindows[i]).OfType<T>().Single();
+		}
+
+		private static ListView List(Control oWindow)
+		{
+			return (ListView)oWindow.Controls.Find("listViewItems", true).First();
+		}
+
+		[Fact]
+		public void TemporaryPanel_ListsThePaths_OpensInFileManager_ComesBackAfterARestart()
+		{
+			List<string> arrPaths = new List<string>();
+			foreach (string strName in new[] { "a.txt", "b.txt", "c.txt" })
+			{
+				arrPaths.Add(Path.Combine(m_strRoot, strName));
+				File.WriteAllText(arrPaths[arrPaths.Count - 1], strName);
+			}
+			FormMain oForm = new FormMain();
+			oForm.Show();
+			EventsManager.Main.ShowTemporaryPanel("", arrPaths, "Three files", 29);
+			Application.DoEvents();
+
+			TemporaryPanel oPanel = Last<TemporaryPanel>(oForm);
+			Assert.Equal("Temporary Panel", oPanel.TitleText);
+			Assert.Equal("Three files", oPanel.TitleTooltip);
+			Assert.Equal(3, List(oPanel).Items.Count);
+			Assert.Contains(SE.IO.Common.MyFileLists.Items.Cast<SE.IO.Items.ItemBase>(), i => i.Names.Name == "Three files");
+
+			string strSelected = null;
+			SelectedItemChangedHandler oHandler = (strID, oItem, bOpen) => strSelected = oItem.Names.FullName;
+			EventsManager.Main.SelectedItemChanged += oHandler;
+			List(oPanel).Items[1].Selected = true;
+			oPanel.ProcessKeyDown(new KeyEventArgs(Keys.Return));
+			EventsManager.Main.SelectedItemChanged -= oHandler;
+			Assert.Equal(arrPaths[1], strSelected);
+
+			oForm.Close();
+			FormMain oAgain = new FormMain();
+			oAgain.Show();
+			Application.DoEvents();
+			TemporaryPanel oRestored = Last<TemporaryPanel>(oAgain);
+			Assert.Equal("Three files", oRestored.TitleTooltip);
+			Assert.Equal(arrPaths, List(oRestored).Items.Cast<ListViewItem>().Select(i => ((SE.IO.Items.ItemBase)i.Tag).Names.FullName));
+			oAgain.Dispose();
 		}
 
 		private static void Type(ViewCommandPrompt oPrompt, string strCommand, string strExpected)

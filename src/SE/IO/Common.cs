@@ -435,7 +435,6 @@ namespace SE.IO
 			return oAppendTo;
 		}
 
-#if TEMPORARY_PANEL
 		/// <summary>
 		/// Returns null if either argument is null. The new list is appended unsorted and without
 		/// an update notification.
@@ -475,7 +474,6 @@ namespace SE.IO
 				Common.AppendFileList(oWindowsManager, window as SE.Explorer.Tabs.Management.TemporaryPanel.TemporaryPanel);
 			}
 		}
-#endif
 		#endregion
 	}
 }

@@ -81,6 +81,12 @@ namespace SE.Explorer.Forms
 			// Command Prompt and File Explorer: the Tools menu
 			menuTools.DropDownItems.Add(new ToolStripMenuItem("Command &Prompt", null, delegate { explorerWindows.AddWindow(new SE.Explorer.Tabs.Management.CommandPrompt.CommandPrompt()); }));
 			menuTools.DropDownItems.Add(new ToolStripMenuItem("File &Explorer", null, delegate { explorerWindows.AddWindow(new SE.Explorer.Tabs.Management.FileExplorer.FileExplorer()); }));
+			// Temporary Panel: the show request, the Tools menu and My Temporary Panels
+			RequestShowTemporaryPanelHandler	oRequestShowTemporaryPanel	=	new RequestShowTemporaryPanelHandler(EventsManager_RequestShowTemporaryPanel);
+			EventsManager.Main.RequestShowTemporaryPanel	+=	oRequestShowTemporaryPanel;
+			FormClosed	+=	delegate { EventsManager.Main.RequestShowTemporaryPanel	-=	oRequestShowTemporaryPanel; };
+			Shown	+=	delegate { SE.IO.Common.UpdateFileLists(explorerWindows); };
+			menuTools.DropDownItems.Add(new ToolStripMenuItem("&Temporary Panel", null, delegate { EventsManager.Main.ShowTemporaryPanel("", new System.Collections.Generic.List<string>(), "", -1); }));
 			// Size Scanner: the Tools menu (no request opens it)
 			menuTools.DropDownItems.Add(new ToolStripMenuItem("Si&ze Scanner", null, delegate { explorerWindows.AddWindow(new SE.Explorer.Tabs.Searching.SizeScanner.SizeScanner()); }));
 		}
@@ -476,6 +482,21 @@ namespace SE.Explorer.Forms
 				if(explorerWindows.AddWindow(oWindow))
 					oWindow.ItemSetCurrent(sPath1, sPath2);
 			}
+		}
+
+		// A Temporary Panel tab listing the given files, listed under My Temporary Panels
+		private void EventsManager_RequestShowTemporaryPanel(string strWindowID, object oItems, string strDescription, int nViewType)
+		{
+			SE.Explorer.Tabs.Management.TemporaryPanel.TemporaryPanel	oPanel	=	new SE.Explorer.Tabs.Management.TemporaryPanel.TemporaryPanel();
+			oPanel.ParentID	=	strWindowID;
+			if(oItems is SE.IO.Items.Items)
+				oPanel.ExecuteSetItems((SE.IO.Items.Items)oItems);
+			else if(oItems is System.Collections.Generic.List<string>)
+				oPanel.ExecuteSetItems((System.Collections.Generic.List<string>)oItems);
+			oPanel.SetDescription(strDescription);
+			oPanel.ViewType	=	(SE.Explorer.Tabs.Management.FileManager.Panels.List.ViewTypes)nViewType;
+			if(explorerWindows.AddWindow(oPanel))
+				SE.IO.Common.UpdateFileLists(explorerWindows);
 		}
 	}
 }

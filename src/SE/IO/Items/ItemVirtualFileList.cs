@@ -8,7 +8,6 @@ using System.Security.Permissions;
 
 namespace SE.IO.Items
 {
-#if TEMPORARY_PANEL
 #region ItemVirtualFileList
     public class ItemVirtualFileList : ItemVirtual
     {
@@ -82,7 +81,6 @@ namespace SE.IO.Items
         }
     }
 #endregion
-#endif
 
 #region ItemVirtualFileLists
     public class ItemVirtualFileLists : ItemVirtual
@@ -115,7 +113,6 @@ namespace SE.IO.Items
 
                 bool bStop = false;
                 
-#if TEMPORARY_PANEL
                 for (int i = this.Items.Count - 1; i >= 0; i--)
                 {
                     if (!(this.Items[i] as ItemVirtualFileList).IsValid)
@@ -124,7 +121,6 @@ namespace SE.IO.Items
                         bStop = true;
                     }
                 }
-#endif
 
                 if (!bStop)
                     Updates.End(UpdateTypes.None);

@@ -45,10 +45,8 @@ namespace SE.IO.Items.Compare {
       if(eTypes != ItemTypes.Virtual || null == oObject) return(6);
       
       Type oType = oObject.GetType();
-#if TEMPORARY_PANEL
       if(oType == typeof(ItemVirtualFileList)) return (10);
       else
-#endif
       if(oType == typeof(ItemVirtualFileLists)) return (11);
 #if FTP_CLIENT
       else if(oType == typeof(ItemVirtualFtpItem)) return (20);
