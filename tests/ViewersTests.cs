@@ -19,6 +19,7 @@ namespace SE.Tests
 		private readonly string m_strFolder = Path.Combine(Path.GetTempPath(), "se-viewers-" + Guid.NewGuid().ToString("N"));
 		private readonly MainWindow m_oForm = new MainWindow();
 		private readonly ParentWindow m_oParent = new ParentWindow();
+		private readonly string m_strSavedOptions = SE.Explorer.Classes.Options.Main.XmlDocument.OuterXml;
 
 		private class MainWindow : FormMain
 		{
@@ -50,6 +51,7 @@ namespace SE.Tests
 			foreach (string strFile in Directory.GetFiles(m_strFolder, "*", SearchOption.AllDirectories))
 				File.SetAttributes(strFile, FileAttributes.Normal);
 			Directory.Delete(m_strFolder, true);
+			SE.Explorer.Classes.Options.Main.FromXmlString(m_strSavedOptions);
 		}
 
 		private string MakeFile(string strName, string strText)
@@ -108,6 +110,24 @@ namespace SE.Tests
 			Assert.True(m_oForm.PressKeys(Keys.Escape));
 			Assert.Same(m_oParent, m_oForm.ExplorerWindows.CurrentWindow);
 			Assert.True(oView.IsDisposed);
+		}
+
+		[Fact]
+		public void Restart_ReopensTheViewedFile()
+		{
+			string strFile = MakeFile("kept.txt", "kept text");
+			Show<SE.Explorer.Tabs.View.Text.ViewTextSimple>(strFile, "");
+			m_oForm.Close();
+
+			using (FormMain oAgain = new FormMain())
+			{
+				oAgain.Show();
+				Application.DoEvents();
+				var oView = Assert.IsType<SE.Explorer.Tabs.View.Text.ViewTextSimple>(oAgain.ExplorerWindows.CurrentWindow);
+				Assert.Equal("kept.txt", oView.TitleText);
+				Assert.Equal("kept text", Find<TextBox>(oView, "textBoxContent").Text);
+				oAgain.Close();
+			}
 		}
 
 		[Fact]

@@ -20,6 +20,21 @@ namespace SE.Explorer.Tabs.View
 			return true;
 		}
 
+		// A restored tab opens its file again
+		public override bool OptionsLoad(SE.Classes.Options oOptions)
+		{
+			base.OptionsLoad(oOptions);
+			string	strFullName	=	oOptions.GetValue("FullPath", "");
+			return strFullName.Length < 1 || Open(strFullName);
+		}
+
+		public override bool OptionsSave(SE.Classes.Options oOptions)
+		{
+			base.OptionsSave(oOptions);
+			oOptions.SetValue("FullPath", m_strViewFullName);
+			return true;
+		}
+
 		public override bool CanClose
 		{
 			get { return true; }
