@@ -167,6 +167,25 @@ public class FileManagerTests : IDisposable
     }
 
     [Fact]
+    public void SelectedFileOpensItsFolderInTheMainWindowsFileManager()
+    {
+        using (SE.Explorer.Forms.FormMain oMain = new SE.Explorer.Forms.FormMain())
+        {
+            oMain.Show();
+            Pump();
+            FileManager oFileManager = oMain.ExplorerWindows.CurrentWindow as FileManager;
+            EventsManager.Main.SelectItem("", SE.IO.Common.AppendPath(Path.Combine(m_strRoot, "right")), true);
+            Pump();
+            Assert.Equal(Path.Combine(m_strRoot, "right"), oFileManager.ActivePanel.Item.Names.FullName);
+            EventsManager.Main.SelectItem("unknown", SE.IO.Common.AppendPath(Path.Combine(m_strRoot, "left", "c.txt")), true);
+            Pump();
+            string strFocused = "";
+            oFileManager.ActivePanel.ItemGetFocused(ref strFocused);
+            Assert.Equal(Path.Combine(m_strRoot, "left", "c.txt"), strFocused);
+        }
+    }
+
+    [Fact]
     public void OptionsRoundTrip()
     {
         m_oFileManager.Panel2.Type = ViewTypes.DetailsSize;

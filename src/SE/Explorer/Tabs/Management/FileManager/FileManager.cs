@@ -677,7 +677,19 @@ namespace SE.Explorer.Tabs.Management.FileManager
 		}
 		public override string TitleText
 		{
-			get { return "File Manager"; }
+			get
+			{
+				// as the options choose: the active folder's name, full path or short path
+				ItemBase oItem = this.ActivePanel.Item;
+				int nTitleType = SE.Explorer.Classes.Options.Main.FileManagerTitleType;
+				if (nTitleType == 1 && oItem.Names.Label.Length > 0)
+					return oItem.Names.Label;
+				if (nTitleType == 2 && oItem.Names.FullName.Length > 0)
+					return oItem.Names.FullName;
+				if (nTitleType == 3 && oItem.Names.FullName.Length > 0)
+					return SE.Classes.Strings.Utils.PathToShortPath(oItem.Names.FullName, 40, 2);
+				return "File Manager";
+			}
 		}
 		public override string TitleTooltip
 		{
