@@ -102,6 +102,26 @@ namespace SE.Tests
 		}
 
 		[Fact]
+		public void Restart_RestoresTheOpenTabsAndTheActiveOne()
+		{
+			FormMain oForm = new FormMain();
+			oForm.Show();
+			oForm.ExplorerWindows.AddWindow(new SE.Explorer.Tabs.Advanced.FileCompare.FileCompare());
+			oForm.ExplorerWindows.AddWindow(new SE.Explorer.Tabs.Advanced.FolderCompare.FolderCompare());
+			oForm.ExplorerWindows.SetCurrentWindowByName("FileCompare");
+			oForm.Close();
+
+			FormMain oAgain = new FormMain();
+			oAgain.Show();
+			Application.DoEvents();
+			string[] arrNames = Enumerable.Range(0, oAgain.ExplorerWindows.WindowsCount).Select(i => oAgain.ExplorerWindows[i].WindowName).ToArray();
+			Assert.Equal(1, arrNames.Count(n => n == "FileCompare"));
+			Assert.Equal(1, arrNames.Count(n => n == "FolderCompare"));
+			Assert.IsType<SE.Explorer.Tabs.Advanced.FileCompare.FileCompare>(oAgain.ExplorerWindows.CurrentWindow);
+			oAgain.Close();
+		}
+
+		[Fact]
 		public void Options_MissingOrBrokenSettingsFile_FallsBackToTheDefaults()
 		{
 			string strFile = Path.Combine(Path.GetTempPath(), "se-core-" + Guid.NewGuid().ToString("N") + ".xml");
