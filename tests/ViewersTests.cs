@@ -234,5 +234,70 @@ namespace SE.Tests
 			Assert.Equal(nWindows, m_oForm.ExplorerWindows.WindowsCount);
 			Assert.Same(m_oParent, m_oForm.ExplorerWindows.CurrentWindow);
 		}
+
+		[Fact]
+		public void Image_FolderThumbnailsNextZoomSlideshowWallpaper()
+		{
+			string[] arrFiles = new[] { "a.png", "b.png", "c.png" }.Select(n => Path.Combine(m_strFolder, n)).ToArray();
+			foreach (string strFile in arrFiles)
+				using (System.Drawing.Bitmap oBitmap = new System.Drawing.Bitmap(400, 300)) oBitmap.Save(strFile, System.Drawing.Imaging.ImageFormat.Png);
+			MakeFile("notes.txt", "not an image");
+
+			var oView = Show<SE.Explorer.Tabs.View.Image.ViewImage>(arrFiles[1], "");
+			ListView oList = Field<ListView>(oView, "listViewImages1");
+			SE.Controls.PictureBox oPicture = Field<SE.Controls.PictureBox>(oView, "pictureBox1");
+			string[] arrListed = oList.Items.Cast<ListViewItem>().Select(i => ((SE.IO.Items.ItemBase)i.Tag).Names.FullName).ToArray();
+			Assert.Equal(arrFiles, arrListed.OrderBy(p => p));
+			Assert.Equal(arrFiles[1], oPicture.FilePath);
+			int nShown = Array.IndexOf(arrListed, arrFiles[1]);
+
+			Field<ToolStripButton>(oView, "toolButtonNext").PerformClick();
+			Assert.Equal(arrListed[(nShown + 1) % 3], oPicture.FilePath);
+			Field<ToolStripButton>(oView, "toolButtonPrev").PerformClick();
+			Field<ToolStripButton>(oView, "toolButtonPrev").PerformClick();
+			Assert.Equal(arrListed[(nShown + 2) % 3], oPicture.FilePath);
+
+			Field<ToolStripButton>(oView, "toolButtonActualSize").PerformClick();
+			Assert.Equal(1.0, oPicture.Zoom);
+			Field<ToolStripButton>(oView, "toolButtonZoomIn").PerformClick();
+			Assert.True(oPicture.Zoom > 1.0);
+
+			// the slideshow shows the next image after its interval; closed then, the list selects it
+			Timer oClose = new Timer();
+			oClose.Interval = 3500;
+			oClose.Tick += delegate { oClose.Stop(); Application.OpenForms.OfType<SE.Explorer.Tabs.View.Image.FormSlideshow>().First().Close(); };
+			oClose.Start();
+			Field<ToolStripButton>(oView, "toolButtonSlideshow").PerformClick();
+			Application.DoEvents();
+			Assert.Equal(arrListed[nShown], oPicture.FilePath);
+
+			Field<ToolStripSplitButton>(oView, "toolButtonSetWallpaper").PerformButtonClick();
+		}
+
+		[Fact]
+		public void Font_FolderFontsFamilyQuickViewCharMapCopy()
+		{
+			foreach (string strName in new[] { "DejaVuSans.ttf", "DejaVuSans-Bold.ttf" })
+				File.Copy(Path.Combine("/usr/share/fonts/truetype/dejavu", strName), Path.Combine(m_strFolder, strName));
+
+			var oView = Show<SE.Explorer.Tabs.View.Font.ViewFont>(Path.Combine(m_strFolder, "DejaVuSans.ttf"), "");
+			Assert.Equal(2, Field<ListView>(oView, "listViewFiles").Items.Count);
+			Assert.Equal("DejaVu Sans", Field<ToolStripStatusLabel>(oView, "toolStatusValue2").Text);
+
+			Control oStrings = Field<Control>(oView, "viewStrings");
+			using (System.Drawing.Bitmap oBitmap = new System.Drawing.Bitmap(oStrings.Width, 40))
+			using (System.Drawing.Graphics oGraphics = System.Drawing.Graphics.FromImage(oBitmap))
+			{
+				oStrings.GetType().GetMethod("OnPaint", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oStrings, new object[] { new PaintEventArgs(oGraphics, new System.Drawing.Rectangle(0, 0, oBitmap.Width, 40)) });
+				Assert.Contains(Enumerable.Range(0, oBitmap.Width * 40), n => oBitmap.GetPixel(n % oBitmap.Width, n / oBitmap.Width).GetBrightness() < 0.5);
+			}
+
+			Field<ToolStripButton>(oView, "toolStripButtonCharMap").PerformClick();
+			SE.Controls.Fonts.ViewCharMap oMap = Field<SE.Controls.Fonts.ViewCharMap>(oView, "viewCharMap");
+			Message oChar = Message.Create(oMap.Handle, 0x0102, (IntPtr)'A', IntPtr.Zero);
+			oMap.PreProcessMessage(ref oChar);
+			oMap.ProcessKeyDown(new KeyEventArgs(Keys.Control | Keys.C));
+			Assert.Equal("A", Clipboard.GetText());
+		}
 	}
 }
