@@ -256,7 +256,7 @@ namespace SE.Explorer.Tabs.Management.TemporaryPanel
             string strFolder = ExecuteGetCurrentItem(true);
 
             if (strFolder.Length > 0)
-                EventsManager.Main.FolderCreate(strFolder, "");
+                EventsManager.Main.FolderCreate(strFolder, "New Folder");
         }
 
         private void toolButonCommandView_DropDownOpening(object sender, EventArgs e)
