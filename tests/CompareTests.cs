@@ -88,7 +88,8 @@ namespace SE.Tests
 			Item(oCompare, "toolStrip1", "toolStripButtonPrev").PerformClick();
 			Assert.Equal(1, oLeft.SelectedIndex);
 
-			FileCompare oSame = Open<FileCompare>(strA, Write("c.txt", "one\ntwo\nthree\nfour"));
+			// blanks around a line are not a difference
+			FileCompare oSame = Open<FileCompare>(strA, Write("c.txt", "one\n  two \nthree\nfour"));
 			Assert.Equal("Selected files are identical", Item(oSame, "statusStrip1", "toolStatusValue1").Text);
 		}
 
