@@ -30,7 +30,7 @@ namespace SE.Controls.Fonts
                     {
                         string strLine = s_afSizes[i].ToString(NumberFormatInfo.InvariantInfo) + "  " + Text;
                         e.Graphics.DrawString(strLine, oFont, oBrush, 4, fTop);
-                        fTop += e.Graphics.MeasureString(strLine, oFont).Height + 4;
+                        fTop += oFont.SizeInPoints * e.Graphics.DpiY / 72 * 1.25f + 4;
                     }
                 }
             }

@@ -32,6 +32,8 @@ namespace SE.Explorer.Tabs.View.Image
 		{
 			FormBorderStyle = FormBorderStyle.None;
 			WindowState = FormWindowState.Maximized;
+			StartPosition = FormStartPosition.Manual;
+			Bounds = Screen.PrimaryScreen.Bounds;
 			ShowInTaskbar = false;
 			KeyPreview = true;
 			BackColor = Color.Black;
