@@ -35,9 +35,7 @@ namespace SE.IO
 		protected static ItemVirtualMyComputer		m_oMyComputer			= null;
 		protected static ItemVirtualMyNetwork		m_oMyNetworkPlaces		= null;
 		protected static ItemVirtualFileLists		m_oMyFileLists			= null;
-#if FTP_CLIENT
 		protected static ItemVirtualMyFtpServers	m_oMyFtpServers			= null;
-#endif
 		protected static ItemVirtualMyMobileDevice	m_oMyMobileDevice		= null;
 
 		/// <summary>
@@ -84,7 +82,6 @@ namespace SE.IO
 			}
 		}
 
-#if FTP_CLIENT
 		public static ItemVirtualMyFtpServers MyFtpServers
 		{
 			get 
@@ -93,7 +90,6 @@ namespace SE.IO
 				return m_oMyFtpServers;
 			}
 		}
-#endif
 
 		public static ItemVirtualMyMobileDevice MyMobileDevice
 		{
@@ -127,9 +123,7 @@ namespace SE.IO
 			if (null == m_oMyComputer)			{ m_oMyComputer			= new ItemVirtualMyComputer();  m_oMyComputer.Parent		= m_oDesktop; }
 			if (null == m_oMyNetworkPlaces)		{ m_oMyNetworkPlaces	= new ItemVirtualMyNetwork();   m_oMyNetworkPlaces.Parent	= m_oDesktop; }
 			if (null == m_oMyFileLists)			{ m_oMyFileLists		= new ItemVirtualFileLists();   m_oMyFileLists.Parent		= m_oDesktop; }
-#if FTP_CLIENT
 			if (null == m_oMyFtpServers)		{ m_oMyFtpServers		= new ItemVirtualMyFtpServers(); }
-#endif
 			if (null == m_oMyMobileDevice)		{ m_oMyMobileDevice     = new ItemVirtualMyMobileDevice(); }
 
 			if (m_oDesktop != null && m_oDesktop.Items.Count < 1)

@@ -89,6 +89,11 @@ namespace SE.Explorer.Forms
 			menuTools.DropDownItems.Add(new ToolStripMenuItem("&Temporary Panel", null, delegate { EventsManager.Main.ShowTemporaryPanel("", new System.Collections.Generic.List<string>(), "", -1); }));
 			// Size Scanner: the Tools menu (no request opens it)
 			menuTools.DropDownItems.Add(new ToolStripMenuItem("Si&ze Scanner", null, delegate { explorerWindows.AddWindow(new SE.Explorer.Tabs.Searching.SizeScanner.SizeScanner()); }));
+			// FTP: the delete request runs in the File Tasks tab; My FTP Servers is saved on exit
+			RequestFtpDeleteHandler	oRequestFtpDelete	=	delegate(System.Collections.Generic.List<string> arrSources, SE.IO.Ftp.FtpClient oFtpClient) { ShowFileTasks().ExecuteFtpDelete(arrSources, oFtpClient); };
+			EventsManager.Main.RequestFtpDelete	+=	oRequestFtpDelete;
+			FormClosed	+=	delegate { EventsManager.Main.RequestFtpDelete	-=	oRequestFtpDelete; };
+			FormClosing	+=	delegate { SE.IO.Common.MyFtpServers.ToOptions(SE.Explorer.Classes.Options.Main); };
 		}
 
 		// The tab host

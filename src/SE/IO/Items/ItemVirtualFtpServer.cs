@@ -124,6 +124,7 @@ namespace SE.IO.Items
         //----------- Update -----------//
         public override void Update()
         {
+            this.FtpUpdateItems();
             base.Update();
         }
 

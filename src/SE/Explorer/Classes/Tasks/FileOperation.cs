@@ -359,7 +359,6 @@ namespace SE.Explorer.Classes.Tasks {
          if(c_nTypeRecyclePrepare==m_nType) return ExecuteRecyclePrepare();                     
          if(c_nTypeRecycleDelete==m_nType) return ExecuteRecycleDelete();                     
 
-#if FTP_CLIENT
          if(c_nTypeFtpFileDelete==m_nType) return ExecuteFtpFileDelete();
          if(c_nTypeFtpFileRename==m_nType) return ExecuteFtpFileRename();
          if(c_nTypeFtpFileUpload==m_nType) return ExecuteFtpFileUpload();
@@ -367,7 +366,6 @@ namespace SE.Explorer.Classes.Tasks {
          if(c_nTypeFtpFolderDelete==m_nType) return ExecuteFtpFolderDelete();
          if(c_nTypeFtpFolderUpload==m_nType) return ExecuteFtpFolderUpload();
          if(c_nTypeFtpFolderDownload==m_nType) return ExecuteFtpFolderDownload();
-#endif
          return false;
       }
 
@@ -564,7 +562,6 @@ namespace SE.Explorer.Classes.Tasks {
          return false;
       }
 
-#if FTP_CLIENT
       private bool ExecuteFtpFileDelete() {
          try {
             if(null==m_oFtpClient) return false;
@@ -629,7 +626,6 @@ namespace SE.Explorer.Classes.Tasks {
          catch { }
          return false;
       }
-#endif
       #endregion
       #region Private attributes ///////////////////////////////////////////////////////
       int m_nType = c_nTypeUnknown;

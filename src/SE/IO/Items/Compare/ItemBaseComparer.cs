@@ -46,13 +46,10 @@ namespace SE.IO.Items.Compare {
       
       Type oType = oObject.GetType();
       if(oType == typeof(ItemVirtualFileList)) return (10);
-      else
-      if(oType == typeof(ItemVirtualFileLists)) return (11);
-#if FTP_CLIENT
+      else if(oType == typeof(ItemVirtualFileLists)) return (11);
       else if(oType == typeof(ItemVirtualFtpItem)) return (20);
       else if(oType == typeof(ItemVirtualFtpServer)) return (21);
       else if(oType == typeof(ItemVirtualMyFtpServers)) return (22);
-#endif
 #if RAPI
       else if(oType == typeof(ItemVirtualRapiFile)) return (30);
       else if(oType == typeof(ItemVirtualRapiFolder)) return (31);

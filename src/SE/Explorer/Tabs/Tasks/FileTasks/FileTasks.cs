@@ -252,7 +252,6 @@ namespace SE.Explorer.Tabs.Tasks.FileTasks
 
 		#region FtpDelete
 
-#if FTP_CLIENT
 		public bool ExecuteFtpDelete(List<string> arrSourcePaths, IO.Ftp.FtpClient oFtpClient)
 		{
 			try
@@ -272,7 +271,6 @@ namespace SE.Explorer.Tabs.Tasks.FileTasks
 			return false;
 		}
 
-#endif
 		#endregion
 
 		#endregion
