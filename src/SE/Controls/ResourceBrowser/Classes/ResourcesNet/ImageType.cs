@@ -3,7 +3,6 @@
  */
 using System.Drawing;
 using System.Drawing.Imaging;
-using SE.Controls.ResourceBrowser.UI;
 
 namespace SE.Controls.ResourceBrowser.Classes.ResourcesNet
 {

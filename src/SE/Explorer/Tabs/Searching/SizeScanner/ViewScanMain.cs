@@ -33,7 +33,7 @@ namespace SE.Explorer.Tabs.Searching.SizeScanner
 			InitializeComponent();
 
 			// Replaced by ExecuteOptionsLoad when options are loaded.
-			textBoxRoot.Text = "C:\\";
+			textBoxRoot.Text = System.IO.Path.GetPathRoot(Environment.CurrentDirectory);
 		}
 
 		private void textBoxRoot_KeyDown(object sender, KeyEventArgs e)
@@ -58,7 +58,7 @@ namespace SE.Explorer.Tabs.Searching.SizeScanner
 		
 		public void ExecuteOptionsLoad(SE.Classes.Options oOptionsRoot)
 		{
-			textBoxRoot.Text = oOptionsRoot.GetValue("SearchWhere", "C:\\");
+			textBoxRoot.Text = oOptionsRoot.GetValue("SearchWhere", System.IO.Path.GetPathRoot(Environment.CurrentDirectory));
 		}
 		public void ExecuteOptionsSave(SE.Classes.Options oOptionsRoot)
 		{

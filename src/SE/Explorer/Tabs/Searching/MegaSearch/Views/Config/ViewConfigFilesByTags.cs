@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using SE.Explorer.Tabs.Searching.MegaSearch.Views.SearchForms;
 using SE.Explorer.Tabs.Searching.MegaSearch.Views.Result;
 using SE.Explorer.Tabs.Searching.FileSearch;
-using SE.Explorer.Classes.Options;
+using static SE.Explorer.Classes.Options;
 
 namespace SE.Explorer.Tabs.Searching.MegaSearch.Views.Config
 {

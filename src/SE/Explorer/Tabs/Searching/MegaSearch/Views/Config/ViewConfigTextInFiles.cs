@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using SE.Explorer.Tabs.Searching.FileSearch;
 using SE.Explorer.Tabs.Searching.MegaSearch.Views.Result;
 using SE.Explorer.Tabs.Searching.MegaSearch.Views.SearchForms;
-using SE.Explorer.Classes.Options;
+using SearchOptions = SE.Explorer.Classes.Options;
 
 namespace SE.Explorer.Tabs.Searching.MegaSearch.Views.Config
 {

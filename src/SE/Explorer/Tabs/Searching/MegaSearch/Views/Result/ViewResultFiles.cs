@@ -43,7 +43,7 @@ namespace SE.Explorer.Tabs.Searching.MegaSearch.Views.Result
         string sItemPath = GetCurrentItem();
 
         PluginsMenu.CreatePluginsMenu(m_sWindowID, contextMenuActionView.DropDownItems, sItemPath);
-        e.Cancel = (0==contextMenuActionView.DropDownItems.Count);
+        contextMenuActionView.Visible = (contextMenuActionView.DropDownItems.Count > 0);
       }
       catch
       {

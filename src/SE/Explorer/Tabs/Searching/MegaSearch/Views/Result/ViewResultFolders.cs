@@ -6,19 +6,12 @@ using System.Data;
 using System.Windows.Forms;
 
 using SE.Controls.Lists;
-using SE.Controls.Pickers;
 using SE.Controls.Strips;
-using SE.Controls.Trees;
-using SE.Handlers;
-using SE.IO.Colors;
-using SE.IO.Common;
 using SE.IO.Drives;
 using SE.IO.Icons;
 using SE.IO.Items;
-using SE.WindowEvents;
 using SE.Explorer.Handlers;
 using SE.Explorer.Plugins;
-using SE.Explorer.Classes.Options;
 
 namespace SE.Explorer.Tabs.Searching.MegaSearch.Views.Result
 {
@@ -34,7 +27,7 @@ namespace SE.Explorer.Tabs.Searching.MegaSearch.Views.Result
         public ViewResultFolders()
         {
             InitializeComponent();
-            listView1.SmallImageList = IconsList.Main.List16;
+            listView1.SmallImageList = SE.IO.Icons.List.Main.List16;
             listView1.SelectedIndexChanged += new EventHandler(listView1_SelectedIndexChanged);
             contextMenuAction.Opening += new CancelEventHandler(contextMenuAction_Opening);
             contextMenuActionOpen.Click += new EventHandler(contextMenuActionOpen_Click);
@@ -49,7 +42,7 @@ namespace SE.Explorer.Tabs.Searching.MegaSearch.Views.Result
             {
                 string sPath = this.GetCurrentItem();
                 PluginsMenu.CreatePluginsMenu(m_sWindowID, contextMenuActionView.DropDownItems, sPath);
-                e.Cancel = contextMenuActionView.DropDownItems.Count == 0;
+                contextMenuActionView.Visible = (contextMenuActionView.DropDownItems.Count > 0);
             }
             catch
             {
@@ -60,7 +53,7 @@ namespace SE.Explorer.Tabs.Searching.MegaSearch.Views.Result
         {
             string sPath = this.GetCurrentItem();
             if (sPath.Length < 1) return;
-            ItemBase oItem = TextPath.AppendPath(sPath);
+            ItemBase oItem = SE.IO.Common.AppendPath(sPath);
             EventsManager.Main.SelectItem(m_sWindowID, oItem, true);
             return;
         }

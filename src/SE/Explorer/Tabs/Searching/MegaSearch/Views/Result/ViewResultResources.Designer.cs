@@ -56,7 +56,6 @@ namespace SE.Explorer.Tabs.Searching.MegaSearch.Views.Result
             // resourceBrowser1
             // 
             this.resourceBrowser1.BackColor = System.Drawing.SystemColors.Window;
-            this.resourceBrowser1.BorderType = SE.Controls.UserControl.BorderTypes.None;
             this.resourceBrowser1.ContextMenuStrip = this.contextMenuAction;
             this.resourceBrowser1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.resourceBrowser1.IsFocused = false;

@@ -62,9 +62,7 @@ namespace SE.Explorer.Tabs.Searching.MegaSearch.Views.Result
                 string sItemPath = GetCurrentItem();
 
                 SE.Explorer.Plugins.PluginsMenu.CreatePluginsMenu(m_sWindowID, contextMenuActionView.DropDownItems, sItemPath);
-                // An empty View submenu cancels the whole menu, so Open, Export, Copy, Move and
-                // Delete are hidden too.
-                e.Cancel = (contextMenuActionView.DropDownItems.Count == 0);
+                contextMenuActionView.Visible = (contextMenuActionView.DropDownItems.Count > 0);
             }
             catch
             {

@@ -69,7 +69,7 @@ namespace SE.Explorer.Tabs.Searching.MegaSearch.Views.Result
 
                 PluginsMenu.CreatePluginsMenu( m_sWindowID, contextMenuActionView.DropDownItems, sCurrentPath );
                 
-                e.Cancel = contextMenuActionView.DropDownItems.Count == 0; 
+                contextMenuActionView.Visible = (contextMenuActionView.DropDownItems.Count > 0);
             }
             catch { }
         }

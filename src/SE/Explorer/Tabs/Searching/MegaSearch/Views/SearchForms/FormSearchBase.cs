@@ -175,6 +175,19 @@ namespace SE.Explorer.Tabs.Searching.MegaSearch.Views.SearchForms
         {
         }
 
+        /// <summary>
+        /// Files of a folder whose names match the mask as on Windows: ignoring case, and "*.*"
+        /// also matching names without an extension.
+        /// </summary>
+        public static string[] GetFiles(string sFolder, string sMask)
+        {
+            string sPattern = System.Text.RegularExpressions.Regex.Escape(sMask).Replace(@"\*", ".*").Replace(@"\?", ".");
+            if (sPattern.EndsWith(@"\..*"))
+                sPattern = sPattern.Substring(0, sPattern.Length - 4) + @"(\..*)?";
+            System.Text.RegularExpressions.Regex oMask = new System.Text.RegularExpressions.Regex("^" + sPattern + "$", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            return Array.FindAll(System.IO.Directory.GetFiles(sFolder), s => oMask.IsMatch(System.IO.Path.GetFileName(s)));
+        }
+
         protected void UpdateStatus(string sLastPath, int nCount)
         {
             if (null != sLastPath)

@@ -108,7 +108,7 @@ namespace SE.Explorer.Tabs.Searching.MegaSearch.Views.SearchForms
           {
             if (null==m_arSearchMask[i] || m_arSearchMask[i].Length<1) continue;
             
-            string[] arItems = Directory.GetFiles(sFolderRoot, m_arSearchMask[i]);
+            string[] arItems = GetFiles(sFolderRoot, m_arSearchMask[i]);
             if (null==arItems || arItems.Length<1) continue;
 
             for(int j=0; j<arItems.Length; j++)
@@ -126,7 +126,7 @@ namespace SE.Explorer.Tabs.Searching.MegaSearch.Views.SearchForms
         }
         else
         {
-          string[] arItems = Directory.GetFiles(sFolderRoot, "*"+m_sNamePart+"*");
+          string[] arItems = GetFiles(sFolderRoot, "*"+m_sNamePart+"*");
           if ( null != arItems && arItems.Length > 0 )
           {
             for(int j=0; j<arItems.Length; j++)

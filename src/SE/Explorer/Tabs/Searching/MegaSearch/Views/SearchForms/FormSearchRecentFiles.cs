@@ -216,7 +216,7 @@ namespace SE.Explorer.Tabs.Searching.MegaSearch.Views.SearchForms
 
           for (int j = 0; j < arSearchMask.Length; j++)
           {
-            string[] arItems = Directory.GetFiles(Path, arSearchMask[j]);
+            string[] arItems = FormSearchBase.GetFiles(Path, arSearchMask[j]);
             if ((null != arItems) && (arItems.Length > 0))
               for (int i = 0; i < arItems.Length; i++)
                 Items.Add(new FileSystemItem(this, arItems[i], false));

@@ -126,7 +126,7 @@ namespace SE.Explorer.Tabs.Searching.MegaSearch.Views.SearchForms
                     if (null == m_arSearchMask[i] || m_arSearchMask[i].Length < 1)
                         continue;
 
-                    string[] arFiles = System.IO.Directory.GetFiles(sFolderRoot, m_arSearchMask[i]);
+                    string[] arFiles = FormSearchBase.GetFiles(sFolderRoot, m_arSearchMask[i]);
                     if (null == arFiles || arFiles.Length < 1)
                         continue;
 

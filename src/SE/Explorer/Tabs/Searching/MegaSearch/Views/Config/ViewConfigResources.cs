@@ -8,15 +8,15 @@
 using System;
 using System.Windows.Forms;
 
-namespace MELSALIO.Explorer.Tabs.Searching.MegaSearch.Views.Config {
+namespace SE.Explorer.Tabs.Searching.MegaSearch.Views.Config {
     public partial class ViewConfigResources : UserControl {
         public event EventHandler RequestSearch = null;
         public event EventHandler RequestBack = null;
 
         string m_sFolderRoot = "";
         bool m_bRecursive = true;
-        MELSALIO.Explorer.Tabs.Searching.MegaSearch.Views.Result.ViewResultResources m_oViewResult = null;
-        MELSALIO.Explorer.Tabs.Searching.MegaSearch.Views.SearchForms.FormSearchFiles m_oFormSearch = null;
+        SE.Explorer.Tabs.Searching.MegaSearch.Views.Result.ViewResultResources m_oViewResult = null;
+        SE.Explorer.Tabs.Searching.MegaSearch.Views.SearchForms.FormSearchFiles m_oFormSearch = null;
         /// <summary>
         /// This is a WinForms timer, so Tick runs on the UI thread and keeps firing inside the
         /// modal ShowDialog loop.
@@ -77,7 +77,7 @@ namespace MELSALIO.Explorer.Tabs.Searching.MegaSearch.Views.Config {
             SearchCacheToControls();
         }
 
-        public void SetSearchParams(string sFolderRoot, bool bRecursive, MELSALIO.Explorer.Tabs.Searching.MegaSearch.Views.Result.ViewResultResources oViewResult) {
+        public void SetSearchParams(string sFolderRoot, bool bRecursive, SE.Explorer.Tabs.Searching.MegaSearch.Views.Result.ViewResultResources oViewResult) {
             m_sFolderRoot = sFolderRoot;
             m_bRecursive = bRecursive;
             m_oViewResult = oViewResult;
@@ -94,20 +94,20 @@ namespace MELSALIO.Explorer.Tabs.Searching.MegaSearch.Views.Config {
             // Any exception is caught here, including a null result view when SetSearchParams was
             // never called, so the closing RequestSearch(false) is always raised.
             try {
-                MELSALIO.Explorer.Classes.Options.Main.CacheSearchFiles.AddString(comboBoxFileName.Text);
+                SE.Explorer.Classes.Options.Main.CacheSearchFiles.AddString(comboBoxFileName.Text);
                 SearchCacheToControls();
 
                 m_oViewResult.Clear();
-                m_oFormSearch = new MELSALIO.Explorer.Tabs.Searching.MegaSearch.Views.SearchForms.FormSearchFiles();
+                m_oFormSearch = new SE.Explorer.Tabs.Searching.MegaSearch.Views.SearchForms.FormSearchFiles();
                 m_oFormSearch.SearchResult.Clear();
 
                 //
                 // Search Resources In Files
                 //
                 string sTypes="";
-                MELSALIO.Explorer.Tabs.Searching.FileSearch.SearchPatterns oPats;
+                SE.Explorer.Tabs.Searching.FileSearch.SearchPatterns oPats;
                 { 
-                oPats=new MELSALIO.Explorer.Tabs.Searching.FileSearch.SearchPatterns(); oPats.CreateDefault(); 
+                oPats=new SE.Explorer.Tabs.Searching.FileSearch.SearchPatterns(); oPats.CreateDefault(); 
                 }
                 // Patterns build up in check-box order; with executables and icons ticked, sTypes
                 // becomes "*.dll;*.exe;*.ocx;*.ico;*.icl;".
@@ -117,7 +117,7 @@ namespace MELSALIO.Explorer.Tabs.Searching.MegaSearch.Views.Config {
                 m_oFormSearch.SetSearchParams("Search Resources",m_sFolderRoot,m_bRecursive,comboBoxFileName.Text,
                     checkBoxIgnoreCase.Checked,sTypes);                
 
-                m_oViewResult.SetViewFilter(MELSALIO.Controls.ResourceBrowser.Views.ViewImages.Filter.ShowAll);
+                m_oViewResult.SetViewFilter(SE.Controls.ResourceBrowser.Views.ViewImages.Filter.ShowAll);
                 m_oTimerUpdate.Enabled = true;
                 // Blocks until the search dialog closes; the timer is enabled just before this, so
                 // results appear while the dialog runs.
@@ -133,7 +133,7 @@ namespace MELSALIO.Explorer.Tabs.Searching.MegaSearch.Views.Config {
         private void SearchCacheToControls() {
             comboBoxFileName.BeginUpdate();
             comboBoxFileName.Items.Clear();
-            for (int i=0; i<MELSALIO.Explorer.Classes.Options.Main.CacheSearchFiles.Count; i++) comboBoxFileName.Items.Add(MELSALIO.Explorer.Classes.Options.Main.CacheSearchFiles[i]);
+            for (int i=0; i<SE.Explorer.Classes.Options.Main.CacheSearchFiles.Count; i++) comboBoxFileName.Items.Add(SE.Explorer.Classes.Options.Main.CacheSearchFiles[i]);
             comboBoxFileName.EndUpdate();
         }
     }

@@ -1,4 +1,4 @@
-namespace MELSALIO.Explorer.Tabs.Searching.MegaSearch.Views.Config {
+namespace SE.Explorer.Tabs.Searching.MegaSearch.Views.Config {
     partial class ViewConfigResources {
         /// <summary> 
         /// Required designer variable.

@@ -12,11 +12,11 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Resources;
 
-using MELSALIO.Controls.ResourceBrowser.Classes.ResourcesNet;
-using MELSALIO.Controls.ResourceBrowser.Classes.ResourcesExtractor;
-using MELSALIO.Controls.ResourceBrowser.Classes.ResourcesThumbsDb.Structure;
+using SE.Controls.ResourceBrowser.Classes.ResourcesNet;
+using SE.Controls.ResourceBrowser.Classes.ResourcesExtractor;
+using SE.Controls.ResourceBrowser.Classes.ResourcesThumbsDb.Structure;
 
-namespace MELSALIO.Controls.ResourceBrowser
+namespace SE.Controls.ResourceBrowser
 {
 	// +------------------------------------------------------------------------
 	// | ResourceBrowser
@@ -31,7 +31,7 @@ namespace MELSALIO.Controls.ResourceBrowser
 		// Components -----------------------------------
 
 		private IContainer components = null;
-		private MELSALIO.Controls.ResourceBrowser.Views.ViewImages viewImages1;
+		private SE.Controls.ResourceBrowser.Views.ViewImages viewImages1;
 
 		// Members --------------------------------------
 
@@ -64,7 +64,7 @@ namespace MELSALIO.Controls.ResourceBrowser
 		// InitializeComponent :
 		private void InitializeComponent()
 		{
-			this.viewImages1 = new MELSALIO.Controls.ResourceBrowser.Views.ViewImages();
+			this.viewImages1 = new SE.Controls.ResourceBrowser.Views.ViewImages();
 			this.SuspendLayout();
 			// 
 			// viewImages1
@@ -77,7 +77,7 @@ namespace MELSALIO.Controls.ResourceBrowser
 			this.viewImages1.SelectedIndex = -1;
 			this.viewImages1.Size = new System.Drawing.Size( 503, 450 );
 			this.viewImages1.TabIndex = 0;
-			this.viewImages1.ViewFilter = MELSALIO.Controls.ResourceBrowser.Views.ViewImages.Filter.ShowAll;
+			this.viewImages1.ViewFilter = SE.Controls.ResourceBrowser.Views.ViewImages.Filter.ShowAll;
 			// 
 			// ResourceBrowser
 			// 
@@ -118,13 +118,13 @@ namespace MELSALIO.Controls.ResourceBrowser
 			SelectionChanged( this, null );
 		}
 
-		public MELSALIO.Controls.ResourceBrowser.Views.ViewImages.Filter ViewFilter
+		public SE.Controls.ResourceBrowser.Views.ViewImages.Filter ViewFilter
 		{
 			get { return viewImages1.ViewFilter; }
 			set { viewImages1.ViewFilter = value; }
 		}
 
-		public MELSALIO.Controls.ResourceBrowser.Views.ViewImage SelectedItem
+		public SE.Controls.ResourceBrowser.Views.ViewImage SelectedItem
 		{
 			get { return viewImages1.SelectedItem; }
 		}
