@@ -30,6 +30,12 @@ namespace SE.Explorer.Forms
 			explorerWindows.EventsManager	=	EventsManager.Main;
 
 			// the requests of the windows (each area adds its own)
+
+			// search: Alt+F7 in the File Manager, Tools > Search Files
+			EventsManager.Main.RequestShowSearch	+=	new RequestShowSearchHandler(this.RequestShowSearch);
+			ToolStripMenuItem	oMenuSearch			=	new ToolStripMenuItem("&Search Files...");
+			oMenuSearch.Click						+=	delegate { RequestShowSearch("", ""); };
+			this.menuTools.DropDownItems.Insert(0, oMenuSearch);
 		}
 
 		// The tab host
@@ -133,6 +139,22 @@ namespace SE.Explorer.Forms
 			this.TopMost		=	SE.Explorer.Classes.Options.Main.FormMainAlwaysOnTop;
 			this.ShowInTaskbar	=	SE.Explorer.Classes.Options.Main.FormMainShowInTaskbar != 1;
 			SE.Controls.Strips.Common.SetCurrentStyleAndColor(SE.Explorer.Classes.Options.Main.InterfaceButtonsStyle, SE.Explorer.Classes.Options.Main.InterfaceButtonsColors);
+		}
+
+		// Shows the search window (one for all requests) rooted at the given folder
+		private void RequestShowSearch(string strWindowID, string strFullName)
+		{
+			SE.Controls.Strips.Tabs.TabStripButton	oButton	=	null;
+			ExplorerWindow							oWindow	=	null;
+			if(!explorerWindows.FindWindowByName("FileSearch", out oButton, out oWindow))
+			{
+				oWindow	=	new SE.Explorer.Tabs.Searching.FileSearch.FileSearch();
+				explorerWindows.AddWindow(oWindow);
+			}
+			oWindow.ParentID	=	strWindowID;
+			if(strFullName.Length > 0)
+				((SE.Explorer.Tabs.Searching.FileSearch.FileSearch)oWindow).ExecuteSetSearchRoot(strFullName);
+			explorerWindows.SetCurrentWindowByID(oWindow.ID);
 		}
 
 		private void menuFileExit_Click(object sender, EventArgs e)

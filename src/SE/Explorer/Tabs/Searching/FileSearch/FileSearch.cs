@@ -42,6 +42,10 @@ namespace SE.Explorer.Tabs.Searching.FileSearch
         private Control[] m_arResults;
         private int m_nKind = -1;
 
+        public override bool CanClose
+        {
+            get { return true; }
+        }
         public override string WindowName
         {
             get { return "FileSearch"; }
@@ -305,18 +309,28 @@ namespace SE.Explorer.Tabs.Searching.FileSearch
             // config views
             // 
             this.viewConfigAllFiles1.Dock = System.Windows.Forms.DockStyle.Top;
+            this.viewConfigAllFiles1.Name = "viewConfigAllFiles1";
             this.viewConfigTextInFiles1.Dock = System.Windows.Forms.DockStyle.Top;
+            this.viewConfigTextInFiles1.Name = "viewConfigTextInFiles1";
             this.viewConfigFilesByTags1.Dock = System.Windows.Forms.DockStyle.Top;
+            this.viewConfigFilesByTags1.Name = "viewConfigFilesByTags1";
             this.viewConfigResources1.Dock = System.Windows.Forms.DockStyle.Top;
+            this.viewConfigResources1.Name = "viewConfigResources1";
             this.viewConfigFolders1.Dock = System.Windows.Forms.DockStyle.Top;
+            this.viewConfigFolders1.Name = "viewConfigFolders1";
             this.viewConfigRecentFiles1.Dock = System.Windows.Forms.DockStyle.Top;
+            this.viewConfigRecentFiles1.Name = "viewConfigRecentFiles1";
             // 
             // result views
             // 
             this.viewResultFiles1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.viewResultFiles1.Name = "viewResultFiles1";
             this.viewResultTextInFiles1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.viewResultTextInFiles1.Name = "viewResultTextInFiles1";
             this.viewResultResources1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.viewResultResources1.Name = "viewResultResources1";
             this.viewResultFolders1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.viewResultFolders1.Name = "viewResultFolders1";
             // 
             // statusStrip1
             // 
