@@ -22,6 +22,7 @@ namespace SE.Explorer.Forms
 		private ToolStripMenuItem			menuHelpAbout;
 		private ToolStripMenuItem			menuHelpSuggest;
 		private ExplorerWindows				explorerWindows;
+		private NotifyIcon					notifyIcon;
 
 		public FormMain()
 		{
@@ -30,9 +31,17 @@ namespace SE.Explorer.Forms
 			explorerWindows.EventsManager	=	EventsManager.Main;
 
 			// the requests of the windows (each area adds its own)
+			EventsManager.Main.RequestPlugins	+=	new RequestPluginsHandler(EventsManager_RequestPlugins);
+			EventsManager.Main.RequestShowView	+=	new RequestShowViewHandler(EventsManager_RequestShowView);
+			this.Disposed	+=	delegate
+			{
+				EventsManager.Main.RequestPlugins	-=	new RequestPluginsHandler(EventsManager_RequestPlugins);
+				EventsManager.Main.RequestShowView	-=	new RequestShowViewHandler(EventsManager_RequestShowView);
+			};
 
 			// search: Alt+F7 in the File Manager, Tools > Search Files
 			EventsManager.Main.RequestShowSearch	+=	new RequestShowSearchHandler(this.RequestShowSearch);
+			this.Disposed	+=	delegate { EventsManager.Main.RequestShowSearch -= new RequestShowSearchHandler(this.RequestShowSearch); };
 			ToolStripMenuItem	oMenuSearch			=	new ToolStripMenuItem("&Search Files...");
 			oMenuSearch.Click						+=	delegate { RequestShowSearch("", ""); };
 			this.menuTools.DropDownItems.Insert(0, oMenuSearch);
@@ -55,6 +64,7 @@ namespace SE.Explorer.Forms
 			this.menuHelpAbout		=	new ToolStripMenuItem("&About...");
 			this.menuHelpSuggest	=	new ToolStripMenuItem("&Suggest...");
 			this.explorerWindows	=	new ExplorerWindows();
+			this.notifyIcon			=	new NotifyIcon();
 			this.menuMain.SuspendLayout();
 			this.SuspendLayout();
 
@@ -71,6 +81,10 @@ namespace SE.Explorer.Forms
 
 			this.explorerWindows.Dock	=	DockStyle.Fill;
 			this.explorerWindows.Name	=	"explorerWindows";
+
+			this.notifyIcon.Text		=	Application.ProductName;
+			this.notifyIcon.Icon		=	Icon.FromHandle(SE.Controls.Properties.Resources.SEExplorer48.GetHicon());
+			this.notifyIcon.Click		+=	new EventHandler(this.notifyIcon_Click);
 
 			this.ClientSize			=	new Size(800, 600);
 			this.Controls.Add(this.explorerWindows);
@@ -123,6 +137,7 @@ namespace SE.Explorer.Forms
 
 			explorerWindows.OptionsSave(oOptions);
 			explorerWindows.RemoveAllWindows();
+			notifyIcon.Visible	=	false;
 		}
 
 		// Window keys (Ctrl+Tab, Ctrl+F4, Escape, ...) go to the windows before the dialog keys
@@ -138,6 +153,7 @@ namespace SE.Explorer.Forms
 		{
 			this.TopMost		=	SE.Explorer.Classes.Options.Main.FormMainAlwaysOnTop;
 			this.ShowInTaskbar	=	SE.Explorer.Classes.Options.Main.FormMainShowInTaskbar != 1;
+			notifyIcon.Visible	=	SE.Explorer.Classes.Options.Main.FormMainShowInTaskbar != 0;
 			SE.Controls.Strips.Common.SetCurrentStyleAndColor(SE.Explorer.Classes.Options.Main.InterfaceButtonsStyle, SE.Explorer.Classes.Options.Main.InterfaceButtonsColors);
 		}
 
@@ -155,6 +171,32 @@ namespace SE.Explorer.Forms
 			if(strFullName.Length > 0)
 				((SE.Explorer.Tabs.Searching.FileSearch.FileSearch)oWindow).ExecuteSetSearchRoot(strFullName);
 			explorerWindows.SetCurrentWindowByID(oWindow.ID);
+		}
+
+		// Snaps the window to the screen's edges when it ends near them
+		protected override void OnResizeEnd(EventArgs e)
+		{
+			base.OnResizeEnd(e);
+			if(!SE.Explorer.Classes.Options.Main.FormMainEnableDock || this.WindowState != FormWindowState.Normal)
+				return;
+
+			const int	nSnap	=	10;
+			Rectangle	oArea	=	Screen.FromControl(this).WorkingArea;
+			Rectangle	oBounds	=	this.Bounds;
+			if(Math.Abs(oBounds.Left - oArea.Left) < nSnap)				oBounds.X	=	oArea.Left;
+			else if(Math.Abs(oBounds.Right - oArea.Right) < nSnap)		oBounds.X	=	oArea.Right - oBounds.Width;
+			if(Math.Abs(oBounds.Top - oArea.Top) < nSnap)				oBounds.Y	=	oArea.Top;
+			else if(Math.Abs(oBounds.Bottom - oArea.Bottom) < nSnap)	oBounds.Y	=	oArea.Bottom - oBounds.Height;
+			this.Bounds	=	oBounds;
+		}
+
+		// The tray icon brings the window back
+		private void notifyIcon_Click(object sender, EventArgs e)
+		{
+			Show();
+			if(this.WindowState == FormWindowState.Minimized)
+				this.WindowState	=	FormWindowState.Normal;
+			Activate();
 		}
 
 		private void menuFileExit_Click(object sender, EventArgs e)
@@ -184,6 +226,52 @@ namespace SE.Explorer.Forms
 		{
 			using(FormHelpSuggest oForm = new FormHelpSuggest())
 				oForm.ShowDialog(this);
+		}
+
+		// Viewers: the plug-in registry, filled once with the extensions each viewer opens
+		private SE.Explorer.Plugins.Plugins		m_oPlugins		=	null;
+
+		private void EventsManager_RequestPlugins(ref SE.Explorer.Plugins.Plugins oPlugins)
+		{
+			if(null == m_oPlugins)
+			{
+				m_oPlugins	=	new SE.Explorer.Plugins.Plugins();
+				m_oPlugins.AddMask(SE.Classes.ImageManager.GetStringFilter().Replace('|', ';'), "SE.Explorer.Tabs.View.Image.ViewImage", "Image Viewer");
+				m_oPlugins.Add(".ttf", "SE.Explorer.Tabs.View.Font.ViewFont", "Font Viewer");
+				m_oPlugins.Add(new string[] { ".pdf", ".djvu" }, "SE.Explorer.Tabs.View.Pdf.ViewPDF", "PDF Viewer");
+				m_oPlugins.Add(new string[] { ".eml", ".mht" }, "SE.Explorer.Tabs.View.Mime.ViewMime", "Mail Viewer");
+				m_oPlugins.Add(new string[] { ".htm", ".html" }, "SE.Explorer.Tabs.View.Html.ViewHtml", "Web Browser");
+				m_oPlugins.Add(".*", "SE.Explorer.Tabs.View.Text.ViewTextSimple", "Text Viewer");
+			}
+			oPlugins	=	m_oPlugins;
+		}
+
+		// Opens a viewer tab: the named type, or for "" the file's first viewer (a folder: its properties)
+		private void EventsManager_RequestShowView(string strWindowID, string strFullPath, string strType)
+		{
+			if(strType.Length < 1 && System.IO.Directory.Exists(strFullPath))
+				strType		=	"SE.Explorer.Tabs.View.Properties.ViewProperties";
+			if(strType.Length < 1)
+			{
+				SE.Explorer.Plugins.Plugins	oPlugins	=	null;
+				SE.Explorer.Plugins.Plugin	oPlugin		=	null;
+				EventsManager.Main.GetPlugins(ref oPlugins);
+				if(null == oPlugins || !oPlugins.GetPluginsByPath(strFullPath, ref oPlugin) || oPlugin.Count < 1)
+					return;
+				strType		=	oPlugin[0].Type;
+			}
+
+			SE.Explorer.Tabs.View.ExplorerWindowFileViewBase	oView	=	SE.Explorer.Plugins.Plugin.Get(strType);
+			if(null == oView)
+				return;
+			oView.ParentID	=	strWindowID;
+			if(!oView.Open(strFullPath))
+			{
+				oView.Close();
+				oView.Dispose();
+				return;
+			}
+			explorerWindows.AddWindow(oView);
 		}
 	}
 }
