@@ -141,10 +141,10 @@ namespace SE.Explorer.Tabs.Searching.FileSearch
 
         public override bool ProcessKeyDown(KeyEventArgs oEventArgs)
         {
-            if (viewResultFiles1.Visible && viewResultFiles1.IsFocused) return viewResultFiles1.ProcessKeyDown(oEventArgs);
-            if (viewResultTextInFiles1.Visible && viewResultTextInFiles1.IsFocused) return viewResultTextInFiles1.ProcessKeyDown(oEventArgs);
-            if (viewResultResources1.Visible && viewResultResources1.IsFocused) return viewResultResources1.ProcessKeyDown(oEventArgs);
-            if (viewResultFolders1.Visible && viewResultFolders1.IsFocused) return viewResultFolders1.ProcessKeyDown(oEventArgs);
+            if (viewResultFiles1.Visible && viewResultFiles1.ContainsFocus) return viewResultFiles1.ProcessKeyDown(oEventArgs);
+            if (viewResultTextInFiles1.Visible && viewResultTextInFiles1.ContainsFocus) return viewResultTextInFiles1.ProcessKeyDown(oEventArgs);
+            if (viewResultResources1.Visible && viewResultResources1.ContainsFocus) return viewResultResources1.ProcessKeyDown(oEventArgs);
+            if (viewResultFolders1.Visible && viewResultFolders1.ContainsFocus) return viewResultFolders1.ProcessKeyDown(oEventArgs);
             return base.ProcessKeyDown(oEventArgs);
         }
 
