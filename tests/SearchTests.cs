@@ -130,6 +130,7 @@ namespace SE.Tests
 			using(FileStream oFile = File.Create(P("multi.ico")))
 				WriteIcon(oFile, 16, 32, 48);
 			File.Copy(typeof(FileSearch).Assembly.Location, P("Sub", "app.exe"));
+			WriteThumbs(P("Sub", "Thumbs.db"));
 			Search(3, "viewConfigResources1", c => { });
 
 			ViewResultResources oResult = Find<ViewResultResources>(m_oSearch, "viewResultResources1");
@@ -137,6 +138,7 @@ namespace SE.Tests
 			List<ViewImage> arrTiles = oView.Controls.Cast<ViewImage>().ToList();
 			Assert.Equal(new[] { "16x16", "32x32", "48x48" }, arrTiles.Where(t => t.Item.Container == P("multi.ico")).Select(t => t.Item.Name));
 			Assert.Contains(arrTiles, t => t.Item.Container == P("Sub", "app.exe"));
+			Assert.Equal(new[] { "20x10" }, arrTiles.Where(t => t.Item.Container == P("Sub", "Thumbs.db")).Select(t => t.Item.Name));
 
 			oResult.SetViewFilter(ViewImages.Filter.Size32);
 			Assert.All(arrTiles, t => Assert.Equal(t.Item.GetSize().Width == 32, t.Visible));
@@ -146,6 +148,25 @@ namespace SE.Tests
 			Assert.True(Find<ResourceBrowser>(oResult, "resourceBrowser1").ExportImagePng(strPng));
 			using(Image oImage = Image.FromFile(strPng))
 				Assert.Equal(new Size(32, 32), oImage.Size);
+		}
+
+		// A thumbnail cache holding one 20x10 thumbnail of "photo.jpg" (id 12, stream "21")
+		private static void WriteThumbs(string strPath)
+		{
+			MemoryStream oCatalog = new MemoryStream(), oThumb = new MemoryStream(), oJpeg = new MemoryStream();
+			byte[] arrName = System.Text.Encoding.Unicode.GetBytes("photo.jpg");
+			BinaryWriter oWriter = new BinaryWriter(oCatalog);
+			oWriter.Write((short)16); oWriter.Write((short)7); oWriter.Write(1); oWriter.Write(96); oWriter.Write(96);
+			oWriter.Write(20 + arrName.Length); oWriter.Write(12); oWriter.Write(0L); oWriter.Write(arrName); oWriter.Write(0);
+			using(Bitmap oImage = new Bitmap(20, 10))
+				oImage.Save(oJpeg, System.Drawing.Imaging.ImageFormat.Jpeg);
+			oWriter = new BinaryWriter(oThumb);
+			oWriter.Write(12); oWriter.Write(1); oWriter.Write((int)oJpeg.Length); oWriter.Write(oJpeg.ToArray());
+			using(OpenMcdf.RootStorage oRoot = OpenMcdf.RootStorage.Create(strPath, OpenMcdf.Version.V3, OpenMcdf.StorageModeFlags.None))
+			{
+				using(Stream oStream = oRoot.CreateStream("Catalog")) oStream.Write(oCatalog.ToArray(), 0, (int)oCatalog.Length);
+				using(Stream oStream = oRoot.CreateStream("21")) oStream.Write(oThumb.ToArray(), 0, (int)oThumb.Length);
+			}
 		}
 
 		// An icon file of one 32-bit image per size
