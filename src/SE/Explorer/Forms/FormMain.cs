@@ -1,10 +1,13 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 
 using SE.Controls.Strips;
 using SE.Explorer.Controls;
 using SE.Explorer.Handlers;
+using SE.Explorer.Tabs.Management.FileManager;
+using SE.IO.Items;
 
 namespace SE.Explorer.Forms
 {
@@ -31,6 +34,21 @@ namespace SE.Explorer.Forms
 			explorerWindows.EventsManager	=	EventsManager.Main;
 
 			// the requests of the windows (each area adds its own)
+
+			// File Manager: navigation, rename and new folder
+			EventsManager.Main.SelectedItemChanged	+=	new SelectedItemChangedHandler(EventsManager_SelectedItemChanged);
+			EventsManager.Main.RequestShowFiles		+=	new RequestShowFilesHandler(EventsManager_RequestShowFiles);
+			EventsManager.Main.RequestFileRename	+=	new RequestFileRenameHandler(EventsManager_RequestItemRename);
+			EventsManager.Main.RequestFolderRename	+=	new RequestFolderRenameHandler(EventsManager_RequestItemRename);
+			EventsManager.Main.RequestFolderCreate	+=	new RequestFolderCreateHandler(EventsManager_RequestFolderCreate);
+			this.Disposed	+=	delegate
+			{
+				EventsManager.Main.SelectedItemChanged	-=	new SelectedItemChangedHandler(EventsManager_SelectedItemChanged);
+				EventsManager.Main.RequestShowFiles		-=	new RequestShowFilesHandler(EventsManager_RequestShowFiles);
+				EventsManager.Main.RequestFileRename	-=	new RequestFileRenameHandler(EventsManager_RequestItemRename);
+				EventsManager.Main.RequestFolderRename	-=	new RequestFolderRenameHandler(EventsManager_RequestItemRename);
+				EventsManager.Main.RequestFolderCreate	-=	new RequestFolderCreateHandler(EventsManager_RequestFolderCreate);
+			};
 			EventsManager.Main.RequestPlugins	+=	new RequestPluginsHandler(EventsManager_RequestPlugins);
 			EventsManager.Main.RequestShowView	+=	new RequestShowViewHandler(EventsManager_RequestShowView);
 			this.Disposed	+=	delegate
@@ -141,6 +159,16 @@ namespace SE.Explorer.Forms
 			ApplyOptions();
 
 			explorerWindows.OptionsLoad(oOptions);
+
+			// a File Manager is always there, the first tab when the saved tabs hold none
+			if(null == FileManagerFind(""))
+			{
+				FileManager				oFileManager	=	new FileManager();
+				SE.Classes.Options		oWindow			=	new SE.Classes.Options();
+				oWindow.FromXmlString("<Window/>");
+				oFileManager.OptionsLoad(oWindow);
+				explorerWindows.AddWindow(oFileManager);
+			}
 		}
 
 		protected override void OnFormClosing(FormClosingEventArgs e)
@@ -204,6 +232,81 @@ namespace SE.Explorer.Forms
 			if(strFullName.Length > 0)
 				((SE.Explorer.Tabs.Searching.FileSearch.FileSearch)oWindow).ExecuteSetSearchRoot(strFullName);
 			explorerWindows.SetCurrentWindowByID(oWindow.ID);
+		}
+
+		// The File Manager that serves a request: the requesting one, else its parent, else the first
+		private FileManager FileManagerFind(string strWindowID)
+		{
+			SE.Controls.Strips.Tabs.TabStripButton	oButton;
+			ExplorerWindow							oWindow		=	null;
+
+			if(strWindowID.Length > 0 && explorerWindows.FindWindowByID(strWindowID, out oButton, out oWindow) && !(oWindow is FileManager) && oWindow.ParentID.Length > 0)
+				explorerWindows.FindWindowByID(oWindow.ParentID, out oButton, out oWindow);
+			if(!(oWindow is FileManager))
+				explorerWindows.FindWindowByName("FileManager", out oButton, out oWindow);
+			return oWindow as FileManager;
+		}
+
+		private void EventsManager_SelectedItemChanged(string strWindowID, ItemBase oNewItem, bool bOpen)
+		{
+			FileManager		oFileManager	=	FileManagerFind(strWindowID);
+			if(null == oFileManager || null == oNewItem)
+				return;
+
+			explorerWindows.SetCurrentWindowByID(oFileManager.ID);
+			// a file opens its folder with the file focused
+			if(oNewItem.IsContainer)
+				oFileManager.ActivePanel.ItemSetCurrent(oNewItem, bOpen);
+			else
+				oFileManager.ItemSetCurrent(oNewItem.Names.FullName);
+		}
+
+		private void EventsManager_RequestShowFiles(string strWindowID, string strFullPath)
+		{
+			FileManager		oFileManager	=	FileManagerFind(strWindowID);
+			if(null == oFileManager)
+				return;
+
+			explorerWindows.SetCurrentWindowByID(oFileManager.ID);
+			oFileManager.ItemSetCurrent(strFullPath);
+		}
+
+		// Asks for the new name of a file or folder, renames it and keeps it focused
+		private void EventsManager_RequestItemRename(string strPath)
+		{
+			string		strName		=	Microsoft.VisualBasic.Interaction.InputBox("New name:", "Rename", Path.GetFileName(strPath), -1, -1);
+			if(strName.Length < 1 || strName == Path.GetFileName(strPath))
+				return;
+
+			string		strNewPath	=	Path.Combine(Path.GetDirectoryName(strPath), strName);
+			try
+			{
+				if(Directory.Exists(strPath))
+					Directory.Move(strPath, strNewPath);
+				else
+					File.Move(strPath, strNewPath);
+			}
+			catch(Exception oException)
+			{
+				MessageBox.Show(this, oException.Message, "Rename");
+				return;
+			}
+
+			FileManager		oFileManager	=	FileManagerFind("");
+			if(null != oFileManager)
+				oFileManager.ActivePanel.ItemSetFocused(strName);
+		}
+
+		private void EventsManager_RequestFolderCreate(string strParentFolder, string strNewName)
+		{
+			try
+			{
+				Directory.CreateDirectory(Path.Combine(strParentFolder, strNewName));
+			}
+			catch(Exception oException)
+			{
+				MessageBox.Show(this, oException.Message, "New Folder");
+			}
 		}
 
 		// Snaps the window to the screen's edges when it ends near them
