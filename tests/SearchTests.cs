@@ -8,6 +8,7 @@ using SE.Controls.ResourceBrowser;
 using SE.Controls.ResourceBrowser.Views;
 using SE.Explorer.Forms;
 using SE.Explorer.Handlers;
+using SE.Explorer.Tabs.Management.FileManager;
 using SE.Explorer.Tabs.Searching.FileSearch;
 using SE.Explorer.Tabs.Searching.MegaSearch.Views.Result;
 using SE.Explorer.Tabs.Searching.SizeScanner;
@@ -216,19 +217,23 @@ namespace SE.Tests
 		}
 
 		[Fact]
-		public void ShowSearchRequest_AndToolsMenu_OpenTheSearchWindowRootedAtTheFolder()
+		public void AltF7InTheFileManager_AndToolsMenu_OpenTheSearchWindowRootedAtTheFolder()
 		{
 			FormMain oForm = new FormMain();
 			oForm.Show();
 			try
 			{
-				EventsManager.Main.ShowSearch("", m_strRoot);
+				FileManager oFileManager = (FileManager)oForm.ExplorerWindows.CurrentWindow;
+				oFileManager.ItemSetCurrent(m_strRoot);
+				Application.DoEvents();
+				Assert.True(oForm.ExplorerWindows.ProcessKeyDown(new KeyEventArgs(Keys.Alt | Keys.F7)));
 				FileSearch oWindow = (FileSearch)oForm.ExplorerWindows.CurrentWindow;
 				Assert.Equal(m_strRoot, Find<ViewScanMain>(oWindow, "viewScanMain1").SearchWhere);
+				Assert.Equal(oFileManager.ID, oWindow.ParentID);
 				Assert.Equal(-1, oWindow.Kind);
 
 				((ToolStripMenuItem)oForm.MainMenuStrip.Items[1]).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "&Search Files...").PerformClick();
-				Assert.Equal(1, oForm.ExplorerWindows.WindowsCount);
+				Assert.Equal(2, oForm.ExplorerWindows.WindowsCount);
 				Assert.Same(oWindow, oForm.ExplorerWindows.CurrentWindow);
 			}
 			finally
