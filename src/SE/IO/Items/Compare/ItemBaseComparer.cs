@@ -45,16 +45,11 @@ namespace SE.IO.Items.Compare {
       if(eTypes != ItemTypes.Virtual || null == oObject) return(6);
       
       Type oType = oObject.GetType();
-#if TEMPORARY_PANEL
       if(oType == typeof(ItemVirtualFileList)) return (10);
-      else
-#endif
-      if(oType == typeof(ItemVirtualFileLists)) return (11);
-#if FTP_CLIENT
+      else if(oType == typeof(ItemVirtualFileLists)) return (11);
       else if(oType == typeof(ItemVirtualFtpItem)) return (20);
       else if(oType == typeof(ItemVirtualFtpServer)) return (21);
       else if(oType == typeof(ItemVirtualMyFtpServers)) return (22);
-#endif
 #if RAPI
       else if(oType == typeof(ItemVirtualRapiFile)) return (30);
       else if(oType == typeof(ItemVirtualRapiFolder)) return (31);
