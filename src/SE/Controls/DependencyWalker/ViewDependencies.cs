@@ -228,7 +228,7 @@ namespace SE.Controls.DependencyWalker
                 string[] saExtensions = new string[] { ".dll", ".exe" };
                 for (int n = 0; n < saExtensions.Length; n++)
                 {
-                    sAssemblyPath = m_sLastAssemblyFolder + "\\" + sName + saExtensions[n];
+                    sAssemblyPath = Path.Combine(m_sLastAssemblyFolder, sName + saExtensions[n]);
                     if (!File.Exists(sAssemblyPath))
                         continue;
 

@@ -5,7 +5,6 @@ using System.Reflection;
 using System.IO;
 
 using SE.Classes.COM;
-using SE.Classes.Helpers;
 using SE.Controls.ObjectBrowser.Views.Structure;
 
 namespace SE.Controls.ObjectBrowser
@@ -63,13 +62,15 @@ namespace SE.Controls.ObjectBrowser
         public const int c_nImageTypePropertyProtected = 43;
         public const int c_nImageTypePropertyInternal = 44;
 
+        public enum ImageIndex { ItemCollapsed = c_nImageFolder, Enum = c_nImageTypeEnumPublic, Event = c_nImageTypeEventPublic, Constant = c_nImageTypeConstPublic, Field = c_nImageTypeFieldsPublic, Method = c_nImageTypeMethodPublic, Property = c_nImageTypePropertyPublic }
+
         #endregion ImageIndexes
 
         #region Designer
-        private System.Windows.Forms.SplitContainer splitContainer1;
+        private SE.Controls.SplitContainer splitContainer1;
         private System.Windows.Forms.ImageList imageList1;
         private SE.Controls.ObjectBrowser.Views.Assembly.ViewAssembly viewAssembly1;
-        private CSharpTestViewDLLTypeLibrary.Views.ViewType viewType1;
+        private SE.Controls.ObjectBrowser.Views.Type.ViewType viewType1;
         private SE.Controls.ObjectBrowser.Views.Nothing.ViewNothing viewNothing1;
         private SE.Controls.ObjectBrowser.Views.Structure.ViewStructure viewStructure1;
         private SE.Controls.Strips.ContextMenuStripCustom contextMenuStructure;
@@ -92,7 +93,7 @@ namespace SE.Controls.ObjectBrowser
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ObjectBrowser));
-            this.splitContainer1 = new System.Windows.Forms.SplitContainer();
+            this.splitContainer1 = new SE.Controls.SplitContainer();
             this.viewStructure1 = new SE.Controls.ObjectBrowser.Views.Structure.ViewStructure();
             this.contextMenuStructure = new SE.Controls.Strips.ContextMenuStripCustom(this.components);
             this.contextMenuStructureExpandSelected = new System.Windows.Forms.ToolStripMenuItem();
@@ -100,7 +101,7 @@ namespace SE.Controls.ObjectBrowser
             this.contextMenuStructureSep1 = new System.Windows.Forms.ToolStripSeparator();
             this.contextMenuStructureCollapseSelected = new System.Windows.Forms.ToolStripMenuItem();
             this.contextMenuStructureCollapseAll = new System.Windows.Forms.ToolStripMenuItem();
-            this.viewType1 = new CSharpTestViewDLLTypeLibrary.Views.ViewType();
+            this.viewType1 = new SE.Controls.ObjectBrowser.Views.Type.ViewType();
             this.viewNothing1 = new SE.Controls.ObjectBrowser.Views.Nothing.ViewNothing();
             this.viewAssembly1 = new SE.Controls.ObjectBrowser.Views.Assembly.ViewAssembly();
             this.imageList1 = new System.Windows.Forms.ImageList(this.components);
@@ -360,8 +361,8 @@ namespace SE.Controls.ObjectBrowser
                     string sFileName = args.Name;
                     if (sFileName.IndexOf(',') >= 0)
                         sFileName = sFileName.Substring(0, sFileName.IndexOf(',')) + ".dll";
-                    if (File.Exists(sDirectory + "\\" + sFileName))
-                        return Assembly.LoadFrom(sDirectory + "\\" + sFileName);
+                    if (File.Exists(Path.Combine(sDirectory, sFileName)))
+                        return Assembly.LoadFrom(Path.Combine(sDirectory, sFileName));
                 }
             }
             catch { }

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.CodeDom;
 using System.CodeDom.Compiler;
 using SE.Controls.HtmlView;
-using SE.Controls.GridView;
 
 namespace SE.Controls.ObjectBrowser.Views.Type
 {

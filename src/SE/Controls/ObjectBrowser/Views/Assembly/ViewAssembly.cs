@@ -3,15 +3,13 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Reflection;
-using MELSALIO.Classes.COM;
-using MELSALIO.Classes.Reflection.Utilities;
-using MELSALIO.IO.Info.Extended;
-using MELSALIO.IO.Info;
-using MELSALIO.IO.Extensions.OS;
+using SE.Classes.COM;
+using SE.IO.Info.Extended;
+using SE.IO.Info;
 
 
 
-namespace MELSALIO.Controls.ObjectBrowser.Views.Assembly
+namespace SE.Controls.ObjectBrowser.Views.Assembly
 {
 			public class ViewAssembly : ListView
 			{
@@ -253,7 +251,7 @@ namespace MELSALIO.Controls.ObjectBrowser.Views.Assembly
 
 															if( null != oAssembly )
 															{
-																		Type[]					arTypes											=	oAssembly.GetTypes();
+																		System.Type[]					arTypes											=	oAssembly.GetTypes();
 
 																		if( null != arTypes && 0 < arTypes.Length )
 																		{

@@ -1,7 +1,7 @@
-using MELSALIO.Classes.COM;
-using MELSALIO.Controls.Tree;
+using SE.Classes.COM;
+using SE.Controls.Tree;
 
-namespace MELSALIO.Controls.ObjectBrowser.Views.Structure
+namespace SE.Controls.ObjectBrowser.Views.Structure
 {
 	//=========================================================================
 	public class ViewStructure : System.Windows.Forms.TreeView
