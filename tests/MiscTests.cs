@@ -8,6 +8,7 @@ using Microsoft.CSharp;
 using SE.Controls.DependencyWalker;
 using SE.Controls.ObjectBrowser;
 using SE.Controls.ObjectBrowser.Views.Type;
+using SE.Controls.RichText;
 using Xunit;
 
 namespace SE.Tests
@@ -94,6 +95,18 @@ namespace SE.Tests
 			TreeView oTree = All<ViewDependencies>(oWalker).Single();
 			TreeNode oB = Node(oTree.Nodes, "A", "B");
 			Assert.Equal(1, oB.ImageIndex);
+		}
+	
+		[Fact]
+		public void RichTextShowsTheTextOfAnXmlFile()
+		{
+			string strPath = Path.Combine(m_strRoot, "Notes.xml");
+			File.WriteAllText(strPath, "<notes><note id=\"1\">Buy milk</note></notes>");
+			RichText oRichText = Host(new RichText());
+
+			Assert.True(oRichText.FromFile(strPath, RichText.c_nTypeUnknown));
+
+			Assert.Contains("<note id=\"1\">Buy milk</note>", oRichText.RichTextBox.Text);
 		}
 	}
 }

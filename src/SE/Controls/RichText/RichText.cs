@@ -1175,6 +1175,7 @@ namespace SE.Controls.RichText
 			this.richTextBox1.TabIndex = 2;
 			this.richTextBox1.Text = "";
 			this.richTextBox1.SelectionChanged += new System.EventHandler(this.richTextBox1_SelectionChanged);
+			this.richTextBox1.RequestHighlight += new SE.Controls.RichText.RichTextBox.HightlightHandler(this.richTextBox1_RequestHighlight);
 			// 
 			// toolButtonFont
 			// 

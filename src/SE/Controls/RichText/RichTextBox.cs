@@ -1,6 +1,6 @@
-using MELSALIO.Imports;
+using SE.Imports;
 
-namespace MELSALIO.Controls.RichText
+namespace SE.Controls.RichText
 {
 	public class RichTextBox : System.Windows.Forms.RichTextBox
 	{
