@@ -9,3 +9,9 @@ EXPORT void *SendMessageW(HANDLE hWnd, int32_t nMsg, void *wParam, void *lParam)
 
 /* No window is locked against drawing: failure. */
 EXPORT BOOL LockWindowUpdate(HANDLE hWnd) { return 0; }
+
+/* The system caret of the custom text box: no caret, failure. */
+EXPORT BOOL CreateCaret(HANDLE hWnd, HANDLE hBitmap, int32_t nWidth, int32_t nHeight) { return 0; }
+EXPORT BOOL ShowCaret(HANDLE hWnd) { return 0; }
+EXPORT BOOL SetCaretPos(int32_t x, int32_t y) { return 0; }
+EXPORT BOOL DestroyCaret(void) { return 0; }

@@ -9,7 +9,7 @@ using System;
 using System.Windows.Forms;
 
 using SE.Explorer.Forms;
-using SE.Explorer.Classes.Options;
+using static SE.Explorer.Classes.Options;
 
 
 namespace SE.Explorer.Tabs.View.Documents

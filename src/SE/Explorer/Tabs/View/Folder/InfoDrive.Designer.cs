@@ -52,12 +52,12 @@ namespace SE.Explorer.Tabs.View.Folder
 		{
 			try
 			{
-				string[] arrStrings = strFullName.Split(':');
-				if (arrStrings == null || arrStrings.Length < 2 || arrStrings[0].Length != 1)
+				string strRoot = System.IO.Path.GetPathRoot(strFullName);
+				if (string.IsNullOrEmpty(strRoot))
 					return false;
 
 				long nSize = 0, nUsed = 0, nAvail = 0;
-				GetDiskSize(arrStrings[0], ref nSize, ref nUsed, ref nAvail);
+				GetDiskSize(strRoot, ref nSize, ref nUsed, ref nAvail);
 
 				textBoxSizeTotal.Text = SE.Classes.Common.FileSizeToLongString(nSize);
 				textBoxSizeUsed.Text = SE.Classes.Common.FileSizeToLongString(nUsed);

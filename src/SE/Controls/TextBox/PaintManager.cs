@@ -4,7 +4,7 @@
  */
 using System.Drawing;
 
-namespace MELSALIO.Controls.TextBox
+namespace SE.Controls.TextBox
 {
     /// <summary>
     /// Class for drawing intreface

@@ -12,7 +12,7 @@ using System.Collections;
 using System.Drawing;
 using System.Drawing.Text;
 
-namespace MELSALIO.Controls.TextBox
+namespace SE.Controls.TextBox
 {
     /// <summary>
     /// Manager of font settings and measurements for a character

@@ -5,7 +5,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace MELSALIO.Controls.TextBox
+namespace SE.Controls.TextBox
 {
     /// <summary>
     /// Simple text container

@@ -4,7 +4,7 @@
  */
 using System.Windows.Forms;
 
-namespace MELSALIO.Controls.TextBox
+namespace SE.Controls.TextBox
 {
     /// <summary>
     /// Pressed buttons cheker (currently only CTRL, SHIFT and ALT)
