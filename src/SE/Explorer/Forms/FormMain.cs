@@ -89,6 +89,15 @@ namespace SE.Explorer.Forms
 			menuTools.DropDownItems.Add(new ToolStripMenuItem("&Temporary Panel", null, delegate { EventsManager.Main.ShowTemporaryPanel("", new System.Collections.Generic.List<string>(), "", -1); }));
 			// Size Scanner: the Tools menu (no request opens it)
 			menuTools.DropDownItems.Add(new ToolStripMenuItem("Si&ze Scanner", null, delegate { explorerWindows.AddWindow(new SE.Explorer.Tabs.Searching.SizeScanner.SizeScanner()); }));
+			// search: Alt+F7 in the File Manager, Tools > Search Files
+			EventsManager.Main.RequestShowSearch	+=	new RequestShowSearchHandler(this.RequestShowSearch);
+			this.Disposed	+=	delegate { EventsManager.Main.RequestShowSearch -= new RequestShowSearchHandler(this.RequestShowSearch); };
+			menuTools.DropDownItems.Add(new ToolStripMenuItem("&Search Files...", null, delegate { RequestShowSearch("", ""); }));
+			// FTP: the delete request runs in the File Tasks tab; My FTP Servers is saved on exit
+			RequestFtpDeleteHandler	oRequestFtpDelete	=	delegate(System.Collections.Generic.List<string> arrSources, SE.IO.Ftp.FtpClient oFtpClient) { ShowFileTasks().ExecuteFtpDelete(arrSources, oFtpClient); };
+			EventsManager.Main.RequestFtpDelete	+=	oRequestFtpDelete;
+			FormClosed	+=	delegate { EventsManager.Main.RequestFtpDelete	-=	oRequestFtpDelete; };
+			FormClosing	+=	delegate { SE.IO.Common.MyFtpServers.ToOptions(SE.Explorer.Classes.Options.Main); };
 		}
 
 		// The tab host
@@ -218,6 +227,22 @@ namespace SE.Explorer.Forms
 			this.ShowInTaskbar	=	SE.Explorer.Classes.Options.Main.FormMainShowInTaskbar != 1;
 			notifyIcon.Visible	=	SE.Explorer.Classes.Options.Main.FormMainShowInTaskbar != 0;
 			SE.Controls.Strips.Common.SetCurrentStyleAndColor(SE.Explorer.Classes.Options.Main.InterfaceButtonsStyle, SE.Explorer.Classes.Options.Main.InterfaceButtonsColors);
+		}
+
+		// Shows the search window (one for all requests) rooted at the given folder
+		private void RequestShowSearch(string strWindowID, string strFullName)
+		{
+			SE.Controls.Strips.Tabs.TabStripButton	oButton	=	null;
+			ExplorerWindow							oWindow	=	null;
+			if(!explorerWindows.FindWindowByName("FileSearch", out oButton, out oWindow))
+			{
+				oWindow	=	new SE.Explorer.Tabs.Searching.FileSearch.FileSearch();
+				explorerWindows.AddWindow(oWindow);
+			}
+			oWindow.ParentID	=	strWindowID;
+			if(strFullName.Length > 0)
+				((SE.Explorer.Tabs.Searching.FileSearch.FileSearch)oWindow).ExecuteSetSearchRoot(strFullName);
+			explorerWindows.SetCurrentWindowByID(oWindow.ID);
 		}
 
 		// The File Manager that serves a request: the requesting one, else its parent, else the first
