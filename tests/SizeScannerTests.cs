@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -141,13 +140,12 @@ namespace SE.Tests
 			Assert.Equal(new[] { ".txt", ".bin", ".dat" }, Find<ChartColumns>(oView, "chartColumns").Chart.Values.Select(v => v.Tick));
 			Assert.False(Find<SplitContainer>(oView, "splitContainer1").Panel1Collapsed);
 
-			List<string> arrListed = null;
-			RequestShowTemporaryPanelHandler oHandler = delegate(string strWindowID, object oItems, string strDescription, int nIcon) { arrListed = (List<string>)oItems; };
-			EventsManager.Main.RequestShowTemporaryPanel += oHandler;
 			oList.Items[0].Selected = true;
 			oView.GetToolStrip().Items["toolButtonFindFiles"].PerformClick();
-			EventsManager.Main.RequestShowTemporaryPanel -= oHandler;
-			Assert.Equal(new[] { "a/two.txt", "b/four.txt", "one.txt" }.Select(s => Path.Combine(m_strRoot, s)), arrListed.OrderBy(s => s));
+			Application.DoEvents();
+			SE.IO.Items.Items arrListed = null;
+			((SE.Explorer.Tabs.Management.TemporaryPanel.TemporaryPanel)m_oForm.ExplorerWindows.CurrentWindow).ExecureGetItems(ref arrListed);
+			Assert.Equal(new[] { "a/two.txt", "b/four.txt", "one.txt" }.Select(s => Path.Combine(m_strRoot, s)), arrListed.Select(i => i.Names.FullName).OrderBy(s => s));
 
 			ViewTypes oTypes = Scan<ViewTypes>(ScanTypes.Types, m_strRoot);
 			TreeNode oAll = Find<TreeView>(oTypes, "treeViewStructure").Nodes[0];
