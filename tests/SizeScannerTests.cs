@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using SE.Controls.Charts.Columns;
 using SE.Explorer.Forms;
-using SE.Explorer.Handlers;
 using SE.Explorer.Tabs.Searching.SizeScanner;
 using SE.Explorer.Tabs.Searching.SizeScanner.Config;
 using SE.Explorer.Tabs.Searching.SizeScanner.Forms;
