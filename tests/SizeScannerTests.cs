@@ -1,12 +1,10 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using SE.Controls.Charts.Columns;
 using SE.Explorer.Forms;
-using SE.Explorer.Handlers;
 using SE.Explorer.Tabs.Searching.SizeScanner;
 using SE.Explorer.Tabs.Searching.SizeScanner.Config;
 using SE.Explorer.Tabs.Searching.SizeScanner.Forms;
@@ -141,13 +139,12 @@ namespace SE.Tests
 			Assert.Equal(new[] { ".txt", ".bin", ".dat" }, Find<ChartColumns>(oView, "chartColumns").Chart.Values.Select(v => v.Tick));
 			Assert.False(Find<SplitContainer>(oView, "splitContainer1").Panel1Collapsed);
 
-			List<string> arrListed = null;
-			RequestShowTemporaryPanelHandler oHandler = delegate(string strWindowID, object oItems, string strDescription, int nIcon) { arrListed = (List<string>)oItems; };
-			EventsManager.Main.RequestShowTemporaryPanel += oHandler;
 			oList.Items[0].Selected = true;
 			oView.GetToolStrip().Items["toolButtonFindFiles"].PerformClick();
-			EventsManager.Main.RequestShowTemporaryPanel -= oHandler;
-			Assert.Equal(new[] { "a/two.txt", "b/four.txt", "one.txt" }.Select(s => Path.Combine(m_strRoot, s)), arrListed.OrderBy(s => s));
+			Application.DoEvents();
+			SE.IO.Items.Items arrListed = null;
+			((SE.Explorer.Tabs.Management.TemporaryPanel.TemporaryPanel)m_oForm.ExplorerWindows.CurrentWindow).ExecureGetItems(ref arrListed);
+			Assert.Equal(new[] { "a/two.txt", "b/four.txt", "one.txt" }.Select(s => Path.Combine(m_strRoot, s)), arrListed.Select(i => i.Names.FullName).OrderBy(s => s));
 
 			ViewTypes oTypes = Scan<ViewTypes>(ScanTypes.Types, m_strRoot);
 			TreeNode oAll = Find<TreeView>(oTypes, "treeViewStructure").Nodes[0];
