@@ -1,7 +1,7 @@
 /*
  * Quick view of a font: draws the control's Text once per size, one line each, in the family that
- * ViewBase loaded, each line headed by its size in points. Nothing is drawn while no family is
- * loaded.
+ * ViewBase loaded, each line headed by its size in points (in the control's own font). Nothing is
+ * drawn while no family is loaded.
  */
 using System.Drawing;
 using System.Globalization;
@@ -28,8 +28,8 @@ namespace SE.Controls.Fonts
                 {
                     using (System.Drawing.Font oFont = new System.Drawing.Font(m_oFontFamily, s_afSizes[i], m_eFontStyle))
                     {
-                        string strLine = s_afSizes[i].ToString(NumberFormatInfo.InvariantInfo) + "  " + Text;
-                        e.Graphics.DrawString(strLine, oFont, oBrush, 4, fTop);
+                        e.Graphics.DrawString(s_afSizes[i].ToString(NumberFormatInfo.InvariantInfo), Font, oBrush, 4, fTop);
+                        e.Graphics.DrawString(Text, oFont, oBrush, 28, fTop);
                         fTop += oFont.SizeInPoints * e.Graphics.DpiY / 72 * 1.25f + 4;
                     }
                 }
