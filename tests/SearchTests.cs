@@ -217,7 +217,7 @@ namespace SE.Tests
 		}
 
 		[Fact]
-		public void AltF7InTheFileManager_AndToolsMenu_OpenTheSearchWindowRootedAtTheFolder()
+		public void AltF7InTheFileManager_AndToolsMenu_OpenTheSearchWindowOnTheFolder_EnterGoesBackToTheFile()
 		{
 			FormMain oForm = new FormMain();
 			oForm.Show();
@@ -235,6 +235,21 @@ namespace SE.Tests
 				((ToolStripMenuItem)oForm.MainMenuStrip.Items[1]).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "&Search Files...").PerformClick();
 				Assert.Equal(2, oForm.ExplorerWindows.WindowsCount);
 				Assert.Same(oWindow, oForm.ExplorerWindows.CurrentWindow);
+
+				// Enter on a result goes to its folder in the File Manager, the file focused
+				oWindow.SetKind(0);
+				Control oConfig = Find<Control>(oWindow, "viewConfigAllFiles1");
+				Find<ComboBox>(oConfig, "comboBoxFileMask").Text = "two.txt";
+				Find<Button>(oConfig, "buttonSearch").PerformClick();
+				ListView oList = Find<ListView>(oWindow, "listViewItems");
+				oList.Items[0].Selected = true;
+				oList.Focus();
+				Assert.True(oForm.ExplorerWindows.ProcessKeyDown(new KeyEventArgs(Keys.Return)));
+				Assert.Same(oFileManager, oForm.ExplorerWindows.CurrentWindow);
+				Assert.Equal(P("Sub"), oFileManager.ActivePanel.Item.Names.FullName);
+				string strFocused = "";
+				oFileManager.ActivePanel.ItemGetFocused(ref strFocused);
+				Assert.Equal(P("Sub", "two.TXT"), strFocused);
 			}
 			finally
 			{

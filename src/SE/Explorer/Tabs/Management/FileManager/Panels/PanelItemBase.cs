@@ -92,9 +92,9 @@ namespace SE.Explorer.Tabs.Management.FileManager.Panels
             ItemBase oItem = SE.IO.Common.AppendPath(strFullName);
             if (oItem == null)
                 return;
-            this.ItemSetCurrent(oItem, true);
             // For a file path, its folder is opened as current and the file row is focused by
             // name.
+            this.ItemSetCurrent(oItem.ItemType == ItemTypes.File ? oItem.Parent : oItem, true);
             if (oItem.ItemType == ItemTypes.File)
             {
                 this.ItemSetFocused(oItem.Names.Name);
