@@ -75,7 +75,7 @@ namespace SE.Explorer.Forms
 			// File Compare and Folder Compare: the compare request and the Tools menu
 			RequestCompareHandler	oRequestCompare	=	new RequestCompareHandler(EventsManager_RequestCompare);
 			EventsManager.Main.RequestCompare	+=	oRequestCompare;
-			FormClosed	+=	delegate { EventsManager.Main.RequestCompare	-=	oRequestCompare; };
+			Disposed	+=	delegate { EventsManager.Main.RequestCompare	-=	oRequestCompare; };
 			menuTools.DropDownItems.Add(new ToolStripMenuItem("File &Compare", null, delegate { explorerWindows.AddWindow(new SE.Explorer.Tabs.Advanced.FileCompare.FileCompare()); }));
 			menuTools.DropDownItems.Add(new ToolStripMenuItem("Fol&der Compare", null, delegate { explorerWindows.AddWindow(new SE.Explorer.Tabs.Advanced.FolderCompare.FolderCompare()); }));
 			// Command Prompt and File Explorer: the Tools menu
@@ -84,7 +84,7 @@ namespace SE.Explorer.Forms
 			// Temporary Panel: the show request, the Tools menu and My Temporary Panels
 			RequestShowTemporaryPanelHandler	oRequestShowTemporaryPanel	=	new RequestShowTemporaryPanelHandler(EventsManager_RequestShowTemporaryPanel);
 			EventsManager.Main.RequestShowTemporaryPanel	+=	oRequestShowTemporaryPanel;
-			FormClosed	+=	delegate { EventsManager.Main.RequestShowTemporaryPanel	-=	oRequestShowTemporaryPanel; };
+			Disposed	+=	delegate { EventsManager.Main.RequestShowTemporaryPanel	-=	oRequestShowTemporaryPanel; };
 			Shown	+=	delegate { SE.IO.Common.UpdateFileLists(explorerWindows); };
 			menuTools.DropDownItems.Add(new ToolStripMenuItem("&Temporary Panel", null, delegate { EventsManager.Main.ShowTemporaryPanel("", new System.Collections.Generic.List<string>(), "", -1); }));
 			// Size Scanner: the Tools menu (no request opens it)
