@@ -3,7 +3,7 @@
  * and attaches the player and volume to it, after which Play, Pause and Stop drive the player. If
  * setup fails, IsValid is false, these calls return false, and Position and Duration report 0.
  */
-using SE.Media.Audio;
+using MCI = SE.Controls.MediaPlayer.Players.MCI.Classes;
 using System;
 using System.Windows.Forms;
 
@@ -109,7 +109,7 @@ namespace SE.Controls
 
 				String strMediaAlias = "SEExplorerMedia" + m_nMediaIndex.ToString(System.Globalization.NumberFormatInfo.InvariantInfo);
 
-				if (!m_oFile.Open(strFilePath, strMediaAlias))
+				if (!m_oFile.Open(strFilePath, strMediaAlias, null))
 				{
 					return false;
 				}

@@ -15,9 +15,7 @@ using System.Runtime.InteropServices;
 using System.Threading;
 
 using SE.IO.Items;
-#if RAPI
 using SE.IO.RAPI;
-#endif
 
 namespace SE.IO.Enumeration
 {
@@ -248,7 +246,6 @@ namespace SE.IO.Enumeration
             }
         }
 
-#if RAPI
         /// <summary>
         /// Device counterpart of the local enumerator, with the same two modes. Entries come from
         /// the device's file list, and paths are built from the item's own FullName.
@@ -378,7 +375,6 @@ namespace SE.IO.Enumeration
             }
         }
 
-#endif
 
         /// <summary>
         /// Shared body of Update and UpdateSync. A stop that is already signalled ends the item
@@ -401,13 +397,11 @@ namespace SE.IO.Enumeration
                     return;
                 }
 
-#if RAPI
                 if (oInfo.Item is ItemVirtualRapiFolder)
                 {
                     UnsafeEnumerateRapiFolder(oInfo.Item, oEventStop, oInfo.FullName);
                 }
                 else
-#endif
                 {
                     UnsafeEnumerateLocalFolder(oInfo.Item, oEventStop, oInfo.FullName);
                 }

@@ -53,7 +53,7 @@ namespace SE.IO.Archive.CAB
 		{
 			try
 			{
-				if (File.Exists(strFileName) == false)
+				if (System.IO.File.Exists(strFileName) == false)
 					return false;
 
 				m_oItems.Clear();

@@ -50,10 +50,8 @@ namespace SE.IO.Items.Compare {
       else if(oType == typeof(ItemVirtualFtpItem)) return (20);
       else if(oType == typeof(ItemVirtualFtpServer)) return (21);
       else if(oType == typeof(ItemVirtualMyFtpServers)) return (22);
-#if RAPI
       else if(oType == typeof(ItemVirtualRapiFile)) return (30);
       else if(oType == typeof(ItemVirtualRapiFolder)) return (31);
-#endif
       else if(oType == typeof(ItemVirtualMyMobileDevice)) return (32);
       return(0);
     }

@@ -43,7 +43,7 @@ namespace SE.Controls.MediaPlayer.Players.MCI.Classes
                 m_strLastCommand = strCommand;
                 m_nLastError = mciSendString(strCommand, null, 0, System.IntPtr.Zero);
 
-                return 0 != m_nLastError;
+                return 0 == m_nLastError;
             }
             catch
             {

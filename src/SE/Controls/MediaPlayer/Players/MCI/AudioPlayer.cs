@@ -1,4 +1,4 @@
-namespace MELSALIO.Controls.MediaPlayer.Players.MCI
+namespace SE.Controls.MediaPlayer.Players.MCI
 {
 	/// <summary>
 	/// Class AudioPlayer
@@ -13,10 +13,10 @@ namespace MELSALIO.Controls.MediaPlayer.Players.MCI
 
 		#region Fields
 
-		private MELSALIO.Controls.MediaPlayer.Players.MCI.Classes.Core m_oCore = null;
-		private MELSALIO.Controls.MediaPlayer.Players.MCI.Classes.File m_oFile = null;
-		private MELSALIO.Controls.MediaPlayer.Players.MCI.Classes.Player m_oPlayer = null;
-		private MELSALIO.Controls.MediaPlayer.Players.MCI.Classes.Volume m_oVolume = null;
+		private SE.Controls.MediaPlayer.Players.MCI.Classes.Core m_oCore = null;
+		private SE.Controls.MediaPlayer.Players.MCI.Classes.File m_oFile = null;
+		private SE.Controls.MediaPlayer.Players.MCI.Classes.Player m_oPlayer = null;
+		private SE.Controls.MediaPlayer.Players.MCI.Classes.Volume m_oVolume = null;
 
 		#endregion
 
@@ -26,10 +26,10 @@ namespace MELSALIO.Controls.MediaPlayer.Players.MCI
 		{
 			try
 			{
-				m_oCore = new MELSALIO.Controls.MediaPlayer.Players.MCI.Classes.Core();
-				m_oFile = new MELSALIO.Controls.MediaPlayer.Players.MCI.Classes.File(m_oCore);
-				m_oPlayer = new MELSALIO.Controls.MediaPlayer.Players.MCI.Classes.Player(m_oCore);
-				m_oVolume = new MELSALIO.Controls.MediaPlayer.Players.MCI.Classes.Volume(m_oCore);
+				m_oCore = new SE.Controls.MediaPlayer.Players.MCI.Classes.Core();
+				m_oFile = new SE.Controls.MediaPlayer.Players.MCI.Classes.File(m_oCore);
+				m_oPlayer = new SE.Controls.MediaPlayer.Players.MCI.Classes.Player(m_oCore);
+				m_oVolume = new SE.Controls.MediaPlayer.Players.MCI.Classes.Volume(m_oCore);
 			}
 			catch
 			{

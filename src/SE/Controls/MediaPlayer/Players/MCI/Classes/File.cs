@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 #endregion
 
-namespace MELSALIO.Controls.MediaPlayer.Players.MCI.Classes
+namespace SE.Controls.MediaPlayer.Players.MCI.Classes
 {
     /// <summary>Wrapper class for a multimedia file opened by the MCI driven player</summary>
     public class File
