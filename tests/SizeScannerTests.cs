@@ -24,7 +24,7 @@ namespace SE.Tests
 		public SizeScannerTests()
 		{
 			Write("one.txt", 1000);
-			Write("a/two.txt", 3000);
+			Write("a/two.TXT", 3000);
 			Write("a/aa/three.bin", 5000);
 			Write("b/four.txt", 20000);
 			Write("b/five.dat", 200);
@@ -113,7 +113,7 @@ namespace SE.Tests
 			ViewTopFiles oView = Scan<ViewTopFiles>(ScanTypes.TopFiles, m_strRoot);
 
 			ListView oList = Find<ListView>(oView, "listViewItems");
-			Assert.Equal(new[] { "four.txt", "three.bin", "two.txt", "one.txt", "five.dat" }, Column(oList, 0));
+			Assert.Equal(new[] { "four.txt", "three.bin", "two.TXT", "one.txt", "five.dat" }, Column(oList, 0));
 			Assert.Equal("19.53 KB (20,000 B)", oList.Items[0].SubItems[2].Text);
 			Assert.EndsWith(" %", oList.Items[0].SubItems[3].Text);
 			Assert.StartsWith("Scanned folder: \"" + m_strRoot + "\"|Files found: 5 with total size 28.52 KB", Status());
@@ -144,7 +144,7 @@ namespace SE.Tests
 			Application.DoEvents();
 			SE.IO.Items.Items arrListed = null;
 			((SE.Explorer.Tabs.Management.TemporaryPanel.TemporaryPanel)m_oForm.ExplorerWindows.CurrentWindow).ExecureGetItems(ref arrListed);
-			Assert.Equal(new[] { "a/two.txt", "b/four.txt", "one.txt" }.Select(s => Path.Combine(m_strRoot, s)), arrListed.Select(i => i.Names.FullName).OrderBy(s => s));
+			Assert.Equal(new[] { "a/two.TXT", "b/four.txt", "one.txt" }.Select(s => Path.Combine(m_strRoot, s)), arrListed.Select(i => i.Names.FullName).OrderBy(s => s));
 
 			ViewTypes oTypes = Scan<ViewTypes>(ScanTypes.Types, m_strRoot);
 			TreeNode oAll = Find<TreeView>(oTypes, "treeViewStructure").Nodes[0];
