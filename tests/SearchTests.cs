@@ -82,6 +82,17 @@ namespace SE.Tests
 			Find<Button>(oConfig, "buttonSearch").PerformClick();
 			Assert.Equal(Sorted(new[] { P("one.txt"), P("Sub", "two.TXT") }), Sorted(oResult.GetAllItems().Select(i => i.Names.FullName)));
 
+			// changed in the last 7 days, then without sub-folders
+			File.SetLastWriteTime(P("Sub", "two.TXT"), DateTime.Now.AddDays(-10));
+			Find<CheckBox>(oConfig, "checkBoxSearchDate").Checked = true;
+			Find<RadioButton>(oConfig, "radioButtonSearchDateLastWeek").Checked = true;
+			Find<Button>(oConfig, "buttonSearch").PerformClick();
+			Assert.Equal(new[] { P("one.txt") }, oResult.GetAllItems().Select(i => i.Names.FullName));
+			Find<CheckBox>(oConfig, "checkBoxSearchDate").Checked = false;
+			Find<CheckBox>(m_oSearch, "checkBoxRecursive").Checked = false;
+			Find<Button>(oConfig, "buttonSearch").PerformClick();
+			Assert.Equal(new[] { P("one.txt") }, oResult.GetAllItems().Select(i => i.Names.FullName));
+
 			// the copy command of the results hands the file to the file tasks
 			List<string> arrCopied = null;
 			RequestFilesCopyHandler oHandler = (arrSources, strDestination) => arrCopied = arrSources;
