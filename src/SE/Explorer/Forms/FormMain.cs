@@ -49,6 +49,8 @@ namespace SE.Explorer.Forms
 				EventsManager.Main.RequestFolderRename	-=	new RequestFolderRenameHandler(EventsManager_RequestItemRename);
 				EventsManager.Main.RequestFolderCreate	-=	new RequestFolderCreateHandler(EventsManager_RequestFolderCreate);
 			};
+
+			// Viewers: the plug-in registry and the viewer tabs
 			EventsManager.Main.RequestPlugins	+=	new RequestPluginsHandler(EventsManager_RequestPlugins);
 			EventsManager.Main.RequestShowView	+=	new RequestShowViewHandler(EventsManager_RequestShowView);
 			this.Disposed	+=	delegate
