@@ -6,6 +6,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Windows.Forms;
+using SE.Explorer.Classes.Tasks;
 using SE.Explorer.Controls;
 using SE.Explorer.Forms;
 using SE.Explorer.Handlers;
@@ -73,6 +74,7 @@ namespace SE.Tests
 			ItemVirtualFtpServer oServer = Server("secret");
 			oServer.Update();
 			Assert.Equal(new[] { "sub", "b.txt", "my file.txt" }, Names(oServer));
+			Assert.Equal(new long[] { -1, 4, 1 }, oServer.Items.Select(o => o.Attributes.Size).ToArray());
 			ItemBase oSub = oServer.Items[0];
 			Assert.Equal(new[] { "deep", "in.txt" }, Names(oSub));
 			Assert.Equal(new[] { "d.txt" }, Names(oSub.Items[0]));
@@ -107,6 +109,39 @@ namespace SE.Tests
 			finally
 			{
 				oForm.Close();
+			}
+		}
+
+		[Fact]
+		public void FileOperation_FtpTransfers_UploadResumeRenameDownloadAndFailWithoutThrowing()
+		{
+			SE.IO.Ftp.FtpClient oFtp = new SE.IO.Ftp.FtpClient(m_strAddress, "tester", "secret");
+			string strLocal = m_strRoot + "-local";
+			Directory.CreateDirectory(Path.Combine(strLocal, "up", "inner"));
+			File.WriteAllText(Path.Combine(strLocal, "up", "inner", "u.txt"), "UU");
+			File.WriteAllText(Path.Combine(strLocal, "b.txt"), "xxxxbb");
+			try
+			{
+				Assert.True(FileOperation.CreateFtpFolderUpload(Path.Combine(strLocal, "up"), true, oFtp).Execute());
+				Assert.Equal("UU", File.ReadAllText(Path.Combine(m_strRoot, "up", "inner", "u.txt")));
+				// resume sends only what the server's b.txt lacks
+				Assert.True(FileOperation.CreateFtpFileUpload(Path.Combine(strLocal, "b.txt"), "\\", true, oFtp).Execute());
+				Assert.Equal("BBBBbb", File.ReadAllText(Path.Combine(m_strRoot, "b.txt")));
+				Assert.True(FileOperation.CreateFtpFileRename("b.txt", "sub\\in.txt", true, oFtp).Execute());
+				Assert.Equal("BBBBbb", File.ReadAllText(Path.Combine(m_strRoot, "sub", "in.txt")));
+
+				File.WriteAllText(Path.Combine(strLocal, "in.txt"), "zzz");
+				Assert.True(FileOperation.CreateFtpFileDownload("sub\\in.txt", Path.Combine(strLocal, "in.txt"), true, oFtp).Execute());
+				Assert.Equal("zzzBbb", File.ReadAllText(Path.Combine(strLocal, "in.txt")));
+				Assert.True(FileOperation.CreateFtpFolderDownload("sub", Path.Combine(strLocal, "down"), oFtp).Execute());
+				Assert.Equal("D", File.ReadAllText(Path.Combine(strLocal, "down", "sub", "deep", "d.txt")));
+
+				Assert.False(FileOperation.CreateFtpFileDelete("b.txt", new SE.IO.Ftp.FtpClient(m_strAddress, "tester", "wrong")).Execute());
+				Assert.False(FileOperation.CreateFtpFileDelete("missing.txt", oFtp).Execute());
+			}
+			finally
+			{
+				Directory.Delete(strLocal, true);
 			}
 		}
 

@@ -17,11 +17,13 @@ namespace SE.IO.Ftp
 	public class FtpClient
 	{
 		// A line of the server's unix style listing: "drwxr-xr-x 2 owner group 4096 Dec 18 12:00 name"
-		private static readonly Regex c_oListLine = new Regex(@"^(.)\S*\s+\S+\s+\S+\s+\S+\s+\d+\s+\S+\s+\S+\s+\S+\s(.+)$");
+		private static readonly Regex c_oListLine = new Regex(@"^(.)\S*\s+\S+\s+\S+\s+\S+\s+(\d+)\s+\S+\s+\S+\s+\S+\s(.+)$");
 
 		private string m_strAddress = "";
 		private NetworkCredential m_oCredential = new NetworkCredential("anonymous", "");
 		private string m_strCurrentDir = "";
+		// The file sizes of the last listing, by path from the login folder
+		private Dictionary<string, long> m_oSizes = new Dictionary<string, long>();
 
 		public FtpClient()
 		{
@@ -39,25 +41,28 @@ namespace SE.IO.Ftp
 		public string[] GetFileList(string strMask)
 		{
 			List<string> arrResult = new List<string>();
-			AddFileList("", new Regex("^" + Regex.Escape(strMask).Replace(@"\*", ".*").Replace(@"\?", ".") + "$", RegexOptions.IgnoreCase), arrResult);
+			AddFileList("", new Regex("^" + Regex.Escape(strMask).Replace(@"\*", ".*").Replace(@"\?", ".") + "$", RegexOptions.IgnoreCase), arrResult, true);
 			return arrResult.ToArray();
 		}
 
-		private void AddFileList(string strFolder, Regex oMask, List<string> arrResult)
+		private void AddFileList(string strFolder, Regex oMask, List<string> arrResult, bool bRecurse)
 		{
 			foreach (string strLine in Read(strFolder, WebRequestMethods.Ftp.ListDirectoryDetails).Split('\n'))
 			{
 				Match oMatch = c_oListLine.Match(strLine.TrimEnd('\r'));
-				if (!oMatch.Success || oMatch.Groups[2].Value == "." || oMatch.Groups[2].Value == "..")
+				if (oMatch.Success && oMatch.Groups[1].Value == "-")
+					m_oSizes[FullPath(strFolder + oMatch.Groups[3].Value)] = long.Parse(oMatch.Groups[2].Value);
+				if (!oMatch.Success || oMatch.Groups[3].Value == "." || oMatch.Groups[3].Value == "..")
 					continue;
 
-				string strPath = strFolder + oMatch.Groups[2].Value;
+				string strPath = strFolder + oMatch.Groups[3].Value;
 				if (oMatch.Groups[1].Value == "d")
 				{
 					arrResult.Add(strPath + "/");
-					AddFileList(strPath + "/", oMask, arrResult);
+					if (bRecurse)
+						AddFileList(strPath + "/", oMask, arrResult, true);
 				}
-				else if (oMask.IsMatch(oMatch.Groups[2].Value))
+				else if (oMask.IsMatch(oMatch.Groups[3].Value))
 					arrResult.Add(strPath);
 			}
 		}
@@ -86,7 +91,7 @@ namespace SE.IO.Ftp
 		{
 			string strFolder = FullPath(strPath).TrimEnd('/') + "/";
 			List<string> arrItems = new List<string>();
-			AddFileList(strFolder, new Regex(""), arrItems);
+			AddFileList(strFolder, new Regex(""), arrItems, true);
 			arrItems.Reverse();
 			foreach (string strItem in arrItems)
 				Send(strItem, strItem.EndsWith("/") ? WebRequestMethods.Ftp.RemoveDirectory : WebRequestMethods.Ftp.DeleteFile);
@@ -99,7 +104,7 @@ namespace SE.IO.Ftp
 				try { DeleteFile(strNewPath); } catch (WebException) { }
 
 			FtpWebRequest oRequest = Create(strPath, WebRequestMethods.Ftp.Rename);
-			oRequest.RenameTo = "/" + FullPath(strNewPath);
+			oRequest.RenameTo = FullPath(strNewPath);
 			oRequest.GetResponse().Close();
 		}
 
@@ -110,8 +115,9 @@ namespace SE.IO.Ftp
 		{
 			string strRemote = Path.GetFileName(strLocalPath);
 			long nOffset = 0;
+			m_oSizes.Remove(FullPath(strRemote));
 			if (bResume)
-				try { nOffset = GetFileSize(strRemote); } catch (WebException) { }
+				try { nOffset = Math.Max(0, GetFileSize(strRemote)); } catch (WebException) { }
 
 			using (FileStream oLocal = System.IO.File.OpenRead(strLocalPath))
 			{
@@ -168,7 +174,7 @@ namespace SE.IO.Ftp
 			string strFolder = FullPath(strRemotePath).TrimEnd('/') + "/";
 			string strLocal = Path.Combine(strLocalFolder, Path.GetFileName(strFolder.TrimEnd('/')));
 			List<string> arrItems = new List<string>();
-			AddFileList(strFolder, new Regex(""), arrItems);
+			AddFileList(strFolder, new Regex(""), arrItems, true);
 
 			Directory.CreateDirectory(strLocal);
 			foreach (string strItem in arrItems)
@@ -181,19 +187,22 @@ namespace SE.IO.Ftp
 			}
 		}
 
-		private long GetFileSize(string strPath)
+		/// <summary>
+		/// The size of a file, from the last listing that held it, else from a listing of its folder; -1 when it is not there.
+		/// </summary>
+		public long GetFileSize(string strPath)
 		{
-			using (FtpWebResponse oResponse = (FtpWebResponse)Create(strPath, WebRequestMethods.Ftp.GetFileSize).GetResponse())
-				return oResponse.ContentLength;
+			string strFull = FullPath(strPath);
+			if (!m_oSizes.ContainsKey(strFull))
+				AddFileList(strFull.Substring(0, strFull.LastIndexOf('/') + 1), new Regex(""), new List<string>(), false);
+			return m_oSizes.ContainsKey(strFull) ? m_oSizes[strFull] : -1;
 		}
 
-		// The path from the login folder, with '/' between the names
+		// The path from the login folder, "/a/b", with '/' between the names
 		private string FullPath(string strPath)
 		{
 			strPath = strPath.Replace('\\', '/');
-			if (strPath.StartsWith("/"))
-				return strPath.Substring(1);
-			return (m_strCurrentDir.Length > 0) ? m_strCurrentDir + "/" + strPath : strPath;
+			return strPath.StartsWith("/") ? strPath : m_strCurrentDir + "/" + strPath;
 		}
 
 		private FtpWebRequest Create(string strPath, string strMethod)

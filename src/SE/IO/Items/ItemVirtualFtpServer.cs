@@ -139,6 +139,7 @@ namespace SE.IO.Items
                 SE.IO.Ftp.FtpClient oFtp = new SE.IO.Ftp.FtpClient(m_oAuthorization.Address, m_oAuthorization.Login, m_oAuthorization.Password);
                 //
                 string[] arr = oFtp.GetFileList("*");
+                m_oFtpListing = oFtp;
 
                 //
                 if (arr != null && arr.Length > 0)
@@ -169,6 +170,9 @@ namespace SE.IO.Items
         }
 
         //----------- AddSubitem -----------//
+        // the listing whose file sizes the new items take
+        private SE.IO.Ftp.FtpClient m_oFtpListing = null;
+
         private void AddSubitem(string strFtpPathParent, string strFtpPathChild, ItemBase oItemParent)
         {
             if (null == strFtpPathParent ||
@@ -192,6 +196,7 @@ namespace SE.IO.Items
                     oItem.Names.FullName = strFtpPathChild;
                 //
                 oItem.Names.Name = strFtpPathChild;
+                oItem.Attributes.Size = m_oFtpListing.GetFileSize(oItem.Names.FullName);
                 oItem.UpdateIconFromFileName();
 
                 oItemParent.Items.Add(oItem);//add item
