@@ -205,4 +205,21 @@ public class FileManagerTests : IDisposable
             Assert.Same(oRestored.Panel2, oRestored.ActivePanel);
         }
     }
+
+    [Fact]
+    public void FileSourcesListShowsCheckedNamesOrFullPaths()
+    {
+        using (SE.Explorer.Forms.Operations.ViewFileSources oView = new SE.Explorer.Forms.Operations.ViewFileSources())
+        {
+            string strFolder = Path.Combine(m_strRoot, "left", "sub") + Path.DirectorySeparatorChar;
+            oView.ListView.Create(new List<string> { Path.Combine(m_strRoot, "left", "a.txt"), strFolder });
+            Assert.Equal(new[] { "a.txt", "sub" }, oView.ListView.Items.Cast<ListViewItem>().Select(i => i.Text));
+            Assert.All(oView.ListView.Items.Cast<ListViewItem>(), i => Assert.True(i.Checked));
+
+            oView.ListView.ShowLongPaths = true;
+            oView.ListView.ItemsSelectInvert();
+            Assert.Equal(Path.Combine(m_strRoot, "left", "sub"), oView.ListView.Items[1].Text);
+            Assert.All(oView.ListView.Items.Cast<ListViewItem>(), i => Assert.False(i.Checked));
+        }
+    }
 }

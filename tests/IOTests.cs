@@ -186,5 +186,13 @@ namespace SE.Tests
 			Assert.Equal(new DateTime(2021, 3, 15, 13, 45, 30), new DateTime(oTime.wYear, oTime.wMonth, oTime.wDay, oTime.wHour, oTime.wMinute, oTime.wSecond));
 			Assert.Equal(1, oTime.wDayOfWeek);
 		}
+
+		[Fact]
+		public void FileMD5_IsTheUppercaseHexDigestOfTheWholeFile()
+		{
+			string strPath = Path.Combine(m_strRoot, "abc.txt");
+			File.WriteAllText(strPath, "abc");
+			Assert.Equal("900150983CD24FB0D6963F7D28E17F72", SE.Classes.Algorithms.MD5.MD5.GetFilesMD5Hash(strPath));
+		}
 	}
 }
