@@ -55,7 +55,9 @@ namespace SE.Tests
 
 			Assert.Equal(new[] { "&File", "&Tools", "&Help" }, oForm.MainMenuStrip.Items.Cast<ToolStripItem>().Select(i => i.Text));
 			Assert.Equal(1, oForm.ExplorerWindows.WindowsCount);
-			Assert.IsType<SE.Explorer.Tabs.Management.FileManager.FileManager>(oForm.ExplorerWindows.CurrentWindow);
+			SE.Explorer.Tabs.Management.FileManager.FileManager oFileManager = Assert.IsType<SE.Explorer.Tabs.Management.FileManager.FileManager>(oForm.ExplorerWindows.CurrentWindow);
+			// the keyboard is in the active panel's list
+			Assert.True(oFileManager.ActivePanel.Controls.Find("listViewItems", true).Single().Focused);
 
 			((ToolStripMenuItem)oForm.MainMenuStrip.Items[0]).DropDownItems[0].PerformClick();
 			Application.DoEvents();

@@ -184,6 +184,20 @@ namespace SE.Explorer.Forms
 			}
 		}
 
+		protected override void OnShown(EventArgs e)
+		{
+			base.OnShown(e);
+			// the tab's focus call at load ran while the form was hidden: focus the current tab now, and make
+			// the control that has the focus the form's active one, which the form selects when activated
+			if(null == explorerWindows.CurrentWindow)
+				return;
+			explorerWindows.CurrentWindow.SetFocus();
+			Control	oFocused	=	explorerWindows;
+			while(oFocused is ContainerControl && null != ((ContainerControl)oFocused).ActiveControl)
+				oFocused	=	((ContainerControl)oFocused).ActiveControl;
+			this.ActiveControl	=	oFocused;
+		}
+
 		protected override void OnFormClosing(FormClosingEventArgs e)
 		{
 			base.OnFormClosing(e);
