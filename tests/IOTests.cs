@@ -148,14 +148,25 @@ namespace SE.Tests
 		[Fact]
 		public void Drives_RootDriveAsDriveInfoReportsIt()
 		{
-			SE.IO.Drives.Items oDrives = new SE.IO.Drives.Items();
-			SE.IO.Drives.Item oRoot = oDrives[oDrives.Find("/")];
+			// the free space moves while other programs write: the drive's reading lies between the system's
+			// readings just before and after it (read again while a write and a delete crossed in between)
+			SE.IO.Drives.Item oRoot;
+			long nBefore, nAfter;
+			int nTries = 0;
+			do
+			{
+				nBefore = new DriveInfo("/").TotalFreeSpace;
+				SE.IO.Drives.Items oDrives = new SE.IO.Drives.Items();
+				oRoot = oDrives[oDrives.Find("/")];
+				nAfter = new DriveInfo("/").TotalFreeSpace;
+			}
+			while (++nTries < 50 && (oRoot.SizeFree < Math.Min(nBefore, nAfter) || oRoot.SizeFree > Math.Max(nBefore, nAfter)));
 			DriveInfo oInfo = new DriveInfo("/");
 
 			Assert.Equal("/", oRoot.Name);
 			Assert.Equal(oInfo.DriveFormat, oRoot.DriveFormat);
 			Assert.Equal(oInfo.TotalSize, oRoot.SizeTotal);
-			Assert.InRange(oRoot.SizeFree, oInfo.TotalFreeSpace - (1L << 30), oInfo.TotalFreeSpace + (1L << 30));
+			Assert.InRange(oRoot.SizeFree, Math.Min(nBefore, nAfter), Math.Max(nBefore, nAfter));
 			Assert.Equal(oRoot.SizeTotal - oRoot.SizeFree, oRoot.SizeUsed);
 		}
 
