@@ -148,26 +148,27 @@ namespace SE.Tests
 		[Fact]
 		public void Drives_RootDriveAsDriveInfoReportsIt()
 		{
-			// the free space moves while other programs write: the drive's reading lies between the system's
-			// readings just before and after it (read again while a write and a delete crossed in between)
-			SE.IO.Drives.Item oRoot;
-			long nBefore, nAfter;
-			int nTries = 0;
-			do
-			{
-				nBefore = new DriveInfo("/").TotalFreeSpace;
-				SE.IO.Drives.Items oDrives = new SE.IO.Drives.Items();
-				oRoot = oDrives[oDrives.Find("/")];
-				nAfter = new DriveInfo("/").TotalFreeSpace;
-			}
-			while (++nTries < 50 && (oRoot.SizeFree < Math.Min(nBefore, nAfter) || oRoot.SizeFree > Math.Max(nBefore, nAfter)));
+			SE.IO.Drives.Items oDrives = new SE.IO.Drives.Items();
+			SE.IO.Drives.Item oRoot = oDrives[oDrives.Find("/")];
 			DriveInfo oInfo = new DriveInfo("/");
 
 			Assert.Equal("/", oRoot.Name);
 			Assert.Equal(oInfo.DriveFormat, oRoot.DriveFormat);
 			Assert.Equal(oInfo.TotalSize, oRoot.SizeTotal);
-			Assert.InRange(oRoot.SizeFree, Math.Min(nBefore, nAfter), Math.Max(nBefore, nAfter));
-			Assert.Equal(oRoot.SizeTotal - oRoot.SizeFree, oRoot.SizeUsed);
+			// the free space moves while other programs write: the drive's free and used space lie between
+			// the system's readings just before and after (read again where a write and a delete crossed)
+			long nBefore, nFree, nUsed, nAfter;
+			int nTries = 0;
+			do
+			{
+				nBefore = oInfo.TotalFreeSpace;
+				nFree = oRoot.SizeFree;
+				nUsed = oRoot.SizeUsed;
+				nAfter = oInfo.TotalFreeSpace;
+			}
+			while (++nTries < 50 && !(Math.Min(nBefore, nAfter) <= Math.Min(nFree, oInfo.TotalSize - nUsed) && Math.Max(nFree, oInfo.TotalSize - nUsed) <= Math.Max(nBefore, nAfter)));
+			Assert.InRange(nFree, Math.Min(nBefore, nAfter), Math.Max(nBefore, nAfter));
+			Assert.InRange(oInfo.TotalSize - nUsed, Math.Min(nBefore, nAfter), Math.Max(nBefore, nAfter));
 		}
 
 		[Fact]

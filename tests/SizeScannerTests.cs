@@ -165,18 +165,36 @@ namespace SE.Tests
 		[Fact]
 		public void DisksSummary_OneEntryPerMountWithTheSystemsSizes()
 		{
-			ViewDrivesInfo oView = Scan<ViewDrivesInfo>(ScanTypes.DrivesInfo, m_strRoot);
-
-			ListView oList = Find<ListView>(oView, "listViewItems");
-			SE.IO.Drives.Items arrDrives = new SE.IO.Drives.Items();
-			Assert.Equal(arrDrives.Count, oList.Items.Count);
-			ListViewItem oRoot = oList.Items.Cast<ListViewItem>().Single(i => ((SE.IO.Drives.Item)i.Tag).RootDirectory == "/");
+			// the free space moves while other programs write: the shown free and used space lie between what
+			// the system reads just before and after the scan (scanned again where a write and a delete crossed)
 			DriveInfo oDrive = new DriveInfo("/");
+			ListView oList;
+			ListViewItem oRoot;
+			bool bWithin;
+			int nTries = 0;
+			do
+			{
+				long nBefore = oDrive.TotalFreeSpace;
+				oList = Find<ListView>(Scan<ViewDrivesInfo>(ScanTypes.DrivesInfo, m_strRoot), "listViewItems");
+				long nAfter = oDrive.TotalFreeSpace;
+				oRoot = oList.Items.Cast<ListViewItem>().Single(i => ((SE.IO.Drives.Item)i.Tag).RootDirectory == "/");
+				long nLow = Math.Min(nBefore, nAfter), nHigh = Math.Max(nBefore, nAfter);
+				bWithin = Within("Free space: ", oRoot.SubItems[4].Text, nLow, nHigh) && Within("Used space: ", oRoot.SubItems[3].Text, oDrive.TotalSize - nHigh, oDrive.TotalSize - nLow);
+			}
+			while (!bWithin && ++nTries < 10);
+
+			Assert.True(bWithin, oRoot.SubItems[3].Text + " / " + oRoot.SubItems[4].Text);
+			Assert.Equal(new SE.IO.Drives.Items().Count, oList.Items.Count);
 			Assert.Equal("Total Size: " + SE.Classes.Common.FileSizeToLongString(oDrive.TotalSize, false, false), oRoot.SubItems[2].Text);
-			// the free space moves while other programs write; the shown value is the system's at scan time
-			SE.IO.Drives.Item oShown = (SE.IO.Drives.Item)oRoot.Tag;
-			Assert.Equal(oDrive.TotalSize, oShown.SizeUsed + oShown.SizeFree);
-			Assert.StartsWith("Free space: " + SE.Classes.Common.FileSizeToLongString(oShown.SizeFree, false, false), oRoot.SubItems[4].Text);
+		}
+
+		// A size text as the view writes it ("Free space: 12.5 GB (40 %)") whose value lies between two sizes
+		private static bool Within(string strHead, string strText, long nLow, long nHigh)
+		{
+			Func<string, double> Value = t => double.Parse(t.Substring(0, t.IndexOf(' ')), System.Globalization.CultureInfo.InvariantCulture);
+			return strText.StartsWith(strHead)
+				&& Value(SE.Classes.Common.FileSizeToLongString(nLow, false, false)) <= Value(strText.Substring(strHead.Length))
+				&& Value(strText.Substring(strHead.Length)) <= Value(SE.Classes.Common.FileSizeToLongString(nHigh, false, false));
 		}
 
 		[Fact]

@@ -187,7 +187,8 @@ namespace SE.Tests
 		[Fact]
 		public void Mail_HeaderBodyAttachmentSaved_TempFolderGoneOnClose()
 		{
-			string strFile = MakeFile("letter.eml",
+			// the viewer's temp folder is named after the file: a name of its own keeps other runs' viewers out of it
+			string strFile = MakeFile(Path.GetFileName(m_strFolder) + ".eml",
 				"From: Ann <ann@example.org>\r\nTo: bob@example.org\r\nDate: Fri, 18 Dec 2026 10:00:00 +0000\r\nSubject: Report\r\n" +
 				"MIME-Version: 1.0\r\nContent-Type: multipart/mixed; boundary=\"b\"\r\n\r\n" +
 				"--b\r\nContent-Type: text/plain; charset=utf-8\r\n\r\nSee the numbers.\r\n" +

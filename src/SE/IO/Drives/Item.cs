@@ -1,6 +1,7 @@
 /*
- * One drive of SE.IO.Drives.Items: its root, label, file system and sizes, read once from
- * DriveInfo. A drive that is not ready keeps empty values.
+ * One drive of SE.IO.Drives.Items: its root, label and file system, read once from DriveInfo; its
+ * sizes are read from the drive each time (Items keeps an item while the drive stays), so what is
+ * shown follows the disk as it fills. A drive that is not ready answers empty values.
  */
 using System;
 using System.IO;
@@ -13,20 +14,18 @@ namespace SE.IO.Drives
 		private string		m_strVolumeLabel	= "";
 		private string		m_strDriveFormat	= "";
 		private DriveType	m_eDriveType		= DriveType.Unknown;
-		private long		m_nSizeTotal		= 0;
-		private long		m_nSizeFree			= 0;
+		private DriveInfo	m_oInfo				= null;
 
 		public Item(DriveInfo oInfo)
 		{
 			m_strName		= oInfo.Name;
 			m_eDriveType	= oInfo.DriveType;
+			m_oInfo			= oInfo;
 
 			try
 			{
 				m_strVolumeLabel	= oInfo.VolumeLabel;
 				m_strDriveFormat	= oInfo.DriveFormat;
-				m_nSizeTotal		= oInfo.TotalSize;
-				m_nSizeFree			= oInfo.TotalFreeSpace;
 			}
 			catch { }
 		}
@@ -36,9 +35,9 @@ namespace SE.IO.Drives
 		public string		VolumeLabel		{ get { return m_strVolumeLabel; } }
 		public string		DriveFormat		{ get { return m_strDriveFormat; } }
 		public DriveType	DriveType		{ get { return m_eDriveType; } }
-		public long			SizeTotal		{ get { return m_nSizeTotal; } }
-		public long			SizeFree		{ get { return m_nSizeFree; } }
-		public long			SizeUsed		{ get { return m_nSizeTotal - m_nSizeFree; } }
+		public long			SizeTotal		{ get { try { return m_oInfo.TotalSize; } catch { return 0; } } }
+		public long			SizeFree		{ get { try { return m_oInfo.TotalFreeSpace; } catch { return 0; } } }
+		public long			SizeUsed		{ get { return SizeTotal - SizeFree; } }
 
 		public override string ToString()
 		{
