@@ -264,8 +264,15 @@ namespace SE.Tests
 
 			// the slideshow shows the next image after its interval; closed then, the list selects it
 			Timer oClose = new Timer();
-			oClose.Interval = 3500;
-			oClose.Tick += delegate { oClose.Stop(); Application.OpenForms.OfType<SE.Explorer.Tabs.View.Image.FormSlideshow>().First().Close(); };
+			oClose.Interval = 100;
+			int nTicks = 0, nStart = Array.IndexOf(arrListed, oPicture.FilePath);
+			oClose.Tick += delegate
+			{
+				var oShow = Application.OpenForms.OfType<SE.Explorer.Tabs.View.Image.FormSlideshow>().FirstOrDefault();
+				if (null == oShow || (oShow.SelectedIndex == nStart && ++nTicks < 100)) return;
+				oClose.Stop();
+				oShow.Close();
+			};
 			oClose.Start();
 			Field<ToolStripButton>(oView, "toolButtonSlideshow").PerformClick();
 			Application.DoEvents();
