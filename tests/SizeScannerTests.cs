@@ -198,6 +198,8 @@ namespace SE.Tests
 
 			ViewConfigMain oConfig = Find<ViewConfigMain>(m_oForm.ExplorerWindows.CurrentWindow, "viewConfigMain1");
 			oConfig.ScanHiddenFolders = true;
+			Find<SE.Controls.SplitContainer>(m_oForm.ExplorerWindows.CurrentWindow, "splitContainer1").SetSplitter(40);
+			double dSplitter = Find<SE.Controls.SplitContainer>(m_oForm.ExplorerWindows.CurrentWindow, "splitContainer1").GetSplitter();
 			m_oForm.Close();
 
 			FormMain oAgain = new FormMain();
@@ -210,6 +212,7 @@ namespace SE.Tests
 			Assert.False(oRestoredConfig.ScanSystemFolders);
 			Assert.Equal(ScanTypes.FilesSizes, oRestoredConfig.GetCurrentType());
 			Assert.Single(Find<SE.Controls.SplitContainer>(oRestored, "splitContainer1").Panel2.Controls.OfType<ViewFilesSizes>());
+			Assert.Equal(dSplitter, Find<SE.Controls.SplitContainer>(oRestored, "splitContainer1").GetSplitter(), 0);
 			oAgain.Dispose();
 		}
 	}
