@@ -155,8 +155,20 @@ namespace SE.Tests
 			Assert.Equal("/", oRoot.Name);
 			Assert.Equal(oInfo.DriveFormat, oRoot.DriveFormat);
 			Assert.Equal(oInfo.TotalSize, oRoot.SizeTotal);
-			Assert.InRange(oRoot.SizeFree, oInfo.TotalFreeSpace - (1L << 30), oInfo.TotalFreeSpace + (1L << 30));
-			Assert.Equal(oRoot.SizeTotal - oRoot.SizeFree, oRoot.SizeUsed);
+			// the free space moves while other programs write: the drive's free and used space lie between
+			// the system's readings just before and after (read again where a write and a delete crossed)
+			long nBefore, nFree, nUsed, nAfter;
+			int nTries = 0;
+			do
+			{
+				nBefore = oInfo.TotalFreeSpace;
+				nFree = oRoot.SizeFree;
+				nUsed = oRoot.SizeUsed;
+				nAfter = oInfo.TotalFreeSpace;
+			}
+			while (++nTries < 50 && !(Math.Min(nBefore, nAfter) <= Math.Min(nFree, oInfo.TotalSize - nUsed) && Math.Max(nFree, oInfo.TotalSize - nUsed) <= Math.Max(nBefore, nAfter)));
+			Assert.InRange(nFree, Math.Min(nBefore, nAfter), Math.Max(nBefore, nAfter));
+			Assert.InRange(oInfo.TotalSize - nUsed, Math.Min(nBefore, nAfter), Math.Max(nBefore, nAfter));
 		}
 
 		[Fact]

@@ -187,7 +187,8 @@ namespace SE.Tests
 		[Fact]
 		public void Mail_HeaderBodyAttachmentSaved_TempFolderGoneOnClose()
 		{
-			string strFile = MakeFile("letter.eml",
+			// the viewer's temp folder is named after the file: a name of its own keeps other runs' viewers out of it
+			string strFile = MakeFile(Path.GetFileName(m_strFolder) + ".eml",
 				"From: Ann <ann@example.org>\r\nTo: bob@example.org\r\nDate: Fri, 18 Dec 2026 10:00:00 +0000\r\nSubject: Report\r\n" +
 				"MIME-Version: 1.0\r\nContent-Type: multipart/mixed; boundary=\"b\"\r\n\r\n" +
 				"--b\r\nContent-Type: text/plain; charset=utf-8\r\n\r\nSee the numbers.\r\n" +
@@ -264,8 +265,15 @@ namespace SE.Tests
 
 			// the slideshow shows the next image after its interval; closed then, the list selects it
 			Timer oClose = new Timer();
-			oClose.Interval = 3500;
-			oClose.Tick += delegate { oClose.Stop(); Application.OpenForms.OfType<SE.Explorer.Tabs.View.Image.FormSlideshow>().First().Close(); };
+			oClose.Interval = 100;
+			int nTicks = 0, nStart = Array.IndexOf(arrListed, oPicture.FilePath);
+			oClose.Tick += delegate
+			{
+				var oShow = Application.OpenForms.OfType<SE.Explorer.Tabs.View.Image.FormSlideshow>().FirstOrDefault();
+				if (null == oShow || (oShow.SelectedIndex == nStart && ++nTicks < 100)) return;
+				oClose.Stop();
+				oShow.Close();
+			};
 			oClose.Start();
 			Field<ToolStripButton>(oView, "toolButtonSlideshow").PerformClick();
 			Application.DoEvents();
