@@ -14,19 +14,7 @@ namespace SE.Explorer.Forms.Operations
 	using System.Windows.Forms;
 	using Microsoft.Win32;
 
-	using SE.Explorer.Classes.Options;
-	using SE.Explorer.Classes.Management;
-	using SE.Explorer.Forms.Wrapper;
-
-	using SE.Controls.Methods;
-	using SE.Controls.Windows;
-	using SE.Controls.Helpers;
     using SE.Controls.Strips;
-
-	using SE.Explorer.Language;
-
-	using SE.Classes.Extensions;
-	using SE.Explorer.Editor.SyntaxLibrary;
 
 	/// <summary>
 	/// View files transfered between local folder / device

@@ -9,7 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-namespace MELSALIO.Explorer.Forms.Operations
+namespace SE.Explorer.Forms.Operations
 {
     public class ListViewFiles : ListView
     {
@@ -59,7 +59,7 @@ namespace MELSALIO.Explorer.Forms.Operations
             Items.Clear();
 
             // Get image list
-            SmallImageList = MELSALIO.IO.Icons.List.Main.List16;
+            SmallImageList = SE.IO.Icons.List.Main.List16;
 
             // Create listview items from the list
             for (int i = 0; i < arrSources.Count; i++)
@@ -69,7 +69,7 @@ namespace MELSALIO.Explorer.Forms.Operations
                 // exist.
                 oItem.Tag = arrSources[i];
                 oItem.Checked = true;
-                oItem.ImageIndex = MELSALIO.IO.Icons.List.Main.FindByPath(arrSources[i]);
+                oItem.ImageIndex = SE.IO.Icons.List.Main.FindByPath(arrSources[i]);
                 // A path for which no icon is found falls back to image index 1 of the shared
                 // list.
                 if (oItem.ImageIndex < 0)
@@ -130,10 +130,10 @@ namespace MELSALIO.Explorer.Forms.Operations
                     continue;
 
                 // Cleanup path
-                string strPath = (Items[i].Tag as string).Replace('/', '\\');
-                // Slashes become backslashes and one trailing backslash is dropped, so C:/Data/
-                // becomes C:\Data and its short label is Data rather than an empty string.
-                if (strPath.EndsWith("\\"))
+                string strPath = (Items[i].Tag as string).Replace(System.IO.Path.AltDirectorySeparatorChar, System.IO.Path.DirectorySeparatorChar);
+                // Separators become the system's and one trailing separator is dropped, so /data/
+                // becomes /data and its short label is data rather than an empty string.
+                if (strPath.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
                     strPath = strPath.Substring(0, strPath.Length - 1);
 
                 if (false == m_bShowLongPaths)
