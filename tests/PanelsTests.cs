@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -111,6 +112,40 @@ namespace SE.Tests
 				int nShell = ((System.Diagnostics.Process)typeof(ViewCommandPrompt).GetField("m_oProcess", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(oPrompt)).Id;
 				oWindow.Close();
 				Assert.Throws<ArgumentException>(() => { for (DateTime oEnd = DateTime.Now.AddSeconds(5); DateTime.Now < oEnd; ) System.Diagnostics.Process.GetProcessById(nShell).WaitForExit(100); });
+			}
+		}
+
+		[Fact]
+		public void CommandPrompt_DisplaySettingsAndFolder_KeptForTheNextWindow()
+		{
+			using (Form oHost = new Form())
+			{
+				CommandPrompt oWindow = new CommandPrompt();
+				oHost.Controls.Add(oWindow);
+				oHost.Show();
+				oWindow.OptionsLoadDefaults();
+				ToolStrip oStrip = (ToolStrip)oWindow.Controls.Find("toolStrip1", true).First();
+				((ToolStripComboBox)oStrip.Items["toolComboSize"]).SelectedItem = "14";
+				((ToolStripDropDownItem)oStrip.Items["toolButtonColorScheme"]).DropDownItems["toolButtonColorSchemeDOSGreen"].PerformClick();
+				oStrip.Items["toolButtonBold"].PerformClick();
+				oStrip.Items["toolButtonWordWrap"].PerformClick();
+				bool bBold = ((ToolStripButton)oStrip.Items["toolButtonBold"]).Checked, bWrap = ((ToolStripButton)oStrip.Items["toolButtonWordWrap"]).Checked;
+
+				CommandPrompt oNext = new CommandPrompt();
+				oHost.Controls.Add(oNext);
+				oNext.OptionsLoadDefaults();
+				SE.Classes.Options oOptions = new SE.Classes.Options();
+				oOptions.FromXmlString("<Options><CommandPrompt><Text></Text><Directory>" + m_strRoot + "</Directory></CommandPrompt></Options>");
+				oNext.OptionsLoad(oOptions);
+				ViewCommandPrompt oPrompt = (ViewCommandPrompt)oNext.Controls.Find("viewCommandPrompt1", true).First();
+				Assert.Equal(14, oPrompt.Font.SizeInPoints);
+				Assert.Equal(bBold, oPrompt.Font.Bold);
+				Assert.Equal(bWrap, oPrompt.WordWrap);
+				Assert.Equal(Color.LawnGreen, oPrompt.ForeColor);
+				Assert.Equal(Color.Black, oPrompt.BackColor);
+				Assert.Equal(m_strRoot + ">", oPrompt.Text);
+				oWindow.Close();
+				oNext.Close();
 			}
 		}
 

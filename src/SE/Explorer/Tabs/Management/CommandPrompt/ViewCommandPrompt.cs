@@ -57,8 +57,16 @@ namespace SE.Explorer.Tabs.Management.CommandPrompt
         public void OptionsLoad(SE.Classes.Options oOptions)
         {
             string sDirectory = oOptions.GetValue("Directory", "");
-            if (sDirectory.Length > 0 && Directory.Exists(sDirectory))
-                m_sDirectory = sDirectory;
+            if (sDirectory.Length < 1 || !Directory.Exists(sDirectory))
+                return;
+            // a prompt already printed for the former folder is printed again for the restored one
+            string sPrompt = m_sDirectory + ">";
+            m_sDirectory = sDirectory;
+            if (Text.EndsWith(sPrompt))
+            {
+                Text = Text.Remove(TextLength - sPrompt.Length);
+                PrintPrompt();
+            }
         }
 
         public void OptionsSave(SE.Classes.Options oOptions)
