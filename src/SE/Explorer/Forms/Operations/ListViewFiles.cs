@@ -131,8 +131,8 @@ namespace SE.Explorer.Forms.Operations
 
                 // Cleanup path
                 string strPath = (Items[i].Tag as string).Replace(System.IO.Path.AltDirectorySeparatorChar, System.IO.Path.DirectorySeparatorChar);
-                // Alternate separators become the system's and one trailing separator is dropped, so
-                // C:/Data/ becomes C:\Data and its short label is Data rather than an empty string.
+                // Separators become the system's and one trailing separator is dropped, so /data/
+                // becomes /data and its short label is data rather than an empty string.
                 if (strPath.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
                     strPath = strPath.Substring(0, strPath.Length - 1);
 
