@@ -44,20 +44,30 @@ namespace SE.Tests
 				Message oMessage = new Message();
 				return ProcessCmdKey(ref oMessage, eKeys);
 			}
+			public void SendActivate()
+			{
+				Message oMessage = Message.Create(Handle, 0x0006, (IntPtr)1, IntPtr.Zero);
+				WndProc(ref oMessage);
+			}
 		}
 
 		[Fact]
 		public void Start_ShowsMenuAndFileManagerTab_ExitCloses()
 		{
-			FormMain oForm = new FormMain();
+			MainWindow oForm = new MainWindow();
 			oForm.Show();
 			Application.DoEvents();
 
 			Assert.Equal(new[] { "&File", "&Tools", "&Help" }, oForm.MainMenuStrip.Items.Cast<ToolStripItem>().Select(i => i.Text));
 			Assert.Equal(1, oForm.ExplorerWindows.WindowsCount);
 			SE.Explorer.Tabs.Management.FileManager.FileManager oFileManager = Assert.IsType<SE.Explorer.Tabs.Management.FileManager.FileManager>(oForm.ExplorerWindows.CurrentWindow);
-			// the keyboard is in the active panel's list
-			Assert.True(oFileManager.ActivePanel.Controls.Find("listViewItems", true).Single().Focused);
+			// the keyboard is in the active panel's list, and stays there when the window is activated again
+			Control oList = oFileManager.ActivePanel.Controls.Find("listViewItems", true).Single();
+			Assert.True(oList.Focused);
+			oForm.PressKeys(Keys.Tab);
+			oForm.PressKeys(Keys.Tab);
+			oForm.SendActivate();
+			Assert.True(oList.Focused);
 
 			((ToolStripMenuItem)oForm.MainMenuStrip.Items[0]).DropDownItems[0].PerformClick();
 			Application.DoEvents();

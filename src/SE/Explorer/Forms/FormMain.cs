@@ -184,18 +184,31 @@ namespace SE.Explorer.Forms
 			}
 		}
 
-		protected override void OnShown(EventArgs e)
+		// The control that has the keyboard inside the tab host
+		private Control FocusedControl()
 		{
-			base.OnShown(e);
-			// the tab's focus call at load ran while the form was hidden: focus the current tab now, and make
-			// the control that has the focus the form's active one, which the form selects when activated
-			if(null == explorerWindows.CurrentWindow)
-				return;
-			explorerWindows.CurrentWindow.SetFocus();
 			Control	oFocused	=	explorerWindows;
 			while(oFocused is ContainerControl && null != ((ContainerControl)oFocused).ActiveControl)
 				oFocused	=	((ContainerControl)oFocused).ActiveControl;
-			this.ActiveControl	=	oFocused;
+			return oFocused;
+		}
+
+		protected override void OnShown(EventArgs e)
+		{
+			base.OnShown(e);
+			// the tab's focus call at load ran while the form was hidden: focus the current tab now
+			if(null != explorerWindows.CurrentWindow)
+				explorerWindows.CurrentWindow.SetFocus();
+			this.ActiveControl	=	FocusedControl();
+		}
+
+		protected override void WndProc(ref Message m)
+		{
+			// WM_ACTIVATE: the form selects its active control again; that must be the control that had the
+			// keyboard, not the tab host, which would start over at the tab's first control
+			if(0x0006 == m.Msg && IntPtr.Zero != m.WParam && this.Visible)
+				this.ActiveControl	=	FocusedControl();
+			base.WndProc(ref m);
 		}
 
 		protected override void OnFormClosing(FormClosingEventArgs e)
