@@ -111,7 +111,7 @@ namespace SE.Tests
 		}
 
 		[Fact]
-		public void TextInFiles_ListsEachMatchingLineWithItsLineIndex()
+		public void TextInFiles_ListsEachMatchingLineWithItsLineNumber()
 		{
 			Search(1, "viewConfigTextInFiles1", c =>
 			{
@@ -119,7 +119,7 @@ namespace SE.Tests
 				Find<ComboBox>(c, "comboBoxText").Text = "hello";
 			});
 			ListView oList = Find<ListView>(Find<ViewResultTextInFiles>(m_oSearch, "viewResultTextInFiles1"), "listView1");
-			Assert.Equal(Sorted(new[] { P("one.txt") + "|0|hello world", P("Sub", "two.TXT") + "|1|say hello" }),
+			Assert.Equal(Sorted(new[] { P("one.txt") + "|1|hello world", P("Sub", "two.TXT") + "|2|say hello" }),
 				Sorted(oList.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text + "|" + i.SubItems[2].Text + "|" + i.SubItems[3].Text)));
 		}
 
@@ -140,7 +140,7 @@ namespace SE.Tests
 		public void Resources_IconAndAssembly_OneTilePerImage_SizeFilter_ExportPng()
 		{
 			using(FileStream oFile = File.Create(P("multi.ico")))
-				WriteIcon(oFile, 16, 32, 48);
+				WriteIcon(oFile, 16, 32, 48, 256);
 			File.Copy(typeof(FileSearch).Assembly.Location, P("Sub", "app.exe"));
 			WriteThumbs(P("Sub", "Thumbs.db"));
 			Search(3, "viewConfigResources1", c => { });
@@ -148,7 +148,7 @@ namespace SE.Tests
 			ViewResultResources oResult = Find<ViewResultResources>(m_oSearch, "viewResultResources1");
 			ViewImages oView = Find<ViewImages>(oResult, "viewImages1");
 			List<ViewImage> arrTiles = oView.Controls.Cast<ViewImage>().ToList();
-			Assert.Equal(new[] { "16x16", "32x32", "48x48" }, arrTiles.Where(t => t.Item.Container == P("multi.ico")).Select(t => t.Item.Name));
+			Assert.Equal(new[] { "16x16", "32x32", "48x48", "256x256" }, arrTiles.Where(t => t.Item.Container == P("multi.ico")).Select(t => t.Item.Name));
 			Assert.Contains(arrTiles, t => t.Item.Container == P("Sub", "app.exe"));
 			Assert.Equal(new[] { "20x10" }, arrTiles.Where(t => t.Item.Container == P("Sub", "Thumbs.db")).Select(t => t.Item.Name));
 
@@ -181,21 +181,25 @@ namespace SE.Tests
 			}
 		}
 
-		// An icon file of one 32-bit image per size
+		// An icon file of one 32-bit image per size, the 256x256 one stored as PNG
 		private static void WriteIcon(Stream oStream, params int[] arrSizes)
 		{
+			MemoryStream oPng = new MemoryStream();
+			using(Bitmap oImage = new Bitmap(256, 256))
+				oImage.Save(oPng, System.Drawing.Imaging.ImageFormat.Png);
 			BinaryWriter oWriter = new BinaryWriter(oStream);
 			oWriter.Write((short)0); oWriter.Write((short)1); oWriter.Write((short)arrSizes.Length);
 			int nOffset = 6 + 16 * arrSizes.Length;
 			foreach(int n in arrSizes)
 			{
-				int nLength = 40 + n * n * 4 + ((n + 31) / 32) * 4 * n;
+				int nLength = n == 256 ? (int)oPng.Length : 40 + n * n * 4 + ((n + 31) / 32) * 4 * n;
 				oWriter.Write((byte)n); oWriter.Write((byte)n); oWriter.Write((short)0); oWriter.Write((short)1); oWriter.Write((short)32);
 				oWriter.Write(nLength); oWriter.Write(nOffset);
 				nOffset += nLength;
 			}
 			foreach(int n in arrSizes)
 			{
+				if(n == 256) { oWriter.Write(oPng.ToArray()); continue; }
 				oWriter.Write(40); oWriter.Write(n); oWriter.Write(2 * n); oWriter.Write((short)1); oWriter.Write((short)32);
 				oWriter.Write(new byte[24]);
 				for(int i = 0; i < n * n; i++) oWriter.Write(unchecked((int)0xFF2060C0));

@@ -85,13 +85,20 @@ namespace SE.Controls.ResourceBrowser.Classes.ResourcesExtractor
             {
                 int nEntry = 6 + 16 * i;
                 int nSize = BitConverter.ToInt32(arIcon, nEntry + 8);
+                int nData = BitConverter.ToInt32(arIcon, nEntry + 12);
+                // an image stored as PNG (the 256x256 one) is made into an icon from its bitmap
+                if (0x474E5089 == BitConverter.ToInt32(arIcon, nData))
+                {
+                    arIcons.Add(Icon.FromHandle(new Bitmap(new MemoryStream(arIcon, nData, nSize)).GetHicon()));
+                    continue;
+                }
                 MemoryStream oStream = new MemoryStream();
                 BinaryWriter oWriter = new BinaryWriter(oStream);
                 oWriter.Write(arIcon, 0, 4);
                 oWriter.Write((short)1);
                 oWriter.Write(arIcon, nEntry, 12);
                 oWriter.Write(6 + 16);
-                oWriter.Write(arIcon, BitConverter.ToInt32(arIcon, nEntry + 12), nSize);
+                oWriter.Write(arIcon, nData, nSize);
                 oStream.Position = 0;
                 arIcons.Add(new Icon(oStream));
             }

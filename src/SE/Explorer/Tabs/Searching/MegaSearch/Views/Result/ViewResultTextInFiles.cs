@@ -180,7 +180,7 @@ namespace SE.Explorer.Tabs.Searching.MegaSearch.Views.Result
 
                 item.SubItems.Add( oItem.FilePath );
 
-                item.SubItems.Add( oItem.LineIndex >= 0 ? oItem.LineIndex.ToString() : "" );
+                item.SubItems.Add( oItem.LineIndex >= 0 ? ( oItem.LineIndex + 1 ).ToString() : "" );
 
                 item.SubItems.Add( oItem.Line.Replace( '\0', ' ' ).Trim() );
                 
