@@ -180,7 +180,7 @@ namespace SE.Tests
 		}
 
 		[Fact]
-		public void Scan_StopEndsIt_OptionsAndTypeComeBackAfterARestart()
+		public void Scan_StopEndsIt_ScanAgainRunsToTheEnd_OptionsAndTypeComeBackAfterARestart()
 		{
 			for (int n = 0; n < 50; n++)
 				Write("many/" + n + "/x.bin", 10);
@@ -196,7 +196,11 @@ namespace SE.Tests
 			oTimer.Dispose();
 			Assert.True(Field<FormSearchFilesSizes>(oView, "m_oFormSearch").SearchResult.Sum(r => r.Count) < 55);
 
+			// Scan again in the same window: this time the scan runs to the end
 			ViewConfigMain oConfig = Find<ViewConfigMain>(m_oForm.ExplorerWindows.CurrentWindow, "viewConfigMain1");
+			Find<Button>(oConfig, "buttonScan").PerformClick();
+			Assert.Equal(55, Field<FormSearchFilesSizes>(oView, "m_oFormSearch").SearchResult.Sum(r => r.Count));
+
 			oConfig.ScanHiddenFolders = true;
 			m_oForm.Close();
 

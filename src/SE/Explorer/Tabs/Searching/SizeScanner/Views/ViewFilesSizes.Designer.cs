@@ -139,6 +139,7 @@ namespace SE.Explorer.Tabs.Searching.SizeScanner.Views
         }
         public override bool ViewUpdate(string sPathFolderRoot, bool bScanHidden, bool bScanSystem)
         {
+            this.m_oFormSearch = new FormSearchFilesSizes();
             this.m_oFormSearch.SetSearchParams(sPathFolderRoot, bScanHidden, bScanSystem);
             this.m_oFormSearch.ShowDialog();
 

@@ -146,6 +146,7 @@ namespace SE.Explorer.Tabs.Searching.SizeScanner.Views
         public override bool ViewUpdate(string sPathFolderRoot, bool bScanHidden, bool bScanSystem)
         {
             // Scan folder for sizes information
+            m_oFormSearch = new Forms.FormSearchTypes();
             m_oFormSearch.SetSearchParams(sPathFolderRoot, bScanHidden, bScanSystem);
             m_oFormSearch.ShowDialog();
 

@@ -437,6 +437,7 @@ namespace SE.Explorer.Tabs.Searching.SizeScanner.Views
 		//
 		public override bool ViewUpdate(string sPathFolderRoot, bool bScanHidden, bool bScanSystem)
 		{
+			m_oFormSearch = new FormSearchTypes();
 			m_oFormSearch.SetSearchParams(sPathFolderRoot, bScanHidden, bScanSystem);
 			m_oFormSearch.ShowDialog();
 			//
