@@ -144,6 +144,29 @@ public class FileManagerTests : IDisposable
     }
 
     [Fact]
+    public void RenameRequestsTheFocusedFileAndRefreshShowsANewFile()
+    {
+        string strRenamed = null;
+        RequestFileRenameHandler oHandler = s => strRenamed = s;
+        EventsManager.Main.RequestFileRename += oHandler;
+        try
+        {
+            Focus("b.log");
+            Key(Keys.F2);
+        }
+        finally
+        {
+            EventsManager.Main.RequestFileRename -= oHandler;
+        }
+        Assert.Equal(Path.Combine(m_strRoot, "left", "b.log"), strRenamed);
+
+        File.WriteAllText(Path.Combine(m_strRoot, "left", "d.txt"), "d");
+        (m_oForm.Controls.Find("toolStripCommands", true)[0] as ToolStrip).Items["toolButonCommandRefresh"].PerformClick();
+        Pump();
+        Assert.Contains("d.txt", Names(m_oFileManager.Panel1));
+    }
+
+    [Fact]
     public void MarkedFilesAreCopiedToTheOtherPanel()
     {
         List<string> arrSources = null;
