@@ -206,7 +206,7 @@ namespace SE.Explorer.Forms
 		{
 			// WM_ACTIVATE: the form selects its active control again; that must be the control that had the
 			// keyboard, not the tab host, which would start over at the tab's first control
-			if(0x0006 == m.Msg && IntPtr.Zero != m.WParam && this.Visible)
+			if(0x0006 == m.Msg && 0 != (m.WParam.ToInt64() & 0xFFFF) && this.Visible)
 				this.ActiveControl	=	FocusedControl();
 			base.WndProc(ref m);
 		}
