@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using SE.Controls.Explorer.FileBrowser;
 using SE.Explorer.Forms;
 using SE.Explorer.Handlers;
 using SE.Explorer.Tabs.Management.CommandPrompt;
@@ -150,19 +151,35 @@ namespace SE.Tests
 		}
 
 		[Fact]
-		public void FileExplorer_OpensSavesRestoresAndCloses_WithAnEmptyBrowser()
+		public void FileExplorer_ListsTheSavedFolder_OpensTheChosenFileInTheFileManager()
 		{
-			using (Form oHost = new Form())
+			Directory.CreateDirectory(Path.Combine(m_strRoot, "sub"));
+			string strFile = Path.Combine(m_strRoot, "a.txt");
+			File.WriteAllText(strFile, "a");
+			using (FormMain oForm = new FormMain())
 			{
-				FileExplorer oWindow = new FileExplorer();
-				oHost.Controls.Add(oWindow);
-				oHost.Show();
-				Application.DoEvents();
+				oForm.Show();
+				((ToolStripMenuItem)oForm.MainMenuStrip.Items[1]).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "File &Explorer").PerformClick();
+				FileExplorer oWindow = Last<FileExplorer>(oForm);
 				SE.Classes.Options oOptions = new SE.Classes.Options();
 				oOptions.FromXmlString("<Options><FileExplorer><LastPath>" + m_strRoot + "</LastPath></FileExplorer></Options>");
-				Assert.True(oWindow.OptionsLoad(oOptions));
-				Assert.True(oWindow.OptionsSave(oOptions));
-				Assert.True(oWindow.Close());
+				oWindow.OptionsLoad(oOptions);
+				Browser oBrowser = (Browser)oWindow.Controls.Find("browser1", true).First();
+				for (DateTime oEnd = DateTime.Now.AddSeconds(5); DateTime.Now < oEnd && oBrowser.FileView.Items.Count < 2; )
+					Application.DoEvents();
+				Assert.Equal(new[] { "sub", "a.txt" }, oBrowser.FileView.Items.Cast<ListViewItem>().Select(i => i.Text));
+				SE.Classes.Options oSaved = new SE.Classes.Options();
+				oSaved.FromXmlString("<Options><FileExplorer /></Options>");
+				oWindow.OptionsSave(oSaved);
+				Assert.Equal(m_strRoot, oSaved.GetOptions("FileExplorer").GetValue("LastPath", ""));
+
+				oBrowser.FileView.Items[1].Selected = true;
+				oBrowser.FileView.ContextMenuStrip.Show(oBrowser.FileView, Point.Empty);
+				oBrowser.FileView.ContextMenuStrip.Items[0].PerformClick();
+				for (int i = 0; i < 30; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+				string strFocused = "";
+				((SE.Explorer.Tabs.Management.FileManager.FileManager)oForm.ExplorerWindows.CurrentWindow).ActivePanel.ItemGetFocused(ref strFocused);
+				Assert.Equal(strFile, strFocused);
 			}
 		}
 	}

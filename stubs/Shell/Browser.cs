@@ -1,10 +1,13 @@
 /*
- * Stand-in (README "Stand-ins"): the shell-namespace file browser of the File Explorer window, a
- * folder tree beside a file list under a navigation bar. Its tree holds the desktop item when the
- * shell hands it out; the Windows shell host would fill the tree and the list from the namespace.
- * Where shell32 answers failure (Linux) the browser is empty.
+ * Stand-in (README "Stand-ins"): the file browser of the File Explorer window, a folder tree beside
+ * a file list under a navigation bar, read from the file system (ShellItem) instead of the shell
+ * namespace. The tree's root is the desktop with the drives below it; a folder's subfolders are
+ * filled when it is expanded. The list shows the folders and files of the folder selected in the
+ * tree, opens a folder on double-click or Enter, and offers the context plug-ins on a right-click.
  */
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Windows.Forms;
 using SE.Controls.Explorer.ShellDll;
 
@@ -48,14 +51,63 @@ namespace SE.Controls.Explorer.FileBrowser
             splitContainer.ResumeLayout(false);
             ResumeLayout(false);
 
-            ShellItem oDesktop = ShellItem.DesktopItem;
-            if (null != oDesktop)
+            folderView.BeforeExpand += delegate(object sender, TreeViewCancelEventArgs e) { FillNode(e.Node); };
+            folderView.AfterSelect += delegate(object sender, TreeViewEventArgs e) { FillList((ShellItem)e.Node.Tag); };
+            fileView.ItemActivate += delegate(object sender, EventArgs e)
             {
-                TreeNode oNode = new TreeNode(oDesktop.Text);
-                oNode.Tag = oDesktop;
-                folderView.Nodes.Add(oNode);
-                folderView.SelectedNode = oNode;
-            }
+                ShellItem oItem = (ShellItem)fileView.SelectedItems[0].Tag;
+                if (oItem.IsFolder)
+                    SelectPath(oItem.Path, false);
+            };
+            fileView.ContextMenuStrip = new ContextMenuStrip();
+            fileView.ContextMenuStrip.Opening += ContextMenu_Opening;
+
+            TreeNode oDesktop = AddNode(folderView.Nodes, ShellItem.DesktopItem);
+            oDesktop.Expand();
+            folderView.SelectedNode = oDesktop;
+        }
+
+        private static TreeNode AddNode(TreeNodeCollection arNodes, ShellItem oItem)
+        {
+            TreeNode oNode = arNodes.Add(oItem.Text);
+            oNode.Tag = oItem;
+            // an untagged child until the folder is expanded
+            oNode.Nodes.Add("");
+            return oNode;
+        }
+
+        private static void FillNode(TreeNode oNode)
+        {
+            if (1 != oNode.Nodes.Count || null != oNode.Nodes[0].Tag)
+                return;
+            oNode.Nodes.Clear();
+            foreach (ShellItem oItem in ((ShellItem)oNode.Tag).GetItems(false))
+                AddNode(oNode.Nodes, oItem);
+        }
+
+        private void FillList(ShellItem oFolder)
+        {
+            fileView.BeginUpdate();
+            fileView.Items.Clear();
+            foreach (ShellItem oItem in oFolder.GetItems(true))
+                fileView.Items.Add(oItem.Text).Tag = oItem;
+            fileView.EndUpdate();
+        }
+
+        private void ContextMenu_Opening(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            ContextMenuStrip oMenu = fileView.ContextMenuStrip;
+            oMenu.Items.Clear();
+            ShellItem[] arItems = new ShellItem[fileView.SelectedItems.Count];
+            for (int i = 0; i < arItems.Length; i++)
+                arItems[i] = (ShellItem)fileView.SelectedItems[i].Tag;
+            if (null != m_oPluginWrapper && arItems.Length > 0)
+                foreach (IContextPlugin oPlugin in m_oPluginWrapper.ContextPlugins)
+                {
+                    IBrowserPlugin oBrowserPlugin = (IBrowserPlugin)oPlugin;
+                    oMenu.Items.Add(oPlugin.MenuText, null, delegate { oBrowserPlugin.MenuSelected(null, null, arItems); });
+                }
+            e.Cancel = 0 == oMenu.Items.Count;
         }
 
         public bool ShowFolders
@@ -105,28 +157,35 @@ namespace SE.Controls.Explorer.FileBrowser
         }
 
         /// <summary>
-        /// Selects the tree node of the folder, expanded if asked; a folder not in the tree is ignored.
+        /// Selects the tree node of the folder, expanded if asked, filling the folders on the way
+        /// from its drive; a folder that isn't there leaves the tree as it is.
         /// </summary>
         public void SelectPath(string sPath, bool bExpand)
         {
-            TreeNode oNode = FindNode(folderView.Nodes, sPath);
-            if (null == oNode)
-                return;
+            List<string> arPaths = new List<string>();
+            for (string sFolder = sPath; null != sFolder; sFolder = Path.GetDirectoryName(sFolder))
+                arPaths.Insert(0, sFolder);
+
+            TreeNode oNode = folderView.Nodes[0];
+            foreach (string sFolder in arPaths)
+            {
+                FillNode(oNode);
+                oNode = FindNode(oNode.Nodes, sFolder);
+                if (null == oNode)
+                    return;
+            }
             folderView.SelectedNode = oNode;
             if (bExpand)
                 oNode.Expand();
         }
 
-        private TreeNode FindNode(TreeNodeCollection arNodes, string sPath)
+        private static TreeNode FindNode(TreeNodeCollection arNodes, string sPath)
         {
             foreach (TreeNode oNode in arNodes)
             {
                 ShellItem oItem = oNode.Tag as ShellItem;
                 if (null != oItem && string.Equals(oItem.Path, sPath, StringComparison.OrdinalIgnoreCase))
                     return oNode;
-                TreeNode oFound = FindNode(oNode.Nodes, sPath);
-                if (null != oFound)
-                    return oFound;
             }
             return null;
         }

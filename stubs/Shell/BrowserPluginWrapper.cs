@@ -1,7 +1,7 @@
 /*
  * Stand-in (README "Stand-ins"): the plug-in lists of the File Explorer's browser and the plug-in
- * types the File Explorer implements. The stand-in browser lists no shell items, so nothing calls
- * the plug-ins here.
+ * types the File Explorer implements. The browser's file list offers each context plug-in on a
+ * right-click; the column plug-ins add nothing to its names-only list.
  */
 using System.Collections;
 using System.Drawing;

@@ -20,5 +20,3 @@ EXPORT int SHFileOperationW(SHFILEOPSTRUCTW *operation)
 	operation->fAnyOperationsAborted = 1;
 	return 0x78; /* DE_ACCESSDENIEDSRC */
 }
-/* The shell namespace (File Explorer's browser) is Windows-only: E_FAIL. */
-EXPORT int32_t SHGetDesktopFolder(void **folder) { *folder = 0; return (int32_t)0x80004005; }

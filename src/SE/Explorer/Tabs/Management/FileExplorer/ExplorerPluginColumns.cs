@@ -1,6 +1,6 @@
 /*
  * The File Explorer's column plug-in for the browser's file list. The stand-in browser (README
- * "Stand-ins") lists no files, so this plug-in adds no columns.
+ * "Stand-ins") shows names only, so this plug-in adds no columns.
  */
 namespace SE.Explorer.Tabs.Management.FileExplorer
 {
