@@ -83,6 +83,23 @@ public class FileManagerTests : IDisposable
     }
 
     [Fact]
+    public void OptionsReloadedAfterTheDialog_ReachTheList()
+    {
+        SE.Explorer.Classes.Options oMain = SE.Explorer.Classes.Options.Main;
+        bool bBold = oMain.FileManagerFoldersBold;
+        try
+        {
+            oMain.FileManagerFoldersBold = !bBold;
+            m_oFileManager.OptionsLoadDefaults();
+            Assert.Equal(!bBold, List(m_oFileManager.Panel1).Items[1].Font.Bold);
+        }
+        finally
+        {
+            oMain.FileManagerFoldersBold = bBold;
+        }
+    }
+
+    [Fact]
     public void NavigateIntoUpAndToTypedPath()
     {
         PanelHost oPanel = m_oFileManager.Panel1;

@@ -71,6 +71,15 @@ namespace SE.Tests
 		}
 
 		[Fact]
+		public void EnterInSearchIn_RunsTheShownKindsSearch()
+		{
+			m_oSearch.SetKind(0);
+			Find<ComboBox>(Find<Control>(m_oSearch, "viewConfigAllFiles1"), "comboBoxFileMask").Text = "*.log";
+			typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(Find<TextBox>(m_oSearch, "textBoxRoot"), new object[] { new KeyEventArgs(Keys.Return) });
+			Assert.Equal(new[] { P("Sub", "deep", "three.log") }, Find<ViewResultFiles>(m_oSearch, "viewResultFiles1").GetAllItems().Select(i => i.Names.FullName));
+		}
+
+		[Fact]
 		public void AllFiles_MaskRecursionAndSize_ListExactlyTheMatches_CopyGoesToFileTasks()
 		{
 			ViewResultFiles oResult = Find<ViewResultFiles>(m_oSearch, "viewResultFiles1");

@@ -170,6 +170,18 @@ namespace SE.Tests
 		}
 
 		[Fact]
+		public void Properties_OfADrive_ShowItsCapacity()
+		{
+			string strRoot = Path.GetPathRoot(m_strFolder);
+			var oView = Show<SE.Explorer.Tabs.View.Properties.ViewProperties>(strRoot, "");
+			Control oGeneral = Field<Control>(oView, "infoGeneral1");
+			Assert.Equal(strRoot, oView.TitleText);
+			Assert.Equal("My Computer", Find<TextBox>(oGeneral, "textBoxPath").Text);
+			Assert.Equal(SE.Classes.Common.FileSizeToLongString(new DriveInfo(strRoot).TotalSize), Field<TextBox>(oGeneral, "m_oTextBoxDateCreated").Text);
+			oView.Close();
+		}
+
+		[Fact]
 		public void PluginsMenu_ListsTheFilesViewers_PickingOneOpensIt()
 		{
 			string strFile = MakeFile("page.html", "<html><body>Hi</body></html>");

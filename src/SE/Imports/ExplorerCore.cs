@@ -182,7 +182,7 @@ namespace SE.Imports
                 m_oFuncDocGetExtensions = null;
                 m_oFuncDocConvertToRTF = null;
 
-                m_pLibraryHandle = Kernel32.LoadLibrary(Common.TemporaryPathApp + "\\6y.dll");
+                m_pLibraryHandle = Kernel32.LoadLibrary(System.IO.Path.Combine(Common.TemporaryPathApp, "6y.dll"));
                 if (IntPtr.Zero == m_pLibraryHandle) return;
 
                 IntPtr pFuncGetInfo = Kernel32.GetProcAddress(m_pLibraryHandle, "GetInfo");

@@ -26,17 +26,14 @@ namespace SE.Explorer.Forms
         {
             this.colorFilesSelected.BackColor = m_oOptions.ColorFilesSelected;
             this.colorFoldersSelected.BackColor = m_oOptions.ColorFoldersSelected;
+            // A colour picked here is written back at once, as the option pages write theirs, so
+            // the last choice made in either place is kept.
+            this.colorFilesSelected.BackColorChanged += delegate { m_oOptions.ColorFilesSelected = this.colorFilesSelected.BackColor; };
+            this.colorFoldersSelected.BackColorChanged += delegate { m_oOptions.ColorFoldersSelected = this.colorFoldersSelected.BackColor; };
         }
 
-        /// <summary>
-        /// Colours are written back only on Close; closing the dialog another way leaves the
-        /// options unchanged.
-        /// </summary>
         private void buttonClose_Click(object sender, EventArgs e)
         {
-            m_oOptions.ColorFilesSelected = this.colorFilesSelected.BackColor;
-            m_oOptions.ColorFoldersSelected = this.colorFoldersSelected.BackColor;
-
             this.DialogResult = DialogResult.OK;
             this.Dispose();
         }

@@ -1,5 +1,4 @@
 using SE.IO.Items;
-using SE.Localization;
 
 namespace SE.Explorer.Tabs.FileManager
 {

@@ -17,6 +17,9 @@ namespace SE.Explorer.Tabs.View
 		{
 			m_strViewFullName	=	strFullName;
 			m_strViewName		=	Path.GetFileName(strFullName);
+			// a drive's root has no file name: its path is the title
+			if(m_strViewName.Length < 1)
+				m_strViewName	=	strFullName;
 			return true;
 		}
 

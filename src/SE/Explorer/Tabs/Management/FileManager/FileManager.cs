@@ -730,6 +730,12 @@ namespace SE.Explorer.Tabs.Management.FileManager
 			
 			return true;
 		}
+		public override bool OptionsLoadDefaults()
+		{
+			( this.splitContainer1.Panel1.Controls[0] as PanelHost ).OptionsLoadDefaults();
+			( this.splitContainer1.Panel2.Controls[0] as PanelHost ).OptionsLoadDefaults();
+			return true;
+		}
 		public override bool OptionsSave(SE.Classes.Options oOptionsRoot)
 		{
 			( this.splitContainer1.Panel1.Controls[0] as PanelHost ).OptionsSave( oOptionsRoot.GetOptions("Panel1") );

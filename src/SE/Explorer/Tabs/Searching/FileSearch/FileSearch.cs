@@ -76,6 +76,7 @@ namespace SE.Explorer.Tabs.Searching.FileSearch
             viewConfigResources1.RequestSearch += new EventHandler(viewConfig_RequestSearch);
             viewConfigFolders1.RequestSearch += new EventHandler(viewConfig_RequestSearch);
             viewConfigRecentFiles1.RequestSearch += new EventHandler(viewConfig_RequestSearch);
+            viewScanMain1.RequestSearch += new EventHandler(viewScanMain_RequestSearch);
             viewConfigAllFiles1.RequestBack += new EventHandler(viewConfig_RequestBack);
             viewConfigTextInFiles1.RequestBack += new EventHandler(viewConfig_RequestBack);
             viewConfigFilesByTags1.RequestBack += new EventHandler(viewConfig_RequestBack);
@@ -189,6 +190,19 @@ namespace SE.Explorer.Tabs.Searching.FileSearch
             if (bStarted) SetSearchParams();
             panelRoot.Enabled = !bStarted;
             Cursor = bStarted ? Cursors.WaitCursor : Cursors.Default;
+        }
+
+        /// <summary>
+        /// Enter in the search root runs the shown kind's search, as its Search button does.
+        /// </summary>
+        private void viewScanMain_RequestSearch(object sender, EventArgs e)
+        {
+            if (0 == m_nKind) viewConfigAllFiles1.Search();
+            else if (1 == m_nKind) viewConfigTextInFiles1.Search();
+            else if (2 == m_nKind) viewConfigFilesByTags1.Search();
+            else if (3 == m_nKind) viewConfigResources1.Search();
+            else if (4 == m_nKind) viewConfigFolders1.Search();
+            else if (5 == m_nKind) viewConfigRecentFiles1.Search();
         }
 
         private void viewConfig_RequestBack(object sender, EventArgs e)

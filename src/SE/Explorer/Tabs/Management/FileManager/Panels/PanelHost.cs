@@ -408,6 +408,11 @@ namespace SE.Explorer.Tabs.Management.FileManager.Panels
          return ActivePanel.OptionsLoad(oOptions);
       }
 
+      public override bool OptionsLoadDefaults()
+      {
+         return ActivePanel.OptionsLoadDefaults();
+      }
+
       /// <summary>
       /// Saves options state to options object
       /// </summary>

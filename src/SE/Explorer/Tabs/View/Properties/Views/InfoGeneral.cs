@@ -184,7 +184,7 @@ namespace SE.Explorer.Tabs.View.Properties.Views
                 // Open the disk
                 if (Directory.Exists(strFullName)) 
                 {
-                    // Try opening the drive letter
+                    // Try opening it as a drive
                     if (OpenDrive(strFullName)) /*/ Nothing else to do /*/ return true;
 
                     // Try to open a folder
@@ -303,13 +303,12 @@ namespace SE.Explorer.Tabs.View.Properties.Views
         {
             try
             {
-                string[] astrPath = strFullName.Split(':');
-                if (null == astrPath || astrPath.Length < 2) return false;
-                if (astrPath[0].Length != 1 || astrPath[1].Length > 1) return false;
+                // A path that is its own root is a drive
+                if (Path.GetPathRoot(strFullName) != strFullName) return false;
 
                 // Calculate size
                 long nSize = 0, nUsed = 0, nAvail = 0;
-                if (!ComputeDiskSize(astrPath[0], ref nSize, ref nUsed, ref nAvail)) return false;                
+                if (!ComputeDiskSize(strFullName, ref nSize, ref nUsed, ref nAvail)) return false;                
 
                 // Set the fields
                 this.textBoxName.Text = strFullName;
