@@ -71,12 +71,14 @@ namespace SE.Tests
 		}
 
 		[Fact]
-		public void EnterInSearchIn_RunsTheShownKindsSearch()
+		public void EnterInSearchIn_RunsTheShownKindsSearch_TheResultsGetTheKeyboard()
 		{
 			m_oSearch.SetKind(0);
 			Find<ComboBox>(Find<Control>(m_oSearch, "viewConfigAllFiles1"), "comboBoxFileMask").Text = "*.log";
+			Find<TextBox>(m_oSearch, "textBoxRoot").Focus();
 			typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(Find<TextBox>(m_oSearch, "textBoxRoot"), new object[] { new KeyEventArgs(Keys.Return) });
 			Assert.Equal(new[] { P("Sub", "deep", "three.log") }, Find<ViewResultFiles>(m_oSearch, "viewResultFiles1").GetAllItems().Select(i => i.Names.FullName));
+			Assert.True(Find<ViewResultFiles>(m_oSearch, "viewResultFiles1").ContainsFocus);
 		}
 
 		[Fact]

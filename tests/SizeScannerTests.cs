@@ -99,6 +99,8 @@ namespace SE.Tests
 			typeof(ListView).GetMethod("OnColumnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oList, new object[] { new ColumnClickEventArgs(0) });
 			Assert.Equal(new[] { "a", "b" }, Column(oList, 0));
 
+			// a click on the tree takes the keyboard from the list, which holds it after the scan
+			oTree.Focus();
 			oTree.SelectedNode = oTree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "a");
 			Assert.Equal(new[] { "aa" }, Column(oList, 0));
 			((ToolStripDropDownButton)oView.GetToolStrip().Items["toolButtonAction"]).DropDownItems["contextMenuActionOpen"].PerformClick();

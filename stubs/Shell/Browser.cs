@@ -55,6 +55,8 @@ namespace SE.Controls.Explorer.FileBrowser
             folderView.AfterSelect += delegate(object sender, TreeViewEventArgs e) { FillList((ShellItem)e.Node.Tag); };
             fileView.ItemActivate += delegate(object sender, EventArgs e)
             {
+                if (fileView.SelectedItems.Count == 0)
+                    return;
                 ShellItem oItem = (ShellItem)fileView.SelectedItems[0].Tag;
                 if (oItem.IsFolder)
                     SelectPath(oItem.Path, false);

@@ -212,6 +212,7 @@ namespace SE.Explorer.Tabs.Advanced.FolderCompare
 
           f.Comparer = m_oComparer;
           f.ShowDialog();
+          compareResult1.Focus();
 
           DateTime dt2 = DateTime.Now;
           TimeSpan ts = new TimeSpan(dt2.Ticks - dt1.Ticks);

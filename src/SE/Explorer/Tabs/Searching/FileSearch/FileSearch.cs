@@ -190,6 +190,7 @@ namespace SE.Explorer.Tabs.Searching.FileSearch
             if (bStarted) SetSearchParams();
             panelRoot.Enabled = !bStarted;
             Cursor = bStarted ? Cursors.WaitCursor : Cursors.Default;
+            if (!bStarted) m_arResults[m_nKind].Focus();
         }
 
         /// <summary>

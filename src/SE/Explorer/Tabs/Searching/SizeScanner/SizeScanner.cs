@@ -129,6 +129,7 @@ namespace SE.Explorer.Tabs.Searching.SizeScanner
                 return;
             m_oViewCurrent.ViewClear();
             m_oViewCurrent.ViewUpdate(viewConfigMain1.PathFolderRoot, viewConfigMain1.ScanHiddenFolders, viewConfigMain1.ScanSystemFolders);
+            m_oViewCurrent.Focus();
         }
 
         private void view_StatusChanged(object sender, EventArgs e)
