@@ -271,16 +271,20 @@ namespace SE.Controls.ResourceBrowser
 				Size oSize = viewImages1.SelectedItem.Item.GetSize();
 				if( oSize.Width < 1 || oSize.Height < 1 ) return false;
 
-				Bitmap oNewImage = new Bitmap( oSize.Width, oSize.Height );
-				Graphics oGraphics = Graphics.FromImage( oNewImage );
-				oGraphics.Clear( Color.Transparent );
-				viewImages1.SelectedItem.Item.DrawImage( oGraphics, 0, 0, oSize.Width, oSize.Height );
+				using( Bitmap oNewImage = new Bitmap( oSize.Width, oSize.Height ) )
+				{
+					using( Graphics oGraphics = Graphics.FromImage( oNewImage ) )
+					{
+						oGraphics.Clear( Color.Transparent );
+						viewImages1.SelectedItem.Item.DrawImage( oGraphics, 0, 0, oSize.Width, oSize.Height );
+					}
 
-				oNewImage.Save( strFilePath, System.Drawing.Imaging.ImageFormat.Png );
+					oNewImage.Save( strFilePath, System.Drawing.Imaging.ImageFormat.Png );
 
-				oNewImage.Dispose();
-				GC.SuppressFinalize( oNewImage );
-				return true;
+					oNewImage.Dispose();
+					GC.SuppressFinalize( oNewImage );
+					return true;
+				}
 			}
 			catch{}
 			return false;
