@@ -200,9 +200,14 @@ namespace SE.Controls.RichText
 
 			int nLength = nEnd - nStart;
 
-			m_oRequestHighlight(nStart, nLength);
-
-			m_bDisablePaint = false;
+			try
+			{
+				m_oRequestHighlight(nStart, nLength);
+			}
+			finally
+			{
+				m_bDisablePaint = false;
+			}
 		}
 		//---------------------------------------------------------------------
 		#endregion
