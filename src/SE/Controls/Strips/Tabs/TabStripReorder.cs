@@ -16,6 +16,16 @@ namespace SE.Controls.Strips.Tabs
 			m_oTimerKeyboard.Enabled = true;
 		}
 
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				m_oTimerKeyboard.Stop();
+				m_oTimerKeyboard.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
 		//-----------------------------------------------------------------------------
 		protected override void OnMouseDown(System.Windows.Forms.MouseEventArgs mea)
 		{
@@ -132,7 +142,7 @@ namespace SE.Controls.Strips.Tabs
 					m_nTabPrevious = nIndex;
 				}
 				else
-					SelectTabByOffset (1, ref m_nTabPrevious, ref nIndexNew);
+					SelectTabByOffset (nOffset, ref m_nTabPrevious, ref nIndexNew);
 			}
 		}
 		//-----------------------------------------------------------------------------
