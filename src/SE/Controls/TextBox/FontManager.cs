@@ -143,6 +143,8 @@ namespace SE.Controls.TextBox
             Graphics oGraphics = Graphics.FromImage(oBitmap);
             float fWidthP = oGraphics.MeasureString(".", m_oFont).Width;
             float fWidthW = oGraphics.MeasureString("W", m_oFont).Width;
+            oGraphics.Dispose();
+            oBitmap.Dispose();
 
             // When '.' and 'W' measure within 0.1 pixel of each other, the font counts as fixed
             // width, and later characters copy the scanned width and offset of 'w' instead of
@@ -207,16 +209,19 @@ namespace SE.Controls.TextBox
                 {
                     // Emptiness comes from the character's outline in this font; a glyph with no
                     // outline, such as a space, has empty bounds.
-                    System.Drawing.Drawing2D.GraphicsPath oPath = new System.Drawing.Drawing2D.GraphicsPath();
-                    oPath.AddString(
-                        sChar,
-                        m_oFont.FontFamily,
-                        (int)m_oFont.Style,
-                        m_oFont.Size,
-                        new Point(0, 0),
-                        new StringFormat()
-                        );
-                    oInfo.IsEmpty = (true == oPath.GetBounds().IsEmpty);
+                    using (System.Drawing.Drawing2D.GraphicsPath oPath = new System.Drawing.Drawing2D.GraphicsPath())
+                    using (StringFormat oFormat = new StringFormat())
+                    {
+                        oPath.AddString(
+                            sChar,
+                            m_oFont.FontFamily,
+                            (int)m_oFont.Style,
+                            m_oFont.Size,
+                            new Point(0, 0),
+                            oFormat
+                            );
+                        oInfo.IsEmpty = (true == oPath.GetBounds().IsEmpty);
+                    }
                 }
                 catch
                 {
@@ -235,6 +240,8 @@ namespace SE.Controls.TextBox
             }
 
             // Calculate character offset and width
+            Bitmap oBitmap = null;
+            Graphics oGraphics = null;
             try
             {
                 // Init setting variables
@@ -246,8 +253,8 @@ namespace SE.Controls.TextBox
                 Color pixel;
 
                 // Calculate first non-white pixel posiion
-                Bitmap oBitmap = new Bitmap(10 + m_oFont.Height, 10 + m_oFont.Height);
-                Graphics oGraphics = Graphics.FromImage(oBitmap);
+                oBitmap = new Bitmap(10 + m_oFont.Height, 10 + m_oFont.Height);
+                oGraphics = Graphics.FromImage(oBitmap);
 
                 // Fill the graphics and draw specified text
                 oGraphics.Clear(Color.White);
@@ -307,10 +314,6 @@ namespace SE.Controls.TextBox
                     }
                 }
 
-                // Release used resources
-                oBitmap.Dispose();
-                GC.SuppressFinalize(oBitmap);
-
                 // No ink was found, so the character is empty and its width comes from
                 // MeasureString.
                 if (nMinX > nMaxX)
@@ -349,6 +352,16 @@ namespace SE.Controls.TextBox
                 oInfo.IsEmpty = true;
                 oInfo.DrawOffset = 0;
                 oInfo.TotalWidth = 0;
+            }
+            finally
+            {
+                // Release used resources
+                if (null != oGraphics) oGraphics.Dispose();
+                if (null != oBitmap)
+                {
+                    oBitmap.Dispose();
+                    GC.SuppressFinalize(oBitmap);
+                }
             }
 
             if (false == m_oLetterInfo.ContainsKey(chChar))
