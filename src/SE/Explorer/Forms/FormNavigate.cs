@@ -353,9 +353,11 @@ namespace SE.Explorer.Forms
 				}
 			}
 
-			Graphics oGraphics = CreateGraphics();
-			SizeF oSizeText = oGraphics.MeasureString( sBiggest, listBoxItems.Font );
-			return 2 + ( int )oSizeText.Width;
+			using( Graphics oGraphics = CreateGraphics() )
+			{
+				SizeF oSizeText = oGraphics.MeasureString( sBiggest, listBoxItems.Font );
+				return 2 + ( int )oSizeText.Width;
+			}
 		}
 	}
 }
