@@ -100,11 +100,12 @@ namespace SE.Explorer.Tabs.Advanced.FileCompare {
             p2=p1+(float)Math.Floor((m_oRangeView.End-m_oRangeView.Start)*fst);
             if (p2>=ClientSize.Height-1) p2=ClientSize.Height-1;
 
-            SolidBrush brush=new SolidBrush(Color.FromArgb(64,SystemColors.MenuHighlight));
-            Pen pen=new Pen(Color.FromArgb(192,SystemColors.MenuHighlight),1.0f);
+            using (SolidBrush brush=new SolidBrush(Color.FromArgb(64,SystemColors.MenuHighlight)))
+            using (Pen pen=new Pen(Color.FromArgb(192,SystemColors.MenuHighlight),1.0f)) {
             if (p1>=p2) e.Graphics.DrawRectangle(pen,1.0f,1.0f+p1,w-1.0f,1.0f); else {
             e.Graphics.FillRectangle(brush,1.0f,1.0f+p1,w,p2-p1);
             e.Graphics.DrawRectangle(pen,1.0f,1.0f+p1,w-1.0f,p2-p1);
+            }
             }
         }
 
