@@ -23,7 +23,8 @@ namespace SE.Explorer.Tabs.Advanced.FolderCompare.Controls
 												// Turn off the vertical scroll bar (WS_VSCROLL)
 												int					ws_vscroll												=	0x200000;
 												CreateParams	cp													=	base.CreateParams;
-												cp.Style	&=	~ws_vscroll;
+												if( !m_bShowScrollVertical )
+															cp.Style	&=	~ws_vscroll;
 												return cp;
 									}
 						}
@@ -87,7 +88,7 @@ namespace SE.Explorer.Tabs.Advanced.FolderCompare.Controls
 
 											if( msg.Msg == wm_mousewheel)
 											{
-													int	hword	=	(int)msg.WParam>>16;
+													int	hword	=	(int)(long)msg.WParam>>16;
 													if( hword	!= 0 )
 															 OnMouseWheel( new MouseEventArgs( MouseButtons.Left, 0,0,0,hword) );
 											}
@@ -105,6 +106,7 @@ namespace SE.Explorer.Tabs.Advanced.FolderCompare.Controls
 										string				s											=	"WWWWW";
 										Graphics			g												=	this.CreateGraphics();
 										SizeF				ssTest											=	g.MeasureString( s, this.Font );
+										g.Dispose();
 
 										float					fLetterSize										=	(float) ( ssTest.Width / (float) s.Length );
 
