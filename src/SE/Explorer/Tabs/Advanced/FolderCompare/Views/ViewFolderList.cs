@@ -78,7 +78,6 @@ namespace SE.Explorer.Tabs.Advanced.FolderCompare.Views
 			linkLabel1.Text = m_sMessageLinkNoFolder;
 			linkLabel1.LinkArea = new LinkArea( 0, linkLabel1.Text.Length );
 			linkLabel1.Click += new EventHandler( linkLabel1_Click );
-			linkLabel1.LinkClicked += new LinkLabelLinkClickedEventHandler( linkLabel1_LinkClicked );
 			linkLabel1.GotFocus += new EventHandler( formControls_GotFocus );
 			// init label with no folder
 			labelNoFolder1.Text = m_sMessageLabelNoFolder;
@@ -94,11 +93,6 @@ namespace SE.Explorer.Tabs.Advanced.FolderCompare.Views
 		}
 
 		private void labelNoFolder1_DoubleClick( object sender, EventArgs e )
-		{
-			linkLabel1_Click( sender, null );
-		}
-
-		private void linkLabel1_LinkClicked( object sender, LinkLabelLinkClickedEventArgs e )
 		{
 			linkLabel1_Click( sender, null );
 		}
@@ -129,7 +123,7 @@ namespace SE.Explorer.Tabs.Advanced.FolderCompare.Views
 				if ( oEventArgs.KeyCode == Keys.F3 )
 				{
 					string sItem = GetFocusedItem();
-					if ( sItem.Length >= 0 )
+					if ( sItem.Length > 0 )
 					{
 						oEventArgs.Handled = true;
 						oEventArgs.SuppressKeyPress = true;
