@@ -37,6 +37,7 @@ namespace MELSALIO.Explorer.Tabs.FileTasks
             this.InitializeComponent();
 
             this.panelWindows.FlowDirection = FlowDirection.TopDown;
+            this.VisibleChanged += this.ExplorerWindowFileTasks_ClientSizeChanged;
         }
 
         /// <summary>
@@ -183,7 +184,8 @@ namespace MELSALIO.Explorer.Tabs.FileTasks
                         iVisibleCount++;
                 }
 
-                this.labelNoTasks.Visible = (iVisibleCount == 0);
+                if (this.panelWindows.Visible == true)
+                    this.labelNoTasks.Visible = (iVisibleCount == 0);
 
                 this.ResumeLayout();
 
