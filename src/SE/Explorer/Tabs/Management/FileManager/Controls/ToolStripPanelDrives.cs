@@ -131,6 +131,10 @@ namespace SE.Explorer.Tabs.Management.FileManager.Controls
 			oGraphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
 			oGraphics.DrawString(s, fo, Brushes.Black, oRect, oSF);
 
+			fo.Dispose();
+			oSF.Dispose();
+			oGraphics.Dispose();
+
 			return oImage;
 		}
 
