@@ -45,6 +45,10 @@ namespace SE.Explorer.Tabs.Management.FileManager.Panels.List.Views
 
 		private void Clear()
 		{
+			if(null!=m_oBrushFile) m_oBrushFile.Dispose(); if(null!=m_oBrushFileSelected) m_oBrushFileSelected.Dispose(); if(null!=m_oBrushFileSelectedTransparent) m_oBrushFileSelectedTransparent.Dispose();
+			if(null!=m_oBrushFolder) m_oBrushFolder.Dispose(); if(null!=m_oBrushFolderSelected) m_oBrushFolderSelected.Dispose(); if(null!=m_oBrushFolderSelectedTransparent) m_oBrushFolderSelectedTransparent.Dispose();
+			if(null!=m_oBrushItemInactive) m_oBrushItemInactive.Dispose(); if(null!=m_oBrushItemHighlight) m_oBrushItemHighlight.Dispose(); if(null!=m_oBrushItemHighlightText) m_oBrushItemHighlightText.Dispose();
+			if(null!=m_oBrushItem) m_oBrushItem.Dispose(); if(null!=m_oBrushItemText) m_oBrushItemText.Dispose(); if(null!=m_oPenItemFocused) m_oPenItemFocused.Dispose();
 			m_oBrushFile = null; m_oBrushFileSelected = null; m_oBrushFileSelectedTransparent = null;
 			m_oBrushFolder = null; m_oBrushFolderSelected = null; m_oBrushFolderSelectedTransparent = null;
 			m_oBrushItemInactive = null; m_oBrushItemHighlight = null; m_oBrushItemHighlightText = null;
