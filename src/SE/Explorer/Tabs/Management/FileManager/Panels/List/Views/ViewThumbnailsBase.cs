@@ -118,6 +118,7 @@ namespace SE.Explorer.Tabs.Management.FileManager.Panels.List.Views
 			if ( null == oBrush )
 				oBrush = m_oPaintSettings.BrushItemText;
 			e.Graphics.DrawString( e.Item.Text, e.Item.Font, oBrush, e.Bounds, fmt );
+			fmt.Dispose();
 		}
 
 		protected void DrawItemSelection( DrawListViewItemEventArgs e, IO.Items.ItemBase oItem )
