@@ -126,6 +126,7 @@ namespace SE.Explorer.Tabs.Searching.MegaSearch.Views.Config {
                 // A final direct tick passes on anything added after the last timer tick; after a
                 // cancel, those leftovers are not added.
                 if (!m_oFormSearch.Cancelled) timerUpdate_Tick(this,null);
+                m_oFormSearch.Dispose();
             } catch { }
             if (RequestSearch!=null) RequestSearch.Invoke(false,null);
         }
