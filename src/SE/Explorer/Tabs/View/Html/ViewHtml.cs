@@ -83,6 +83,8 @@ namespace SE.Explorer.Tabs.View.Html
 			{
 				components.Dispose();
 			}
+			if ( disposing && m_oTitleBitmap != null )
+				m_oTitleBitmap.Dispose();
 			base.Dispose( disposing );
 		}
 		#endregion
