@@ -18,6 +18,9 @@ namespace SE.Classes.Algorithms.MD5
         public static string GetFilesMD5Hash(string file)
         {
             MD5CryptoServiceProvider mgMD5 = new MD5CryptoServiceProvider();
+            byte[] hash;
+            try
+            {
 
             //instantiate the FileStream object.
             FileStream fileStream = new FileStream(file,
@@ -28,12 +31,22 @@ namespace SE.Classes.Algorithms.MD5
 
             //compute the MD5 hash
 
-            mgMD5.ComputeHash(fileStream);
-
-            fileStream.Close();
+            try
+            {
+                mgMD5.ComputeHash(fileStream);
+            }
+            finally
+            {
+                fileStream.Close();
+            }
 
             // store it into a Byte() for output
-            byte[] hash = mgMD5.Hash;
+            hash = mgMD5.Hash;
+            }
+            finally
+            {
+                mgMD5.Clear();
+            }
 
             //get a StringBuilder for output.
             StringBuilder strOutput = new StringBuilder();
