@@ -98,6 +98,7 @@ namespace SE.Classes.COM
 					procAddress = SE.Imports.Kernel32.GetProcAddress(hLibrary, "DllRegisterServer");
 				else
 					procAddress = SE.Imports.Kernel32.GetProcAddress(hLibrary, "DllUnregisterServer");
+				if (IntPtr.Zero == procAddress) return false;
 
 				return SE.Imports.User32.CallWindowProc(procAddress, IntPtr.Zero, 0, IntPtr.Zero, IntPtr.Zero) == IntPtr.Zero;
 			}
