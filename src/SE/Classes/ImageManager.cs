@@ -48,7 +48,7 @@ namespace SE.Classes
 		{
 			// The input is lowercased because every entry in the filter is lowercase.
 			string sTest = sExtension.ToLower();
-			return GetStringFilter().IndexOf(sTest) >= 0;
+			return Array.IndexOf(GetStringFilter().Split('|'), sTest) >= 0;
 		}
 
 		public static Image Open(string sFilePath, bool bCreateCopy)
