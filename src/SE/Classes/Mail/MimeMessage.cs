@@ -45,7 +45,7 @@ namespace SE.Classes.Mail
         public void SetDate()
         {
             string date = DateTime.Now.ToString("r", DateTimeFormatInfo.InvariantInfo);
-            date = date.Replace("GMT", string.Format("{0}00", DateTime.Now.ToString("zz", DateTimeFormatInfo.InvariantInfo)));
+            date = date.Replace("GMT", DateTime.Now.ToString("zzz", DateTimeFormatInfo.InvariantInfo).Replace(":", ""));
             SetFieldValue("Date", date, null);
         }
 
