@@ -93,7 +93,7 @@ namespace SE.Classes
                 m_oDocument.Load(strFilePath);
 
                 // check if the xml contains what we are looking for <Options></Options>
-                XmlNode oNode = m_oDocument.FirstChild;
+                XmlNode oNode = m_oDocument.DocumentElement;
                 if (true == FromXmlNode(m_oDocument, oNode)) return true;
             }
             catch { }
@@ -395,9 +395,12 @@ namespace SE.Classes
             if (false == IsValid) return;
             if (false == oOptions.IsValid) return;
 
+            XmlNode oNewNode = oOptions.m_oNode;
+            if (oNewNode.OwnerDocument != m_oDocument) oNewNode = m_oDocument.ImportNode(oNewNode, true);
+
             // remove existing nodes with the same key, then add
             RemoveValue(oOptions.m_oNode.Name);
-            m_oNode.AppendChild(oOptions.m_oNode);
+            m_oNode.AppendChild(oNewNode);
         }
 
         /// <summary>
@@ -575,7 +578,7 @@ namespace SE.Classes
             {
                 for (int i = 0; i < XmlNode.ChildNodes.Count; i++)
                 {
-                    string strValue = XmlNode.ChildNodes[i].InnerText;
+                    string strValue = XmlToString(XmlNode.ChildNodes[i].InnerXml);
                     if (null != strValue) arrValues.Add(strValue);
                 }
             }
