@@ -7,13 +7,15 @@ namespace SE.Classes.SingleInstance
     {
         public static bool IsInstanceFirst()
         {
+            Process oCurrentProcess = null;
+            Process[] arrProcesses = null;
             try
             {
                 //
-                Process oCurrentProcess = Process.GetCurrentProcess();
+                oCurrentProcess = Process.GetCurrentProcess();
 
                 //
-                Process[] arrProcesses = Process.GetProcessesByName(oCurrentProcess.ProcessName);
+                arrProcesses = Process.GetProcessesByName(oCurrentProcess.ProcessName);
                 if (null != arrProcesses)
                 {
                     for (int i = 0; i < arrProcesses.Length; i++)
@@ -35,6 +37,17 @@ namespace SE.Classes.SingleInstance
                 }
             }
             catch { }
+            finally
+            {
+                if (null != oCurrentProcess) oCurrentProcess.Dispose();
+                if (null != arrProcesses)
+                {
+                    foreach (Process oProcess in arrProcesses)
+                    {
+                        if (null != oProcess) oProcess.Dispose();
+                    }
+                }
+            }
 
             //
             return true;
