@@ -32,10 +32,10 @@ namespace SE.Classes.Strings
 
         oMatch = null;
         String strRegexWhat;
-        // The search text enters the pattern as it stands, so any regex syntax in it is
-        // interpreted.
+        // A whole-word search matches the text literally; otherwise the search text enters the
+        // pattern as it stands, so any regex syntax in it is interpreted.
         if (bWholeWord)
-          strRegexWhat = "\\b" + strSearchWhat + "\\b";
+          strRegexWhat = "\\b" + Regex.Escape(strSearchWhat) + "\\b";
         else
           strRegexWhat = strSearchWhat;
 
