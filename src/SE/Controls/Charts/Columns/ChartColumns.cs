@@ -234,6 +234,8 @@ namespace SE.Controls.Charts.Columns
     Font  m_oFontTitle  = null;
     Font  m_oFontTicks  = null;
     Font  m_oFontValues = null;
+    Font  m_oFontTicksOwn  = null;
+    Font  m_oFontValuesOwn = null;
 
     /// <summary>
     /// These hold the size of the last font assigned through the properties. PerformLayout rebuilds
@@ -377,14 +379,17 @@ namespace SE.Controls.Charts.Columns
     /// <summary>
     /// Call this after changing Chart contents or styles. It lays out with a temporary Graphics and
     /// then calls Refresh, which repaints at once, and OnPaint lays out again. When Values is empty
-    /// the return inside the using block also skips Refresh.
+    /// the layout is skipped and only Refresh runs.
     /// </summary>
     public void RefreshView()
     {
       using ( Graphics oGraphics = this.CreateGraphics() )
       {
         if ( m_oChart.Values.Count < 1 )
+        {
+          this.Refresh();
           return;
+        }
 
         PerformLayout( oGraphics );
       }
@@ -420,11 +425,11 @@ namespace SE.Controls.Charts.Columns
 
       m_oChart.BoundsValues.X      = oBounds.Left + iGraphTicksLeft + 2;
       m_oChart.BoundsValues.Y      = m_oChart.BoundsTitle.Bottom + iGraphTicksTop;
-      // With a client width of 300 and margins of 3, oBounds is Left 3, Width 294. Left labels of
-      // 50 give X = 55, and right texts of 40 give Width = 294 - 55 - 40 - 2 = 197. A narrow
+      // With a client width of 300 and margins of 3, oBounds is Left 3, Right 297. Left labels of
+      // 50 give X = 55, and right texts of 40 give Width = 297 - 55 - 40 - 2 = 200. A narrow
       // control clamps to 0 instead of going negative.
-      m_oChart.BoundsValues.Width  = Math.Max( 0, oBounds.Width - m_oChart.BoundsValues.X - iGraphTicksRight - 2 );
-      m_oChart.BoundsValues.Height = Math.Max( 0, oBounds.Height - m_oChart.BoundsValues.Y );
+      m_oChart.BoundsValues.Width  = Math.Max( 0, oBounds.Right - m_oChart.BoundsValues.X - iGraphTicksRight - 2 );
+      m_oChart.BoundsValues.Height = Math.Max( 0, oBounds.Bottom - m_oChart.BoundsValues.Y );
 
       for ( int i=0; i < m_oChart.Ticks.Count; i++ )
 			{
@@ -463,6 +468,12 @@ namespace SE.Controls.Charts.Columns
       // with the fonts from before this rebuild.
       m_oFontTicks  = new Font( m_oFontTicks.FontFamily, fSizeTicks, m_oFontTicks.Style, GraphicsUnit.Pixel);
       m_oFontValues = new Font( m_oFontValues.FontFamily, fSizeValues, m_oFontValues.Style, GraphicsUnit.Pixel);
+      if ( null != m_oFontTicksOwn )
+        m_oFontTicksOwn.Dispose();
+      if ( null != m_oFontValuesOwn )
+        m_oFontValuesOwn.Dispose();
+      m_oFontTicksOwn  = m_oFontTicks;
+      m_oFontValuesOwn = m_oFontValues;
 
       for ( int i=0; i < m_oChart.Values.Count; i++ )
 			{
@@ -567,6 +578,7 @@ namespace SE.Controls.Charts.Columns
       oFormat.Alignment     = StringAlignment.Center;
 
       oGraphics.DrawString( m_oChart.Title, m_oFontTitle, m_oBrushTitle, m_oChart.BoundsTitle, oFormat );
+      oFormat.Dispose();
     }
 
     void PaintChart_DrawAxisHor( Graphics oGraphics )
@@ -591,6 +603,7 @@ namespace SE.Controls.Charts.Columns
           m_oChart.Ticks[i].BoundsValues.X, m_oChart.Ticks[i].BoundsValues.Y, 
           m_oChart.Ticks[i].BoundsValues.X, m_oChart.Ticks[i].BoundsValues.Y + m_oChart.Ticks[i].BoundsValues.Height );
       }
+      oFormat.Dispose();
     }
 
     void PaintChart_DrawAxisVer( Graphics oGraphics )
@@ -602,6 +615,7 @@ namespace SE.Controls.Charts.Columns
 
       for ( int i=0; i < m_oChart.Values.Count; i++ )
         oGraphics.DrawString( m_oChart.Values[i].Tick, m_oFontTicks, m_oBrushTicks, m_oChart.Values[i].BoundsTick, oFormat );
+      oFormat.Dispose();
     }
 
     void PaintChart_DrawColumns( Graphics oGraphics )
@@ -616,8 +630,10 @@ namespace SE.Controls.Charts.Columns
         // shared selection brush and pen. Value text always uses the ticks brush.
         if ( false == m_oChart.Values[i].Selected )
         {
-          oGraphics.FillRectangle( new SolidBrush( m_oChart.Values[i].ColorBrush ), m_oChart.Values[i].BoundsValue );
-          oGraphics.DrawRectangle( new Pen( m_oChart.Values[i].ColorPen, 1 ), m_oChart.Values[i].BoundsValue );
+          using ( SolidBrush oBrush = new SolidBrush( m_oChart.Values[i].ColorBrush ) )
+            oGraphics.FillRectangle( oBrush, m_oChart.Values[i].BoundsValue );
+          using ( Pen oPen = new Pen( m_oChart.Values[i].ColorPen, 1 ) )
+            oGraphics.DrawRectangle( oPen, m_oChart.Values[i].BoundsValue );
         }
         else
         {
@@ -626,6 +642,7 @@ namespace SE.Controls.Charts.Columns
         }
         oGraphics.DrawString( m_oChart.Values[i].Text, m_oFontValues, m_oBrushTicks, m_oChart.Values[i].BoundsText, oFormat );
       }
+      oFormat.Dispose();
     }
 
     #endregion
