@@ -34,7 +34,8 @@ namespace SE.Controls
         {
             Point pCursor = Cursor.Position;
             Rectangle rClientBounds = RectangleToScreen(ClientRectangle);
-            pevent.Graphics.FillRectangle(new SolidBrush(BackColor), 1, 1, Width - 2, Height - 2);
+            using (SolidBrush oBrush = new SolidBrush(BackColor))
+                pevent.Graphics.FillRectangle(oBrush, 1, 1, Width - 2, Height - 2);
             if (rClientBounds.Contains(pCursor))
                 ControlPaint.DrawBorder3D(pevent.Graphics, 0, 0, Width, Height, Border3DStyle.SunkenInner); 
             else
