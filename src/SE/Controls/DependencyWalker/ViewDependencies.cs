@@ -133,7 +133,7 @@ namespace SE.Controls.DependencyWalker
                 string sPath = sFilePath;
                 string sFile = sFilePath;
 
-                if (sNodePath.IndexOf(sName, StringComparison.InvariantCultureIgnoreCase) >= 0)
+                if ((sNodePath + ",").IndexOf("," + sName + ",", StringComparison.InvariantCultureIgnoreCase) >= 0)
                     return true;
 
                 TreeNodeTag oNode = new TreeNodeTag(sName, sPath, sFile, AssemblyLocation.Unknown);
