@@ -140,7 +140,7 @@ namespace SE.Controls.Explorer.ShellDll
         /// Address that receives the interface pointer.
         /// </param>
         [MethodImpl( MethodImplOptions.PreserveSig )]
-        int CreateViewObject( IntPtr hwndOwner, Guid riid, out IntPtr ppv );
+        int CreateViewObject( IntPtr hwndOwner, [MarshalAs( UnmanagedType.LPStruct )] Guid riid, out IntPtr ppv );
 
         /// <summary>
         /// Retrieves the attributes of one or more file objects or subfolders.
