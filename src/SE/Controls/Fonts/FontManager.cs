@@ -55,7 +55,15 @@ namespace SE.Controls.Fonts
                     if(IntPtr.Zero != nptr)
                     {
                         PrivateFontCollection pfc = new PrivateFontCollection();
-                        pfc.AddMemoryFont(nptr, ba.Length);
+                        try
+                        {
+                            pfc.AddMemoryFont(nptr, ba.Length);
+                        }
+                        catch
+                        {
+                            pfc.Dispose();
+                            throw;
+                        }
 
                         return pfc;
                     }
