@@ -64,6 +64,7 @@ namespace SE.Controls.Fonts
             m_oTimerRefresh.Interval = 50;
             m_oTimerRefresh.Tick += new EventHandler(timerRefresh_Tick);
             m_oTimerRefresh.Enabled = true;
+            Disposed += delegate { m_oTimerRefresh.Dispose(); };
 
             // The context menu's only item copies the current selection, the same action as Ctrl+C
             // or Ctrl+Insert.
@@ -110,10 +111,10 @@ namespace SE.Controls.Fonts
             m_nCellWidth = (int)(2 + 2 * m_fFontSize + 1);
             m_nCellHeight = (int)(2 + 2 * m_fFontSize + 1);
 
-            // Example: a 700 pixel wide client fits 700 / 35 = 20 columns and needs 1 + 65536 / 20
-            // = 3277 rows; a narrow client still gets 4 columns and scrolls horizontally.
+            // Example: a 700 pixel wide client fits 700 / 35 = 20 columns and needs (65536 + 19) /
+            // 20 = 3277 rows; a narrow client still gets 4 columns and scrolls horizontally.
             m_nColumns = Math.Max(4, ClientSize.Width / m_nCellWidth);
-            m_nRows = Math.Max(1, 1 + 65536 / m_nColumns);
+            m_nRows = Math.Max(1, (65536 + m_nColumns - 1) / m_nColumns);
 
             // Makes the whole grid scrollable; PerformLayout applies it so the scroll bar ranges
             // are current before the selection is scrolled into view.
@@ -287,14 +288,18 @@ namespace SE.Controls.Fonts
             // Recorded here so that the timer does not repaint again for a scroll position this
             // paint already shows.
             m_oRefreshPosition = AutoScrollPosition;
+            SolidBrush oBrush = null;
+            Pen oPenGrid = null;
+            Font oDrawFont = null;
+            StringFormat oFormat = null;
             try
             {
-                SolidBrush oBrush = new SolidBrush(oColor);
+                oBrush = new SolidBrush(oColor);
 
                 // create the pen and font
-                Pen oPenGrid = new Pen(Common.ColorDarker(BackColor), 1);
-                Font oDrawFont = new Font(m_oFontFamily, m_fFontSize, m_eFontStyle);
-                StringFormat oFormat = new StringFormat();
+                oPenGrid = new Pen(Common.ColorDarker(BackColor), 1);
+                oDrawFont = new Font(m_oFontFamily, m_fFontSize, m_eFontStyle);
+                oFormat = new StringFormat();
                 oFormat.Alignment = StringAlignment.Center;
                 oFormat.LineAlignment = StringAlignment.Center;
 
@@ -327,9 +332,9 @@ namespace SE.Controls.Fonts
                     {
                         int nLeft = oRectangle.Left + nHorzColumn * m_nCellWidth - HorizontalScroll.Value;
                         int nRight = nLeft + m_nCellWidth;
-                        // A column is drawn only if its right edge fits, so a partly visible last
-                        // column stays blank.
-                        if (nRight > oRectangle.Right)
+                        // A column is drawn only if its right edge fits and its code is at most
+                        // 65535, so a partly visible last column stays blank.
+                        if (nRight > oRectangle.Right || nVertChar > 65535)
                         {
                             // done drawing this row
                             break;
@@ -377,6 +382,17 @@ namespace SE.Controls.Fonts
             catch
             {
             }
+            finally
+            {
+                if (null != oFormat)
+                    oFormat.Dispose();
+                if (null != oDrawFont)
+                    oDrawFont.Dispose();
+                if (null != oPenGrid)
+                    oPenGrid.Dispose();
+                if (null != oBrush)
+                    oBrush.Dispose();
+            }
         }
 
         private void SelectCharByMouse()
@@ -413,6 +429,7 @@ namespace SE.Controls.Fonts
             // paging past either end.
             nSelectedColumn = Math.Max(0, Math.Min(m_nColumns - 1, nSelectedColumn));
             nSelectedRow = Math.Max(0, Math.Min(m_nRows - 1, nSelectedRow));
+            nSelectedColumn = Math.Min(nSelectedColumn, 65535 - nSelectedRow * m_nColumns);
 
             // An unchanged cell neither scrolls nor repaints.
             if (m_nCurrentRow == nSelectedRow
