@@ -99,10 +99,11 @@ namespace SE.Controls.Lists
         {
             get
             {
-                // This bit is always cleared from the window style whenever the handle is created.
+                // This bit is cleared from the window style unless the vertical scrollbar is shown.
                 int     nFlags      = 0x00200000;
                 CreateParams oRet   = base.CreateParams;
-                oRet.Style          &= (~nFlags);
+                if (!m_bShowScrollVertical)
+                    oRet.Style          &= (~nFlags);
                 
                 return oRet;
             }
@@ -185,7 +186,7 @@ namespace SE.Controls.Lists
             {
                 // The delta is the signed high word of WParam, and the arithmetic shift keeps its
                 // sign: a WParam of 0xFF880000 gives -120.
-                int nDelta = ((int)msg.WParam) >> 16;
+                int nDelta = unchecked((int)(long)msg.WParam) >> 16;
                 // A zero delta or a missing handler ends here with the message still consumed.
                 if (nDelta != 0 && null != (object)this.MouseWheelEx)
                     this.MouseWheelEx(this, new MouseEventArgs(MouseButtons.Left, 0, 0, 0, nDelta));
@@ -255,6 +256,7 @@ namespace SE.Controls.Lists
                 string      sTest   = "WWWWW";
                 Graphics    oGFX    = this.CreateGraphics();
                 SizeF       oSize   = oGFX.MeasureString(sTest, this.Font);
+                oGFX.Dispose();
                 float       nAvgChar= oSize.Width / sTest.Length; 
 
                 // The number column fits the digits of the item count plus 3 pixels: an average of
