@@ -20,6 +20,7 @@ namespace SE.Controls.MediaPlayer.Forms
             m_oTimerPlayback.Interval = 100;
             m_oTimerPlayback.Enabled = true;
             m_oTimerPlayback.Tick += new EventHandler(timerPlayback_Tick);
+            this.Disposed += delegate { m_oTimerPlayback.Dispose(); };
         }
 
         private MediaPlayer m_oPlayer = null;
