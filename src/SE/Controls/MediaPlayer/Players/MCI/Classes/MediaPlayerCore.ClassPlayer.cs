@@ -89,6 +89,7 @@ namespace SE.Controls.MediaPlayer.Players.MCI.Classes
             if ( !m_bPlaybackPlaying )
             {
                 m_bPlaybackPlaying = true;
+                m_bPlaybackPaused = false;
 
                 if ( m_bPlaybackLoop )
                     return m_oCore.Send( "play " + m_oFile.Name + " REPEAT" );
@@ -101,6 +102,10 @@ namespace SE.Controls.MediaPlayer.Players.MCI.Classes
             else
             {
                 m_bPlaybackPaused = false;
+
+                if ( m_bPlaybackLoop )
+                    return m_oCore.Send( "play " + m_oFile.Name + " REPEAT" );
+
                 return m_oCore.Send( "play " + m_oFile.Name );
             }
         }
