@@ -47,7 +47,7 @@ namespace SE.Controls.MediaPlayer.Playlist
             if (m_oItemDrag == null) return;
             // The bold entry is kept as an object, not an index, so OnMouseUp can find it wherever
             // the drag moves it.
-            if (m_nSelectedIndex >= 0) m_oItemSelected = this.Items[m_nSelectedIndex]; else m_oItemSelected = null;
+            if (m_nSelectedIndex >= 0 && m_nSelectedIndex < this.Items.Count) m_oItemSelected = this.Items[m_nSelectedIndex]; else m_oItemSelected = null;
         }
         protected override void OnMouseUp(MouseEventArgs e)
         {
