@@ -128,6 +128,8 @@ namespace SE.Controls.MediaPlayer.Playlist
 				{
 					components.Dispose();
 				}
+				m_oTimerUpdateInfo.Enabled = false;
+				m_oTimerUpdateInfo.Dispose();
 			}
 			base.Dispose( disposing );
 		}
@@ -307,9 +309,9 @@ namespace SE.Controls.MediaPlayer.Playlist
 				string strExt = Path.GetExtension(strFullPath).ToLower();
 				// The extension is lowercased first, so .MP3 and .mp3 both count as audio;
 				// anything not listed as audio or Flash is treated as video.
-				if (("*.cda;*.wav;*.mp3;*.mid;*.midi;*.rmi;*.mpa;*.wma;*.wax;*.aif;*.aiff;*.aifc;*.aic;".IndexOf(strExt) >= 0))
+				if (("*.cda;*.wav;*.mp3;*.mid;*.midi;*.rmi;*.mpa;*.wma;*.wax;*.aif;*.aiff;*.aifc;*.aic;".IndexOf("*" + strExt + ";") >= 0))
 					m_eType = ItemTypes.Audio;
-				else if (("*.swf;*.flv;".IndexOf(strExt) >= 0))
+				else if (("*.swf;*.flv;".IndexOf("*" + strExt + ";") >= 0))
 					m_eType = ItemTypes.Flash;
 				else
 					m_eType = ItemTypes.Video;
@@ -597,11 +599,11 @@ namespace SE.Controls.MediaPlayer.Playlist
 			for (int i = 0; i < this.listViewItems.Items.Count; i++)
 			{
 				ListViewItem oItem = this.listViewItems.Items[i];
-				if (oItem.Tag == null || oItem.Tag.GetType() != typeof(ItemInfo) || oItem.SubItems.Count != 2) continue;
+				if (oItem.Tag == null || oItem.Tag.GetType() != typeof(ItemInfo)) continue;
 				ItemInfo oItemInfo = oItem.Tag as ItemInfo;
 				if (m_bPlaylistShowNumbers) oItem.Text = (i + 1).ToString() + ". " + oItemInfo.Name;
 				else oItem.Text = oItemInfo.Name;
-				oItem.SubItems[1].Text = oItemInfo.FileSize;
+				if (oItem.SubItems.Count > 1) oItem.SubItems[1].Text = oItemInfo.FileSize;
 			}
 			this.listViewItems.EndUpdate();
 		}
