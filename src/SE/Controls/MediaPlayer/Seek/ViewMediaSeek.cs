@@ -57,8 +57,8 @@ namespace SE.Controls.MediaPlayer.Seek
 			}
 			set
 			{
-				// Changes smaller than 0.5 are ignored, so a move from 0 to 0.3 does nothing.
-				if (Math.Abs(value - m_dMinimum) < 0.5) return;
+				// Setting the same minimum again does nothing.
+				if (value == m_dMinimum) return;
 				m_dMinimum = value;
 				// The new minimum is capped at the current maximum, so set Maximum first when
 				// raising both.
@@ -81,7 +81,7 @@ namespace SE.Controls.MediaPlayer.Seek
 			}
 			set
 			{
-				if (Math.Abs(value - m_dMaximum) < 0.5) return;
+				if (value == m_dMaximum) return;
 				m_dMaximum = value;
 				if (m_dMaximum < m_dMinimum)
 					m_dMaximum = m_dMinimum;
@@ -203,9 +203,9 @@ namespace SE.Controls.MediaPlayer.Seek
 		/// </summary>
 		private void UpdateProgress()
 		{
-			// A span below 1 is divided by 1, so the range 0 to 0.5 at value 0.5 fills only half
-			// the bar.
-			double dRatio = (m_dValue - m_dMinimum) / Math.Max(1.0f, m_dMaximum - m_dMinimum);
+			// An empty span maps to the start of the bar.
+			double dSpan = m_dMaximum - m_dMinimum;
+			double dRatio = dSpan > 0.0 ? (m_dValue - m_dMinimum) / dSpan : 0.0;
 			progressBarSeek.Value = (int)(progressBarSeek.Minimum + 
 											(progressBarSeek.Maximum - progressBarSeek.Minimum) * dRatio);
 
