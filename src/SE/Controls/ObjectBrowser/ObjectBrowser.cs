@@ -86,6 +86,8 @@ namespace SE.Controls.ObjectBrowser
             {
                 components.Dispose();
             }
+            if (disposing)
+                AppDomain.CurrentDomain.AssemblyResolve -= new ResolveEventHandler(resolveAssemblyEventHandler);
             base.Dispose(disposing);
         }
 
@@ -483,7 +485,7 @@ namespace SE.Controls.ObjectBrowser
                 else if (oNodeTag.Type == TreeNodeTag.Types.Namespace)
                     ViewNodeNamespace(oNode, oNodeTag.Object as Assembly);
             }
-            catch { }
+            catch { ViewNodeFolder(); }
         }
         #endregion Update(s)
 
@@ -573,7 +575,7 @@ namespace SE.Controls.ObjectBrowser
                 if (oType.IsPublic)
                     nResult = ObjectBrowser.c_nImageTypeInterfacePublic;
                 else
-                    nResult = ObjectBrowser.c_nImageTypeInterfacePublic;
+                    nResult = oType.IsNested ? ObjectBrowser.c_nImageTypeInterfacePublic : ObjectBrowser.c_nImageTypeInterfaceInternal;
             }
             else if (oType.IsEnum)
             {
