@@ -322,7 +322,7 @@ namespace SE.Controls.ObjectBrowser.Views.Type
 
 			try
 			{
-				if(null != oMethod.ReturnParameter.ParameterType.GetElementType())    s = oMethod.ReturnParameter.ParameterType.GetElementType().Name + " ";
+				if(null != oMethod.ReturnParameter.ParameterType.GetElementType())    s = oMethod.ReturnParameter.ParameterType.GetElementType().Name + (oMethod.ReturnParameter.ParameterType.IsArray ? "[] " : " ");
 				else	s = oMethod.ReturnParameter.ParameterType.Name + " ";
 			}
 			catch{ s = ""; }
@@ -347,7 +347,7 @@ namespace SE.Controls.ObjectBrowser.Views.Type
 
 			if(bType)
 			{
-				if(null != oProperty.PropertyType.GetElementType())	s+= oProperty.PropertyType.GetElementType().Name + " ";
+				if(null != oProperty.PropertyType.GetElementType())	s+= oProperty.PropertyType.GetElementType().Name + (oProperty.PropertyType.IsArray ? "[] " : " ");
 				else s+= oProperty.PropertyType.Name + " ";
 			}
 
@@ -427,7 +427,7 @@ namespace SE.Controls.ObjectBrowser.Views.Type
 
 			if(bType)
 			{
-				if(null != oField.FieldType.GetElementType())	s+= oField.FieldType.GetElementType().Name + " ";
+				if(null != oField.FieldType.GetElementType())	s+= oField.FieldType.GetElementType().Name + (oField.FieldType.IsArray ? "[] " : " ");
 				else s+= oField.FieldType.Name + " ";
 			}
 
