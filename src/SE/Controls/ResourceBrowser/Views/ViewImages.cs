@@ -107,13 +107,15 @@ namespace SE.Controls.ResourceBrowser.Views {
     /// Removes all items from control
     /// </summary>
     public void Clear() {
+      if(null != m_oSelectedItem) SelectedIndex = -1;
       // destroy items
-      for(int x = 0; x < this.Controls.Count; x++) {
+      for(int x = this.Controls.Count - 1; x >= 0; x--) {
         if((this.Controls[x] as ViewImage) != null) {
           ViewImage oView = this.Controls[x] as ViewImage;
           oView.Item.Destroy();
           oView.AfterFocused -= new EventHandler(ViewImage_AfterFocused);
           oView.KeyDown -= new KeyEventHandler(ViewImage_KeyDown);
+          oView.Dispose();
         }
       }
       this.Controls.Clear();
@@ -331,7 +333,8 @@ namespace SE.Controls.ResourceBrowser.Views {
           // scroll once and search again
           try {
             if(bScrolled) return;
-            this.AutoScrollPosition = new Point(this.AutoScrollPosition.X, this.AutoScrollPosition.Y + 16);
+            this.AutoScrollPosition = new Point(-this.AutoScrollPosition.X, -this.AutoScrollPosition.Y - 16);
+            i_y_pos = m_oSelectedItem.Bounds.Top - this.Margin.Bottom - this.Margin.Top;
             i = 0;
             bScrolled = true;
             continue;
@@ -341,7 +344,8 @@ namespace SE.Controls.ResourceBrowser.Views {
           // scroll once and search again
           try {
             if(bScrolled) return;
-            this.AutoScrollPosition = new Point(this.AutoScrollPosition.X, this.AutoScrollPosition.Y - 16);
+            this.AutoScrollPosition = new Point(-this.AutoScrollPosition.X, -this.AutoScrollPosition.Y + 16);
+            i_y_pos = m_oSelectedItem.Bounds.Bottom + this.Margin.Bottom + this.Margin.Top;
             i = 0;
             bScrolled = true;
             continue;
