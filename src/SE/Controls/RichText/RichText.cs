@@ -341,7 +341,9 @@ namespace SE.Controls.RichText
 		private void EnumerateFonts()
 		{
 			toolComboFont.Items.Clear();
-			FontFamily[] arrFamilies = FontFamily.GetFamilies(this.CreateGraphics());
+			FontFamily[] arrFamilies;
+			using(Graphics oGraphics = this.CreateGraphics())
+				arrFamilies = FontFamily.GetFamilies(oGraphics);
 			if(null == arrFamilies || arrFamilies.Length < 1)
 				return;
 			for(int i = 0; i < arrFamilies.Length; i++)
@@ -439,7 +441,7 @@ namespace SE.Controls.RichText
 			if(strFullNameLow.EndsWith(".txt"))
 				return true;
 			FileInfo fi = new FileInfo(strFullNameLow);
-			if(fi.Length < 10000000)
+			if(fi.Exists && fi.Length < 10000000)
 				return true;
 			return false;
 		}
@@ -547,6 +549,7 @@ namespace SE.Controls.RichText
 				return true;
 			}
 			catch{}
+			richTextBox1.EndUpdate(true);
 			richTextBox1.Lines = new string[]{};
 			m_nType = c_nTypeUnknown;
 			return false;
@@ -577,7 +580,7 @@ namespace SE.Controls.RichText
 				stringWriter.Close();
 				return stringBuilder.ToString();
 			}
-			catch{}
+			catch{ throw; }
 			return "";
 		}
 
@@ -1009,7 +1012,7 @@ namespace SE.Controls.RichText
 				return true;
 			string sExtensions = SE.Imports.ExplorerCore.Main.DocGetExtensions();
 			string sExtension = Path.GetExtension(sFullNameLow);
-			if(sExtensions.IndexOf(sExtension, StringComparison.InvariantCultureIgnoreCase) >= 0)
+			if(sExtension.Length > 0 && sExtensions.IndexOf(sExtension, StringComparison.InvariantCultureIgnoreCase) >= 0)
 				return true;
 			return false;
 		}
@@ -1036,7 +1039,11 @@ namespace SE.Controls.RichText
 					DeleteTempFile();
 					return false;
 				}
-				FromFileRtf(m_sTempFilePath);
+				if(!FromFileRtf(m_sTempFilePath))
+				{
+					DeleteTempFile();
+					return false;
+				}
 				m_nType = c_nTypeDocument;
 				return true;
 			}
@@ -1066,6 +1073,8 @@ namespace SE.Controls.RichText
 			{
 				components.Dispose();
 			}
+			if(disposing)
+				DeleteTempFile();
 			base.Dispose(disposing);
 		}
 
