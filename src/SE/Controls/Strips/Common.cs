@@ -54,6 +54,7 @@ namespace SE.Controls.Strips
         /// </summary>
         public static ProfessionalColorTable GetCurrentColorTable()
         {
+            if( null == m_oRendererColorTable ) CreateRenderer( RenderStyles.Default , RenderColors.Default );
             if( null == m_oRendererColorTable ) m_oRendererColorTable = new ProfessionalColorTable();
             return m_oRendererColorTable;
         }
