@@ -46,6 +46,22 @@ namespace SE.Controls.Strips
             Common.SetRenderer( this );
         }
         #endregion
+        #region Dispose
+        /// <summary>
+        /// Releases the unmanaged resources and optionally releases the managed resources.
+        /// </summary>
+        /// <param name="disposing">true to release both managed and unmanaged resources; false to release only unmanaged resources.</param>
+        protected override void Dispose( bool disposing )
+        {
+            if ( disposing )
+            {
+                m_oTimerStyleChanged.Stop();
+                m_oTimerStyleChanged.Tick -= new EventHandler( timerStyleChanged_Tick );
+                m_oTimerStyleChanged.Dispose();
+            }
+            base.Dispose( disposing );
+        }
+        #endregion
         #endregion
 
         #region Private methods
