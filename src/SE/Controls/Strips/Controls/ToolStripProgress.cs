@@ -113,15 +113,17 @@ namespace SE.Controls.Strips.Controls
 				e.Graphics.DrawRectangle(SystemPens.ButtonShadow, newRectangle.Left, newRectangle.Top, newRectangle.Width-1, newRectangle.Height-1);
 
 				// The fill spans the inner width scaled by the value's fraction of the range, and
-				// Math.Max(1, ...) avoids dividing by zero when the range is empty. For example,
+				// an empty range divides by 1 to avoid dividing by zero. For example,
 				// item width 104 gives frame width 100 and inner width 98, so Value 25 in 0..100
 				// fills 24 px (24.5 truncated).
-				int Width = (int)(((double)(newRectangle.Width - 2)) * (Value - Minimum) / Math.Max(1, Maximum - Minimum)); 
+				int Width = (int)(((double)(newRectangle.Width - 2)) * (Value - Minimum) / ((Maximum - Minimum) > 0 ? (Maximum - Minimum) : 1)); 
 				if (Width > 0 && (newRectangle.Height - 2) > 0)
-					e.Graphics.FillRectangle(new SolidBrush(ProfessionalColors.ButtonSelectedHighlight), new Rectangle(newRectangle.Left + 1, newRectangle.Top + 1, Width, newRectangle.Height - 2));
+					using (SolidBrush oBrush = new SolidBrush(ProfessionalColors.ButtonSelectedHighlight))
+						e.Graphics.FillRectangle(oBrush, new Rectangle(newRectangle.Left + 1, newRectangle.Top + 1, Width, newRectangle.Height - 2));
 
 				// The edge line is drawn at the fill's right end even when the fill width is zero.
-				e.Graphics.DrawLine(new Pen(ProfessionalColors.ButtonSelectedHighlightBorder), newRectangle.Left + 1 + Width, newRectangle.Top + 1, newRectangle.Left + 1 + Width, newRectangle.Top + newRectangle.Height - 1);
+				using (Pen oPen = new Pen(ProfessionalColors.ButtonSelectedHighlightBorder))
+					e.Graphics.DrawLine(oPen, newRectangle.Left + 1 + Width, newRectangle.Top + 1, newRectangle.Left + 1 + Width, newRectangle.Top + newRectangle.Height - 1);
 				 
 				// Keeps the caption off the right edge of the frame.
 				newRectangle.Width -= 2; 
