@@ -33,6 +33,21 @@ namespace SE.Controls.Strips
             base.OnHandleCreated( e );
             Common.SetRenderer( this );
         }
+
+        /// <summary>
+        /// Releases the unmanaged resources and optionally the managed resources.
+        /// </summary>
+        /// <param name="disposing">true to release both managed and unmanaged resources.</param>
+        protected override void Dispose( bool disposing )
+        {
+            if ( disposing )
+            {
+                m_oTimerStyleChanged.Stop();
+                m_oTimerStyleChanged.Tick -= new EventHandler( timerStyleChanged_Tick );
+                m_oTimerStyleChanged.Dispose();
+            }
+            base.Dispose( disposing );
+        }
         #endregion
         #endregion
 
