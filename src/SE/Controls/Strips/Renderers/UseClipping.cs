@@ -71,6 +71,7 @@ namespace SE.Controls.Strips.Renderers
 			// area, never widen it past an enclosing clip.
 			r.Intersect(path);
 			_g.Clip = r; 
+			r.Dispose();
 		}
 		/// <summary>
 		/// Craete a temporary region from the specified graphics path add that to the grapics context
@@ -85,12 +86,14 @@ namespace SE.Controls.Strips.Renderers
 			Region r = _old.Clone();
 			r.Intersect(region);
 			_g.Clip = r;
+			r.Dispose();
 		}
 
 		public void Dispose()
 		{
 			// Restores the region captured before narrowing, undoing the intersection.
 			_g.Clip = _old; 
+			_old.Dispose();
 		}
 	}
 }
