@@ -42,6 +42,21 @@ namespace SE.Controls.Strips
 			SetRenderer();
 		}
 
+		/// <summary>
+		/// Releases the resources used by the tool strip, including its timer.
+		/// </summary>
+		/// <param name="disposing">true to release managed resources.</param>
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				m_oTimerStyleChanged.Stop();
+				m_oTimerStyleChanged.Tick -= new EventHandler(this.timerStyleChanged_Tick);
+				m_oTimerStyleChanged.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
 		#endregion
 
 		#region	Methods
