@@ -83,7 +83,7 @@ namespace SE.Controls.Strips
             if( e.CloseReason != ToolStripDropDownCloseReason.AppFocusChange ) return;
             if( Control.MouseButtons != MouseButtons.None ) return;
             System.Drawing.Point oMousePosition = Cursor.Position;
-            if( false == Parent.RectangleToScreen( Bounds ).Contains( oMousePosition ) ) e.Cancel = false;
+            if( true == Parent.RectangleToScreen( Bounds ).Contains( oMousePosition ) ) e.Cancel = true;
         }
         #endregion
         #region UpdateBackColor
