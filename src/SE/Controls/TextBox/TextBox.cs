@@ -117,6 +117,21 @@ namespace SE.Controls.TextBox
             Clear( false );
         }
 
+        /// <summary>
+        /// Release resources.
+        /// </summary>
+        /// <param name="disposing">True when called from Dispose.</param>
+        protected override void Dispose( bool disposing )
+        {
+            if ( disposing )
+            {
+                m_oRefreshTimerUpdate.Stop();
+                m_oRefreshTimerUpdate.Dispose();
+            }
+
+            base.Dispose( disposing );
+        }
+
         #endregion
         #region Properties
 
@@ -283,6 +298,9 @@ namespace SE.Controls.TextBox
 
             // Create new.
             m_arrText = new TextLines();
+            m_nCaretLine = 0;
+            m_nCaretChar = 0;
+            SelectionClear();
 
             // Clear states.
             if ( true == bCreateScroll )
@@ -558,7 +576,7 @@ namespace SE.Controls.TextBox
                 VerticalScroll.Value = nNewVerticalMaximum - 1;
 
             if ( HorizontalScroll.Value > nNewHorizontalMaximum )
-                HorizontalScroll.Value = nNewHorizontalMaximum - 1;
+                HorizontalScroll.Value = Math.Max( 0, nNewHorizontalMaximum - 1 );
 
             AutoScrollMinSize = new System.Drawing.Size( nNewHorizontalMaximum, nNewVerticalMaximum );
         }
@@ -1259,6 +1277,8 @@ namespace SE.Controls.TextBox
                 0,
                 m_arrText.Count - 1,
                 m_arrText[m_arrText.Count - 1].Text.Length );
+            ScrollToCaret();
+            CaretUpdate();
 
             // Done.
             return true;
@@ -1699,7 +1719,13 @@ namespace SE.Controls.TextBox
         public HilighterBase Hilighter
         {
             get { return m_oHilighter; }
-            set { m_oHilighter = value; }
+            set
+            {
+                m_oHilighter = value;
+                for ( int i = 0; i < m_arrText.Count; ++i )
+                    m_arrText[i].Tag = null;
+                this.Invalidate();
+            }
         }                
 	}
 }
