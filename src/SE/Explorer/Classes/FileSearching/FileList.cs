@@ -80,6 +80,7 @@ namespace SE.Explorer.Classes.FileSearching
         /// </summary>
         public bool FromFilePLS(string strFilePath)
         {
+            System.IO.StreamReader oStreamReader = null;
             try
             {
                 string strFileFolder = System.IO.Path.GetDirectoryName(strFilePath);
@@ -88,7 +89,7 @@ namespace SE.Explorer.Classes.FileSearching
                 if (strFileFolder.EndsWith("\\"))
                     strFileFolder = strFileFolder.Substring(0, strFileFolder.Length - 1);
 
-                System.IO.StreamReader oStreamReader = new System.IO.StreamReader(strFilePath);
+                oStreamReader = new System.IO.StreamReader(strFilePath);
                 if (oStreamReader == null)
                     return false;
 
@@ -129,13 +130,12 @@ namespace SE.Explorer.Classes.FileSearching
                     }
                 }
 
-                // Not reached if an exception is thrown, so the reader then stays open until it is
-                // finalized.
+                // Not reached if an exception is thrown; the catch below closes the reader then.
                 oStreamReader.Close();
 
                 return true;
             }
-            catch { }
+            catch { if (oStreamReader != null) oStreamReader.Close(); }
 
             return false;
         }
@@ -147,13 +147,14 @@ namespace SE.Explorer.Classes.FileSearching
         /// </summary>
         public bool FromFileM3U(string strFilePath)
         {
+            System.IO.StreamReader oStreamReader = null;
             try
             {
                 string strFileFolder = System.IO.Path.GetDirectoryName(strFilePath);
                 if (strFileFolder.EndsWith("\\"))
                     strFileFolder = strFileFolder.Substring(0, strFileFolder.Length - 1);
 
-                System.IO.StreamReader oStreamReader = new System.IO.StreamReader(strFilePath);
+                oStreamReader = new System.IO.StreamReader(strFilePath);
                 if (oStreamReader == null)
                     return false;
 
@@ -192,7 +193,7 @@ namespace SE.Explorer.Classes.FileSearching
 
                 return true;
             }
-            catch { }
+            catch { if (oStreamReader != null) oStreamReader.Close(); }
 
             return false;
         }
