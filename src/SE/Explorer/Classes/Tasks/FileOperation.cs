@@ -89,7 +89,7 @@ namespace SE.Explorer.Classes.Tasks {
       /// </summary>
       public double Progress {
          get { 
-            if(c_nTypeFileCopy==m_nType) return SizeDone/SizeTotal;
+            if(c_nTypeFileCopy==m_nType) return SizeTotal>0 ? SizeDone/SizeTotal : 0;
             return 0;
          }
       }
@@ -107,6 +107,7 @@ namespace SE.Explorer.Classes.Tasks {
          oOperation.m_strPath1 = oOptions.GetValue("Path1", "");
          oOperation.m_strPath2 = oOptions.GetValue("Path2", "");
          oOperation.m_bParam1 = "1"==oOptions.GetValue("Param1", "0");
+         if(c_nTypeFileCopy==oOperation.m_nType) oOperation.m_dSizeTotal = GetFileSize(oOperation.m_strPath1);
          return oOperation;
       }
 
@@ -141,6 +142,7 @@ namespace SE.Explorer.Classes.Tasks {
          oInstance.m_strPath1 = arrTokens[1];
          oInstance.m_strPath2 = arrTokens[2];
          oInstance.m_bParam1 = "1"==arrTokens[3];
+         if(c_nTypeFileCopy==oInstance.m_nType) oInstance.m_dSizeTotal = GetFileSize(oInstance.m_strPath1);
          return oInstance;
       }
 
@@ -625,6 +627,13 @@ namespace SE.Explorer.Classes.Tasks {
          }
          catch { }
          return false;
+      }
+      /// <summary>
+      /// Gets the file size, or 0 if it cannot be read
+      /// </summary>
+      private static double GetFileSize(string strPath) {
+         try { return new System.IO.FileInfo(strPath).Length; }
+         catch { return 0; }
       }
       #endregion
       #region Private attributes ///////////////////////////////////////////////////////
