@@ -94,7 +94,7 @@ namespace SE.Explorer.Classes.Tasks
 				System.Windows.Forms.Application.DoEvents();
 
 				if (arrSourcePaths[nItem] == null || arrSourcePaths[nItem].Length < 1) continue;
-				if (arrSourcePaths[nItem].EndsWith("\\") || arrSourcePaths[nItem].EndsWith("//")) this.Add(FileOperation.CreateFtpFolderDelete(arrSourcePaths[nItem], oFtpClient));
+				if (arrSourcePaths[nItem].EndsWith("\\") || arrSourcePaths[nItem].EndsWith("/")) this.Add(FileOperation.CreateFtpFolderDelete(arrSourcePaths[nItem], oFtpClient));
 				else this.Add(FileOperation.CreateFtpFileDelete(arrSourcePaths[nItem], oFtpClient));
 			}
 
@@ -121,6 +121,7 @@ namespace SE.Explorer.Classes.Tasks
 				if (null != oPatchFileOperation) this.Add(oPatchFileOperation);
 			}
 
+			UpdateTotalSize();
 			return true;
 		}
 		public bool ToOptions(SE.Classes.Options oOptions)
@@ -146,6 +147,7 @@ namespace SE.Explorer.Classes.Tasks
 		public bool FromString(string strText)
 		{
 			Clear();
+			UpdateTotalSize();
 			if (strText == null || strText.Length < 1) return true;
 
 			string[] arrLines = strText.Split(new string[] { "\r\n==" }, StringSplitOptions.RemoveEmptyEntries);
@@ -159,6 +161,7 @@ namespace SE.Explorer.Classes.Tasks
 				this.Add(oPatchFileOperation);
 			}
 
+			UpdateTotalSize();
 			return true;
 		}
 		public override string ToString()
