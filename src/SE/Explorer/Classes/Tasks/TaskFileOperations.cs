@@ -24,7 +24,9 @@ namespace SE.Explorer.Classes.Tasks
 			{
 				if (Status == Task.c_nStatusPrepare) return 0;
 				if (Status == Task.c_nStatusDoneCancel || Status == Task.c_nStatusDoneError || Status == Task.c_nStatusDoneSuccess) return 1;
-				return SizeDone / SizeTotal;
+				double dTotal = SizeTotal;
+				if (dTotal <= 0) return 0;
+				return SizeDone / dTotal;
 			}
 		}
 		public FileOperations FileOperations
@@ -109,7 +111,11 @@ namespace SE.Explorer.Classes.Tasks
 				TaskFileOperations oFileOperationsTask = oParams as TaskFileOperations;
 				oFileOperationsTask.ExecuteOperations();
 			}
-			catch { }
+			catch
+			{
+				TaskFileOperations oFailedTask = oParams as TaskFileOperations;
+				if (null != oFailedTask) oFailedTask.Status = Task.c_nStatusDoneError;
+			}
 		}
 	}
 }
