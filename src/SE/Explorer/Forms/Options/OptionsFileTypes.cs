@@ -125,15 +125,17 @@ namespace SE.Explorer.Forms.Options
 		/// <summary>When the user presses button, adds a file mask to the pattern of a selected category.</summary>
 		private void buttonAdd_Click(object sender, EventArgs e)
 		{
-			SE.Explorer.Forms.Options.FormOptionsFileTypesAdd oF = new FormOptionsFileTypesAdd();
-			// The dialog gets the current list so it can offer its categories; cancelling it
-			// leaves both the list and the options untouched.
-			oF.FileTypes = m_oFileTypes;
-			if (oF.ShowDialog() != DialogResult.OK) return;
-			int iCategory = oF.SelectedPattern;
-			// Any returned category index outside the list is ignored without saving.
-			if (iCategory < 0 || iCategory >= m_oFileTypes.Count) return;
-			m_oFileTypes[iCategory].MaskAdd(oF.SelectedMask);
+			using (SE.Explorer.Forms.Options.FormOptionsFileTypesAdd oF = new FormOptionsFileTypesAdd())
+			{
+				// The dialog gets the current list so it can offer its categories; cancelling it
+				// leaves both the list and the options untouched.
+				oF.FileTypes = m_oFileTypes;
+				if (oF.ShowDialog() != DialogResult.OK) return;
+				int iCategory = oF.SelectedPattern;
+				// Any returned category index outside the list is ignored without saving.
+				if (iCategory < 0 || iCategory >= m_oFileTypes.Count) return;
+				m_oFileTypes[iCategory].MaskAdd(oF.SelectedMask);
+			}
 			SaveOptionsAndViewList();
 		}
 
