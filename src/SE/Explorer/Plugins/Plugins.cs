@@ -153,10 +153,10 @@ while(oPlugins.MoveNext())
 	string strKey = oPlugins.Key as string;
 	Plugin oPlugin = oPlugins.Value as Plugin;
 
-	strPlugins += "<Plugin Extension=\"" + strKey + "\">";
+	strPlugins += "<Plugin Extension=\"" + System.Security.SecurityElement.Escape(strKey) + "\">";
 	for(int i = 0; i < oPlugin.Count; i++)
-		strPlugins += "<Plugin Type=\"" + oPlugin[i].Type
-		   + "\" Name=\"" + oPlugin[i].Name + "\" />";
+		strPlugins += "<Plugin Type=\"" + System.Security.SecurityElement.Escape(oPlugin[i].Type)
+		   + "\" Name=\"" + System.Security.SecurityElement.Escape(oPlugin[i].Name) + "\" />";
 	strPlugins += "</Plugin>";
 	}
 
