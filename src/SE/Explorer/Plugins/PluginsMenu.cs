@@ -149,9 +149,10 @@ return false;
 /// <returns></returns>
 public static bool CreatePluginsWindow(string strWindowID, string strFullPath)
 {
+FormNavigate oFormNavigate = null;
 try
 	{
-	FormNavigate oFormNavigate = new FormNavigate();
+	oFormNavigate = new FormNavigate();
 	oFormNavigate.SetTitle("View");
 
 	// Determine if this is a directory or a file ...
@@ -220,6 +221,11 @@ try
 	return true;
 	}
 catch{}
+finally
+	{
+	if(null != oFormNavigate)
+		oFormNavigate.Dispose();
+	}
 return false;
 } // CreatePluginsWindow
 
