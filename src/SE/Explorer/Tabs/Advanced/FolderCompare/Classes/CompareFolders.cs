@@ -139,10 +139,10 @@ namespace SE.Explorer.Tabs.Advanced.FolderCompare.Classes
                     Int32 i2 = listFiles2.BinarySearch(listFiles1[i]);
                     if (i2 >= 0)
                     {
+                        String sFile1 = Path.Combine(sFolder1, listFiles1[i]);
+                        String sFile2 = Path.Combine(sFolder2, listFiles2[i2]);
                         try
                         {
-                            String sFile1 = Path.Combine(sFolder1, listFiles1[i]);
-                            String sFile2 = Path.Combine(sFolder2, listFiles2[i2]);
                             listFiles2.RemoveAt(i2);
                             if (!CompareFilesWithSize(sFile1, sFile2))
                             {
@@ -158,6 +158,7 @@ namespace SE.Explorer.Tabs.Advanced.FolderCompare.Classes
                         }
                         catch
                         {
+                            m_oItems.Add(false, sFile1, sFile2);
                         }
                     }
                     else
