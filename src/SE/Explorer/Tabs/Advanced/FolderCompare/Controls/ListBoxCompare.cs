@@ -183,7 +183,8 @@ namespace SE.Explorer.Tabs.Advanced.FolderCompare.Controls
             if (bItemHovered)
                 oResultColor = MixColors(oResultColor, ((SolidBrush)m_oRenderSettings.BrushHovered).Color);
 
-            oGraphics.FillRectangle(new SolidBrush(oResultColor), nItemLeft, nItemTop, nItemWidth, nItemHeight);
+            using (SolidBrush oResultBrush = new SolidBrush(oResultColor))
+                oGraphics.FillRectangle(oResultBrush, nItemLeft, nItemTop, nItemWidth, nItemHeight);
 
             if (bItemFocused)
                 oGraphics.DrawRectangle(m_oRenderSettings.PenFocused, nItemLeft, nItemTop, nItemWidth - 1, nItemHeight - 1);
