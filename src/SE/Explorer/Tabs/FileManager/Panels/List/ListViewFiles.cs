@@ -13,7 +13,7 @@ namespace SE.Explorer.Tabs.FileManager.Panels.List
 	{
 		#region Types
 
-		private ViewTypes m_eType = ViewTypes.ListWithIcons;
+		private ViewTypes m_eType = ViewTypes.Unknown;
 
 		private ViewBase m_oListExtender = null;
 
@@ -21,7 +21,7 @@ namespace SE.Explorer.Tabs.FileManager.Panels.List
 
 		/// <summary>
 		/// Setting a new type destroys the old extender and then creates the one for that type.
-		/// Unknown returns early and leaves the destroyed extender in place.
+		/// Unknown returns early and leaves no extender.
 		/// </summary>
 		public ViewTypes Type
 		{
@@ -33,7 +33,10 @@ namespace SE.Explorer.Tabs.FileManager.Panels.List
 				m_eType = value;
 
 				if (m_oListExtender != null)
+				{
 					m_oListExtender.Destroy();
+					m_oListExtender = null;
+				}
 
 				if (ViewTypes.Unknown == m_eType)
 					return;
@@ -75,8 +78,8 @@ namespace SE.Explorer.Tabs.FileManager.Panels.List
 			SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.ResizeRedraw 
 				| ControlStyles.OptimizedDoubleBuffer, true);
 
-			// Since the field already holds ListWithIcons, this assignment returns at once and
-			// creates no extender.
+			// The field starts as Unknown, so this assignment creates the extender for the
+			// default view.
 			Type = ViewTypes.ListWithIcons;
 		}
 

@@ -191,7 +191,8 @@ namespace SE.Explorer.Tabs.Management.FileManager.Panels.List
 			this.Items.Clear();
 			// After a clear the view gets a full update, sorting included, rather than a partial
 			// one.
-			m_oListExtender.Update(Views.ViewBase.UpdateTypes.All);//update also sorting
+			if(null != m_oListExtender)
+				m_oListExtender.Update(Views.ViewBase.UpdateTypes.All);//update also sorting
 		}
 
 		public void Destroy()
