@@ -244,7 +244,7 @@ namespace SE.Explorer.Tabs.FileManager.Panels.List
         {
             this.m_bLabelEditing = false;
             e.CancelEdit = true;
-            if (e.Item < 1 || e.Item >= this.listViewItems.Items.Count || e.Label == null || e.Label.Length < 1)
+            if (e.Item < 0 || e.Item >= this.listViewItems.Items.Count || e.Label == null || e.Label.Length < 1)
             {
                 return;
             }
@@ -309,6 +309,7 @@ namespace SE.Explorer.Tabs.FileManager.Panels.List
         {
             try
             {
+                this.contextMenuFileView.Visible = false;
                 if (this.listViewItems.SelectedIndices.Count != 1)
                 {
                     return;
