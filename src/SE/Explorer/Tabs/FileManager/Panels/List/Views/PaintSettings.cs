@@ -178,21 +178,33 @@ namespace SE.Explorer.Tabs.FileManager.Panels.List.Views
 
 		private void Clear()
 		{
+			if (null != m_oBrushFile) m_oBrushFile.Dispose();
 			m_oBrushFile = null;
+			if (null != m_oBrushFileSelected) m_oBrushFileSelected.Dispose();
 			m_oBrushFileSelected = null;
+			if (null != m_oBrushFileSelectedTransparent) m_oBrushFileSelectedTransparent.Dispose();
 			m_oBrushFileSelectedTransparent = null;
 
+			if (null != m_oBrushFolder) m_oBrushFolder.Dispose();
 			m_oBrushFolder = null;
+			if (null != m_oBrushFolderSelected) m_oBrushFolderSelected.Dispose();
 			m_oBrushFolderSelected = null;
+			if (null != m_oBrushFolderSelectedTransparent) m_oBrushFolderSelectedTransparent.Dispose();
 			m_oBrushFolderSelectedTransparent = null;
 
+			if (null != m_oBrushItemInactive) m_oBrushItemInactive.Dispose();
 			m_oBrushItemInactive = null;
+			if (null != m_oBrushItemHighlight) m_oBrushItemHighlight.Dispose();
 			m_oBrushItemHighlight = null;
+			if (null != m_oBrushItemHighlightText) m_oBrushItemHighlightText.Dispose();
 			m_oBrushItemHighlightText = null;
 			
+			if (null != m_oBrushItem) m_oBrushItem.Dispose();
 			m_oBrushItem = null;
+			if (null != m_oBrushItemText) m_oBrushItemText.Dispose();
 			m_oBrushItemText = null;
 
+			if (null != m_oPenItemFocused) m_oPenItemFocused.Dispose();
 			m_oPenItemFocused = null;
 		}
 
