@@ -131,6 +131,7 @@ namespace SE.Explorer.Tabs.FileManager.Panels.List.Views
                 oBrush = m_oPaintSettings.BrushItemText;
 
             e.Graphics.DrawString(e.Item.Text, e.Item.Font, oBrush, oTextRectangle, oFormat);
+            oFormat.Dispose();
         }
         /// <summary>
         /// Sets the column to the widest measured name plus nSpacing, capped at nMaxSize. Each
@@ -154,6 +155,7 @@ namespace SE.Explorer.Tabs.FileManager.Panels.List.Views
                         m_oBaseView.Items[nIndex].Font).Width);
                     nMaxTextLength = Math.Max(nMaxTextLength, nWidth);
                 }
+                oG.Dispose();
                 SetColumnsWidth(Math.Min(nMaxSize, nMaxTextLength + nSpacing));
             }
             catch 
