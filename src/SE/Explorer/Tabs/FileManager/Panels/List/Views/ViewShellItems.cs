@@ -184,11 +184,11 @@ namespace SE.Explorer.Tabs.FileManager.Panels.List.Views
 			const int LVM_FIRST = 0x1000;
 			const int LVM_SETICONSPACING = LVM_FIRST + 53;
 
-			// The X step goes in the high word and the Y step in the low word; for example, 100
-			// and 80 give 100 * 65536 + 80 = 6553680.
-			int nPack = nStepX * 65536;
+			// The X step goes in the low word and the Y step in the high word; for example, 100
+			// and 80 give 80 * 65536 + 100 = 5242980.
+			int nPack = nStepY * 65536;
 
-			SendMessage(Handle, LVM_SETICONSPACING, 0, nStepY + nPack);
+			SendMessage(Handle, LVM_SETICONSPACING, 0, nStepX + nPack);
 		} 
 
 		#endregion 
