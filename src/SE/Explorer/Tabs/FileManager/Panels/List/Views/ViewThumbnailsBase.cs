@@ -137,6 +137,7 @@ namespace SE.Explorer.Tabs.FileManager.Panels.List.Views
                 oBrush = m_oPaintSettings.BrushItemText;
 
             e.Graphics.DrawString(e.Item.Text, e.Item.Font, oBrush, e.Bounds, oFormat);
+            oFormat.Dispose();
         }
 
         protected void DrawItemSelection(DrawListViewItemEventArgs e, ItemBase oItem)
