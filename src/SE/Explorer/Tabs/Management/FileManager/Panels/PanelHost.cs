@@ -216,6 +216,7 @@ namespace SE.Explorer.Tabs.Management.FileManager.Panels
          ActivePanel.SelectedItemChanged -= Panel_SelectedItemChanged;
          ActivePanel.GotFocus -= Panel_GotFocus;
          this.Controls.Clear();
+         ActivePanel.Dispose();
       }
 
       /// <summary>

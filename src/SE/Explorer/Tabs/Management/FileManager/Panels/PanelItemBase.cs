@@ -229,6 +229,16 @@ namespace SE.Explorer.Tabs.Management.FileManager.Panels
             m_oTimer.Tick += Timer_Tick;
             m_oTimer.Enabled = true;
         }
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                m_oTimer.Dispose();
+                m_oWatcher.Dispose();
+                m_oItem.Updates.Updated -= ItemUpdated;
+            }
+            base.Dispose(disposing);
+        }
         private void TimerRestart()
         {
             // Setting elapsed to the timeout makes the next tick during updating refresh at once:
