@@ -17,12 +17,16 @@ namespace SE.Explorer.Tabs.FileManager
                 {
                     // A fresh, empty ImageList is created each time, so it reserves 16x16 space in
                     // front of each node while the icons are drawn in OnDrawNode.
+                    System.Windows.Forms.ImageList oldList = ImageList;
                     ImageList = new System.Windows.Forms.ImageList();
                     ImageList.ImageSize = new System.Drawing.Size(16, 16);
+                    if (oldList != null) oldList.Dispose();
                 }
                 else
                 {
+                    System.Windows.Forms.ImageList oldList = ImageList;
                     ImageList = null;
+                    if (oldList != null) oldList.Dispose();
                 }
             }
         }
@@ -63,6 +67,7 @@ namespace SE.Explorer.Tabs.FileManager
                 (e.KeyCode >= System.Windows.Forms.Keys.NumPad0 && e.KeyCode <= System.Windows.Forms.Keys.NumPad9))
             {
                 e.Handled = true;
+                e.SuppressKeyPress = true;
                 return true;
             }
             return false;
