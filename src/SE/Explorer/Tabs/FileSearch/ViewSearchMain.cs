@@ -428,7 +428,8 @@ namespace SE.Explorer.Tabs.FileSearch
 		{
 			// BeginUpdate here is paired with EndUpdate in timerReplaceText_Tick; the timer must
 			// fire for drawing of comboBoxText to resume.
-			this.comboBoxText.BeginUpdate();
+			if (!this.timerReplaceText.Enabled)
+				this.comboBoxText.BeginUpdate();
 			// The edit text is replaced on the next tick, not here, because setting Text during
 			// SelectionChangeCommitted is overwritten by the combo's own selection handling, which
 			// would show the preset name instead of its mask.
