@@ -27,8 +27,9 @@ namespace SE.Explorer.Classes
             try
             {
                 Microsoft.Win32.RegistryKey rkKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Control Panel\Desktop", false);
-                string strValue = rkKey.GetValue("WallPaper").ToString();
+                object oValue = rkKey.GetValue("WallPaper");
                 rkKey.Close();
+                string strValue = oValue.ToString();
                 return strValue;
             }
             catch { }
@@ -40,9 +41,10 @@ namespace SE.Explorer.Classes
             // Loads the image and rescales it if needed. It then saves a bitmap to a fixed temp
             // path that each call overwrites, writes the style values and passes the bitmap to the
             // system. Any exception returns false, and steps already done stay done.
+            System.Drawing.Image img = null;
             try
             {
-                System.Drawing.Image img = System.Drawing.Image.FromFile(strFilePath);
+                img = System.Drawing.Image.FromFile(strFilePath);
                 string strTempPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), @"seExplorerWallpaper.bmp");
 
                 if (Style.Shrink == eStyle)
@@ -101,7 +103,11 @@ namespace SE.Explorer.Classes
                 SystemParametersInfo(20, 0, strTempPath, 0x01 | 0x02);
                 return true;
             }
-            catch { }
+            catch
+            {
+                if (null != img)
+                    img.Dispose();
+            }
             return false;
         }
     }
