@@ -96,6 +96,11 @@ namespace SE.Explorer.Tabs.Management.FileExplorer
 			{
 				components.Dispose();
 			}
+			if( disposing )
+			{
+				m_oTimeLaunch.Stop();
+				m_oTimeLaunch.Dispose();
+			}
 			base.Dispose( disposing );
 		}
 
