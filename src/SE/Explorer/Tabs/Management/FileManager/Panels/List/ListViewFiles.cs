@@ -19,6 +19,9 @@ namespace SE.Explorer.Tabs.Management.FileManager.Panels.List
 	{
 		private Views.PaintSettings m_oPaintSettings = new Views.PaintSettings();
 		private bool m_bShowFoldersBold = false;
+		private Font m_oItemFontBase = null;
+		private Font m_oRegularFont = null;
+		private Font m_oBoldFont = null;
 
 		private ViewTypes m_eType = ViewTypes.Unknown;
 		private Views.ViewBase m_oListExtender = null;
@@ -36,6 +39,7 @@ namespace SE.Explorer.Tabs.Management.FileManager.Panels.List
 					if(null != m_oListExtender)
 					{
 						m_oListExtender.Destroy();
+						m_oListExtender = null;
 					}
 
 					if(ViewTypes.Unknown == m_eType)
@@ -274,13 +278,20 @@ namespace SE.Explorer.Tabs.Management.FileManager.Panels.List
 					// gives null here, and the exception is swallowed, leaving the font as it was.
 					ItemBase oFileItem = oListItem.Tag as ItemBase;
 
+					if(m_oItemFontBase != this.Font)
+					{
+						m_oItemFontBase = this.Font;
+						m_oRegularFont = new Font(this.Font, FontStyle.Regular);
+						m_oBoldFont = new Font(this.Font, FontStyle.Bold);
+					}
+
 					if(oFileItem.ItemType == SE.IO.ItemTypes.File)
 					{
-						oListItem.Font = new Font(this.Font, FontStyle.Regular);
+						oListItem.Font = m_oRegularFont;
 					}
 					else
 					{
-						oListItem.Font = new Font(this.Font, FontStyle.Bold);
+						oListItem.Font = m_oBoldFont;
 					}
 				}
 				catch{}
