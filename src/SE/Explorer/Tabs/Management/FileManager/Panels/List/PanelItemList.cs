@@ -295,6 +295,9 @@ namespace SE.Explorer.Tabs.Management.FileManager.Panels.List
       }
 
       UpdateItems();
+      // The name waits while the folder is still being listed, for it may not be listed yet.
+      if (Item.Updates.UpdateType != UpdateTypes.Started && Item.Updates.UpdateType != UpdateTypes.Updating)
+        m_strPreviousSelection = "";
       UpdateHeader();
       base.ViewRefresh();
     }
@@ -397,7 +400,7 @@ namespace SE.Explorer.Tabs.Management.FileManager.Panels.List
         if (oItem.ItemType != ItemTypes.File)
           continue;
 
-        if (oItem.Names.FullName.ToLower().EndsWith(strFileExtension))
+        if (oItem is ItemFile && (oItem as ItemFile).Extension.ToLower() == strFileExtension)
         {
           oItem.Attributes.Selected = true;
           bUpdated = true;
