@@ -35,7 +35,7 @@ namespace SE.Explorer.Tabs.Management.FileManager.Panels.List.Views
 
         #region Privates
 
-        private DetailsTypes m_eViewType = DetailsTypes.Size | DetailsTypes.Attributes;
+        private DetailsTypes m_eViewType = DetailsTypes.Name | DetailsTypes.Size | DetailsTypes.Attributes;
         private bool m_bShowName = true;
         private bool m_bShowFolder = false;
         private bool m_bShowSize = true;
@@ -223,6 +223,7 @@ namespace SE.Explorer.Tabs.Management.FileManager.Panels.List.Views
             m_oColumnTypes.Clear();
             
             Graphics oGraphics = m_oBaseView.CreateGraphics();
+            oGraphics.Dispose();
 
             if (m_bShowName)
             {
