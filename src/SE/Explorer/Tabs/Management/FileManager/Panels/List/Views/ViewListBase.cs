@@ -150,6 +150,7 @@ if(null == oTextBrush)
 
 e.Graphics.DrawString(e.Item.Text, e.Item.Font, oTextBrush,
 	oTextRect, oTextFormat);
+oTextFormat.Dispose();
 } // DrawItemText
 
 // ============================================================================
@@ -177,6 +178,7 @@ try
 		nMaxWidth = Math.Max(nMaxWidth, nCurWidth);
 		}
 
+	g.Dispose();
 	this.SetColumnsWidth(Math.Min(nMaxSize, nMaxWidth + nSpacing));
 	}
 catch{}
