@@ -80,6 +80,17 @@ namespace SE.Explorer.Tabs.Management.FileManager.Panels.List.Views
 			m_oTimerAutoComplete.Enabled = true;
 		}
 
+		protected override void Dispose(bool disposing)
+		{
+			if(disposing)
+			{
+				m_oTimerAutoComplete.Stop();
+				m_oTimerAutoComplete.Tick -= new EventHandler(timerAutoComplete_Tick);
+				m_oTimerAutoComplete.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
 		protected override void OnSelectedIndexChanged(EventArgs e)
 		{
 			// An emptied selection keeps the remembered index and does not notify subscribers.
@@ -159,9 +170,9 @@ namespace SE.Explorer.Tabs.Management.FileManager.Panels.List.Views
 			int LVM_FIRST = 0x1000;
 			int LVM_SETICONSPACING	= LVM_FIRST + 53;
 
-			// X goes into the high word and Y into the low word: 80 and 60 give 80 * 65536 + 60 =
-			// 5242940.
-			User32.SendMessage(this.Handle, LVM_SETICONSPACING, 0, nStepY + nStepX * 65536);
+			// X goes into the low word and Y into the high word: 80 and 60 give 60 * 65536 + 80 =
+			// 3932240.
+			User32.SendMessage(this.Handle, LVM_SETICONSPACING, 0, nStepX + nStepY * 65536);
 		}
 
 		private bool PreProcessWmChar(ref Message m)
@@ -197,7 +208,7 @@ namespace SE.Explorer.Tabs.Management.FileManager.Panels.List.Views
 			// Abort unssuported char
 			string strAuxChar = chAuxChar.ToString();
 				
-			if(strAuxChar.Length < 1)
+			if(strAuxChar.Length < 1 || char.IsControl(chAuxChar))
 			{
 				m_strSelection = "";
 				return false;
