@@ -43,7 +43,9 @@ namespace SE.Explorer.Tabs.Management.FileManager.Panels.List.Views
     public override bool Destroy()
     {
       base.Destroy();
+      m_oTimerUpdate.Enabled = false;
       m_oTimerUpdate.Tick -= new EventHandler(timerUpdate_Tick);
+      m_oTimerUpdate.Dispose();
       return true;
     }
 
@@ -100,10 +102,13 @@ namespace SE.Explorer.Tabs.Management.FileManager.Panels.List.Views
           if (bUpdate16 || bUpdate32 || bUpdate96)
             ItemsImages.UpdateItemIcons(oItem, bUpdate16, bUpdate32, bUpdate96);
 
-          m_nUpdateIndex++;
         }
         catch
         { }
+        finally
+        {
+          m_nUpdateIndex++;
+        }
       } while (DateTime.Now.Ticks < nTicksMaximum && m_nUpdateIndex < m_oBaseView.Items.Count);
 
       m_oBaseView.Invalidate();
