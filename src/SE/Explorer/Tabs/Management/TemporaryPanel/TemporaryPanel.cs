@@ -108,7 +108,7 @@ namespace SE.Explorer.Tabs.Management.TemporaryPanel
                                     strFullName
                                     );
 
-                e.Cancel = (contextMenuActionView.DropDownItems.Count == 0);
+                contextMenuActionView.Enabled = (contextMenuActionView.DropDownItems.Count > 0);
 
             }
             catch
