@@ -161,7 +161,7 @@ namespace SE.Explorer.Tabs.Searching.FileSearch
                 this.Mask = "";
             
             //
-            if (m_strMask.ToLower().IndexOf(strMask.ToLower()) >= 0)
+            if ((";" + m_strMask.ToLower() + ";").IndexOf(";" + strMask.ToLower() + ";") >= 0)
                 return;
 
             //
