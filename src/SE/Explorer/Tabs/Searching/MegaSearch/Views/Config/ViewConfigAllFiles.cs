@@ -135,8 +135,18 @@ namespace SE.Explorer.Tabs.Searching.MegaSearch.Views.Config
                 if (!m_oFormSearch.Cancelled)
                     timerUpdate_Tick(this, null);
             }
-            catch
+            catch (Exception ex)
             {
+                m_oTimerUpdate.Enabled = false;
+                MessageBox.Show(ex.Message, "Search Files", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                if (null != m_oFormSearch)
+                {
+                    m_oFormSearch.Dispose();
+                    m_oFormSearch = null;
+                }
             }
 
             if (null != RequestSearch)
