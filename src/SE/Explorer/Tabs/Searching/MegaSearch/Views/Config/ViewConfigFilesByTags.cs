@@ -44,7 +44,8 @@ namespace SE.Explorer.Tabs.Searching.MegaSearch.Views.Config
 
         private void comboBoxFileMask_KeyDown(object sender, KeyEventArgs e)
         {
-            this.comboBoxFileMask.SelectedIndex = -1;
+            if (e.KeyCode != Keys.Return)
+                this.comboBoxFileMask.SelectedIndex = -1;
 
             if (e.KeyCode == Keys.Return && !e.Control && !e.Alt && !e.Shift)
                 Search();
@@ -101,6 +102,8 @@ namespace SE.Explorer.Tabs.Searching.MegaSearch.Views.Config
 
                 // Prepare UI and search engine
                 m_oViewResult.Clear();
+                if (m_oFormSearch != null)
+                    m_oFormSearch.Dispose();
                 m_oFormSearch = new FormSearchFilesByTags();
                 m_oFormSearch.SearchResult.Clear();
                 m_oFormSearch.SetSearchParams(m_sFolderRoot, m_bRecursive, SearchMaskFromControls(), comboBoxText.Text,
@@ -114,8 +117,10 @@ namespace SE.Explorer.Tabs.Searching.MegaSearch.Views.Config
                 if (!m_oFormSearch.Cancelled)
                     timerUpdate_Tick(this, null);
             }
-            catch
+            catch (Exception ex)
             {
+                m_oTimerUpdate.Enabled = false;
+                MessageBox.Show(this, ex.Message);
             }
 
             if (null != RequestSearch)
