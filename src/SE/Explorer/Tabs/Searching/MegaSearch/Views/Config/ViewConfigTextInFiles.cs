@@ -95,6 +95,8 @@ namespace SE.Explorer.Tabs.Searching.MegaSearch.Views.Config
                 m_oFormSearch.ShowDialog();
                 m_oTimerUpdate.Enabled = false;
                 if (!m_oFormSearch.Cancelled) this.timerUpdate_Tick(this, null);
+                m_oFormSearch.Dispose();
+                m_oFormSearch = null;
             }
             catch
             {
