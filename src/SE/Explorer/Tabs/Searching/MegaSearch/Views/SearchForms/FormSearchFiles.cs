@@ -51,6 +51,10 @@ namespace SE.Explorer.Tabs.Searching.MegaSearch.Views.SearchForms
           if (sExtension.Length<1) sExtension = "*";
           m_arExtensions.Add(sExtension.ToLower());
         }
+        else
+        {
+          m_arExtensions.Add("*");
+        }
       }
       m_arExtensions.Sort();
     }
@@ -131,7 +135,7 @@ namespace SE.Explorer.Tabs.Searching.MegaSearch.Views.SearchForms
           {
             for(int j=0; j<arItems.Length; j++)
             {
-              if ( ProcessFile(arItems[j], false, true, m_bSearchDate, m_bSearchSize, m_bSearchAttributes) )
+              if ( ProcessFile(arItems[j], !m_bIgnoreCase, true, m_bSearchDate, m_bSearchSize, m_bSearchAttributes) )
               {
                 m_arResult.Add(arItems[j]);
 
@@ -234,7 +238,15 @@ namespace SE.Explorer.Tabs.Searching.MegaSearch.Views.SearchForms
 
       FileInfo oFileInfo = new FileInfo(sFilePath);
 
-      long nFileSize = oFileInfo.Length;
+      long nFileSize;
+      try
+      {
+        nFileSize = oFileInfo.Length;
+      }
+      catch (IOException)
+      {
+        return false;
+      }
       if ( bCheckSize )
       {
         if ( m_nSearchSizeBegin > nFileSize || nFileSize > m_nSearchSizeEnd ) return false;
