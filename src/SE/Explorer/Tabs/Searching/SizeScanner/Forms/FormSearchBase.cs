@@ -26,6 +26,10 @@ namespace SE.Explorer.Tabs.Searching.SizeScanner.Forms
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                this.m_oTimerRefresh.Dispose();
+            }
             base.Dispose(disposing);
         }
 
@@ -164,6 +168,7 @@ namespace SE.Explorer.Tabs.Searching.SizeScanner.Forms
             this.buttonCancel.Focus();
             this.m_oTimerRefresh.Enabled = true;
             this.Process();
+            this.m_oTimerRefresh.Enabled = false;
 
             this.Close();
         }
