@@ -509,7 +509,8 @@ namespace SE.Explorer.Tabs.Searching.SizeScanner.Views
                     /// Draw selection box.
                     if (e.Item.Selected || e.Item.Focused)
                     {
-                        e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(16, this.ForeColor)), e.Bounds);
+                        using (SolidBrush oBrushSelection = new SolidBrush(Color.FromArgb(16, this.ForeColor)))
+                            e.Graphics.FillRectangle(oBrushSelection, e.Bounds);
                     }
 
                     e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
@@ -578,8 +579,9 @@ namespace SE.Explorer.Tabs.Searching.SizeScanner.Views
             private void DrawItemText(Graphics oGraphics, Rectangle oRectangleText, ListViewItem oItem)
             {
                 /// Create brushes.
-                Brush oBrushNormalText = new SolidBrush(this.ForeColor);
-                Brush oBrushSubText = new SolidBrush(Color.FromArgb(225, this.ForeColor));
+                using (Brush oBrushNormalText = new SolidBrush(this.ForeColor))
+                using (Brush oBrushSubText = new SolidBrush(Color.FromArgb(225, this.ForeColor)))
+                {
 
                 float fy = (float)(((float)oRectangleText.Top + (float)oRectangleText.Bottom) / 2.0f);
                 PointF oPoint = new PointF(oRectangleText.Left, (float)Math.Floor(fy - (float)this.m_fTotalHeight / 2.0f));   /// Set initial drawing point for text.
@@ -598,6 +600,7 @@ namespace SE.Explorer.Tabs.Searching.SizeScanner.Views
                 oGraphics.FillRectangle(this.m_oBrushFree, oPoint.X + 1, oPoint.Y + 1, 10, 10);                 /// Draw free color pie sample.
                 oGraphics.DrawRectangle(this.m_oPenFree, oPoint.X + 1, oPoint.Y + 1, 10, 10);
                 oGraphics.DrawString(oItem.SubItems[4].Text, this.m_oFontText, oBrushSubText, new PointF(oPoint.X + 16, oPoint.Y));
+                }
             }
 
             //--------------------------------------------------------------------
@@ -655,8 +658,8 @@ namespace SE.Explorer.Tabs.Searching.SizeScanner.Views
                     RectangleF rect = new RectangleF(cx - r, cy - r, 2 * r, 2 * r);
 
                     // Make a brush and pen to fill the pie sector.
-                    SolidBrush sector_brush = new SolidBrush(arColors[i]);
-                    Pen sector_pen = new Pen(Color.FromArgb(255, arColors[i]), 1);
+                    using (SolidBrush sector_brush = new SolidBrush(arColors[i]))
+                    using (Pen sector_pen = new Pen(Color.FromArgb(255, arColors[i]), 1))
 
                     // Fill the pie.
                     if (Math.Abs(second_angle - first_angle - 360) < 0.1 || Math.Abs(second_angle - first_angle + 360) < 0.1)
