@@ -56,6 +56,10 @@ namespace SE.Explorer.Tabs.Searching.SizeScanner.Views
 			{
 				components.Dispose();
 			}
+			if(disposing && (m_oFormSearch != null))
+			{
+				m_oFormSearch.Dispose();
+			}
 			base.Dispose(disposing);
 		}
 		//
@@ -752,6 +756,7 @@ namespace SE.Explorer.Tabs.Searching.SizeScanner.Views
 				oSearch.SearchResult,
 				"Files of type \"" + sType + "\" in \"" + m_oFormSearch.FolderRoot + "\"",
 				29);
+			oSearch.Dispose();
 		}
 		//
 		private class ListViewSorter : ListViewSorterBase
