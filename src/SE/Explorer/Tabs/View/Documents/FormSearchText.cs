@@ -102,6 +102,7 @@ namespace SE.Explorer.Tabs.View.Documents
       checkBoxMatchCase.KeyDown += OnKeyDown;
       checkBoxMatchWhole.KeyDown += OnKeyDown;
       buttonFindNext.KeyDown += OnKeyDown;
+      buttonFindPrev.KeyDown += OnKeyDown;
     }
 
     protected override void Dispose(bool disposing)
