@@ -179,6 +179,7 @@ namespace SE.Explorer.Tabs.View.Image
 				f.ShowDialog ();
 			if ( f.SelectedIndex >= 0 )
 				listViewImages1.SelectItem ( f.SelectedIndex );
+			f.Dispose ();
 		}
 
 		private void listViewImages1_SelectedIndexChanged ( object sender, EventArgs e )
