@@ -32,6 +32,14 @@ namespace SE.Explorer.Tabs.View.Mime.Views
             
             SuspendLayout();
 
+            for (int nI = Controls.Count - 1; nI >= 0; nI--)
+            {
+                Control oOld = Controls[nI];
+                if (oOld == toolStripButtons) continue;
+                System.Drawing.Font oOldFont = oOld.Font;
+                oOld.Dispose();
+                if (oOldFont != this.Font) oOldFont.Dispose();
+            }
             Controls.Clear();
 
             AddValue("From:", oMessage.From);
