@@ -66,6 +66,8 @@ namespace SE.Explorer.Tabs.View.Properties.Views
 				// Gives the child controls the panel's own background colour before the list is
 				// filled.
 				InitializeControls(this.BackColor);
+				listViewInfo.Items.Clear();
+				listViewInfo.Groups.Clear();
 				FileInformation oInfo = new FileInformation();
 				// Version details are merged first and extended properties second, so within each
 				// group the version entries come first.
