@@ -352,6 +352,7 @@ namespace SE.Explorer.Tabs.View.Properties.Views
                 sender as BackgroundWorker, e);
 
             // For alaways
+            m_nTotalFiles = nTotalFiles; m_nTotalFolders = nTotalFolders; m_nTotalSize = nTotalSize;
             (sender as BackgroundWorker).ReportProgress(100);
         }
 
@@ -630,7 +631,9 @@ namespace SE.Explorer.Tabs.View.Properties.Views
         private void buttonChange_Click(object sender, EventArgs e)
         {
             FormAttributes oForm = new FormAttributes(m_sFullPath);
-            if (oForm.ShowDialog() != DialogResult.OK) return;
+            DialogResult eResult = oForm.ShowDialog();
+            oForm.Dispose();
+            if (eResult != DialogResult.OK) return;
 
             // Update dates
             try
