@@ -172,7 +172,7 @@ namespace SE.IO.Archive.CAB
 					return SetupApiWrapper.FILEOP_SKIP;
 
 				fileInCabinetInfo.FullTargetName = strTargetName;
-				Marshal.StructureToPtr(fileInCabinetInfo, param1, true);
+				Marshal.StructureToPtr(fileInCabinetInfo, param1, false);
 
 				return SetupApiWrapper.FILEOP_DOIT;
 			}
@@ -222,7 +222,7 @@ namespace SE.IO.Archive.CAB
 			}
 
 			strFullName											= strFullName + System.IO.Path.DirectorySeparatorChar + oItem.Name;
-			strFullName											= strFullName.Replace(@"\\", @"\");
+			strFullName											= CollapseSeparators(strFullName);
 
 			if (IsInsideOutputDirectory(strFullName) == false)
 				return null;
@@ -242,7 +242,7 @@ namespace SE.IO.Archive.CAB
 			try
 			{
 				string strSeparator								= System.IO.Path.DirectorySeparatorChar.ToString();
-				string strBase									= System.IO.Path.GetFullPath((m_strOutputDirectory + strSeparator).Replace(@"\\", @"\"));
+				string strBase									= System.IO.Path.GetFullPath(CollapseSeparators(m_strOutputDirectory + strSeparator));
 
 				if (strBase.EndsWith(strSeparator) == false)
 					strBase										= strBase + strSeparator;
@@ -255,6 +255,14 @@ namespace SE.IO.Archive.CAB
 			{}
 
 			return false;
+		}
+
+		private static string CollapseSeparators(string strPath)
+		{
+			bool bUnc											= strPath.StartsWith(@"\\");
+			string strResult									= strPath.Replace(@"\\", @"\");
+
+			return bUnc ? @"\" + strResult : strResult;
 		}
 	}
 }
