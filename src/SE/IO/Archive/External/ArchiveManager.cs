@@ -223,7 +223,8 @@ namespace SE.IO.Archive.External
             if (!GetItemProperty(nIndex, ItemPropId.kpidIsFolder, ref oProp))
                 return false;
 
-            return (bool)oProp.GetObject();
+            object oValue = oProp.GetObject();
+            return oValue is bool && (bool)oValue;
         }
 
         /// <summary>
