@@ -108,6 +108,11 @@ namespace SE.IO.Archive.MSI
                     oWriter.Write(byteBuf, 0, byteBuf.Length);
                 }
             }
+            catch
+            {
+                oView.Close();
+                throw;
+            }
             finally
             {
                 // The writer is closed first, which also closes its FileStream, so the second
