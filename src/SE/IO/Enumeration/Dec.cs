@@ -19,7 +19,7 @@ namespace SE.IO.Enumeration
 	/// <summary>
 	/// IO enumeration 
 	/// </summary>
-	public class AsyncStop
+	public class AsyncStop : IDisposable
 	{
 		/// <summary>
 		/// Holds the event name, set only after the named event was attached; a failed attach
@@ -170,7 +170,9 @@ namespace SE.IO.Enumeration
 			try
 			{
 				// Open event
-				oEvent = System.Threading.EventWaitHandle.OpenExisting( strEventName );
+				System.Threading.EventWaitHandle oNew = System.Threading.EventWaitHandle.OpenExisting( strEventName );
+				CloseEvent( ref oEvent );
+				oEvent = oNew;
 				// OpenExisting throws when no event has that name, so that case ends in the catch
 				// and returns false.
 				if ( null != oEvent )
@@ -178,7 +180,7 @@ namespace SE.IO.Enumeration
 			}
 			catch
 			{
-				oEvent = null;
+				CloseEvent( ref oEvent );
 			}
 			return false;
 		} ///////////////////////////////////////////////////////////////////
@@ -196,7 +198,9 @@ namespace SE.IO.Enumeration
 			try
 			{
 				// Create where signaling must be manually reset
-				oEvent = new System.Threading.EventWaitHandle( false, System.Threading.EventResetMode.ManualReset, strEventName );
+				System.Threading.EventWaitHandle oNew = new System.Threading.EventWaitHandle( false, System.Threading.EventResetMode.ManualReset, strEventName );
+				CloseEvent( ref oEvent );
+				oEvent = oNew;
 				// If an event with this name already exists, the constructor attaches to it rather
 				// than failing, so Create also succeeds for existing names.
 				if ( null != oEvent )
@@ -204,7 +208,7 @@ namespace SE.IO.Enumeration
 			}
 			catch
 			{
-				oEvent = null;
+				CloseEvent( ref oEvent );
 			}
 			return false;
 		} ///////////////////////////////////////////////////////////////////
@@ -220,6 +224,22 @@ namespace SE.IO.Enumeration
 			
 			// Try to create
 			return Create( strEventName, ref oEvent );
+		} ///////////////////////////////////////////////////////////////////
+
+		/// <summary>
+		/// Dispose
+		/// </summary>
+		public void Dispose()
+		{
+			CloseEvent( ref m_oEventNamed );
+			CloseEvent( ref m_oEventGlobal );
+		} ///////////////////////////////////////////////////////////////////
+
+		private static void CloseEvent( ref System.Threading.EventWaitHandle oEvent )
+		{
+			if ( null != oEvent )
+				oEvent.Close();
+			oEvent = null;
 		} ///////////////////////////////////////////////////////////////////
 
 	} // AsyncStop
@@ -468,9 +488,9 @@ namespace SE.Controls.ResourceBrowser.Classes.ResourcesThumbsDb.StgStorage
 																		0 );
 						if( subStg != null )
 						{
-							// Names are joined with no separator: storage "A" inside storage "B"
-							// gets the path "BA".
-							string elpath = BasePath + sStat.pwcsName.ToString();
+							// Names are joined with a "/" separator: storage "A" inside storage "B"
+							// gets the path "B/A/".
+							string elpath = BasePath + sStat.pwcsName.ToString() + "/";
 							foEntry.FileStorage		= subStg;
 							foEntry.FilePath		= BasePath;
 							foEntry.FileName		= sStat.pwcsName.ToString();
