@@ -99,7 +99,7 @@ namespace SE.IO.Enumeration
 
                         //Search file by extension
                         string sExtension = Path.GetExtension(oWin32FindData.cFileName);
-                        if (sExtensionsMask.IndexOf(sExtension, StringComparison.InvariantCultureIgnoreCase) >= 0)
+                        if (MaskContainsExtension(sExtensionsMask, sExtension))
                             arrResult.Add(sFolder + "\\" + oWin32FindData.cFileName);
                     }
                 }
@@ -110,6 +110,22 @@ namespace SE.IO.Enumeration
             }
 
             return arrResult;
+        }
+
+        private static bool MaskContainsExtension(string sMask, string sExtension)
+        {
+            if (string.IsNullOrEmpty(sExtension))
+                return false;
+
+            int iPos = sMask.IndexOf(sExtension, StringComparison.InvariantCultureIgnoreCase);
+            while (iPos >= 0)
+            {
+                int iEnd = iPos + sExtension.Length;
+                if (iEnd == sMask.Length || !char.IsLetterOrDigit(sMask[iEnd]))
+                    return true;
+                iPos = sMask.IndexOf(sExtension, iPos + 1, StringComparison.InvariantCultureIgnoreCase);
+            }
+            return false;
         }
     }
 }
