@@ -79,10 +79,10 @@ namespace SE.IO.Enumeration.Network
                break;
             else if (iResult != ErrorCodes.NO_ERROR)
                //==================================================
-               // Continue looping until the result is
-               // something other than ERROR_NO_MORE_ITEMS.
+               // Any other error ends the enumeration at
+               // this level.
                //--------------------------------------------------
-               continue;
+               break;
             //--------------------------------------------------
             // Cover data into NETRESOURCE item.
             //--------------------------------------------------
@@ -189,7 +189,21 @@ namespace SE.IO.Enumeration.Network
             }
          }
          catch
-         { }
+         {
+            if (oEnum != null)
+            {
+               oEnum.Done = true;
+               if (oEnum.Finalize && oEnum.ItemBase != null)
+               {
+                  try
+                  {
+                     oEnum.ItemBase.Updates.End(UpdateTypes.Completed);
+                  }
+                  catch
+                  { }
+               }
+            }
+         }
       }
       //==================================================
       // ThreadEnumerate
