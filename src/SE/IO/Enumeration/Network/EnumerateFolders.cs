@@ -75,10 +75,9 @@ namespace SE.IO.Enumeration.Network
                break;
             else if (iResult != ErrorCodes.NO_ERROR)
                //==================================================
-               // Continue looping until the result is
-               // something other than ERROR_NO_MORE_ITEMS.
+               // If any other error was returned then leave.
                //--------------------------------------------------
-               continue;
+               break;
             //--------------------------------------------------
             // Cover data into NETRESOURCE item.
             //--------------------------------------------------
@@ -145,7 +144,21 @@ namespace SE.IO.Enumeration.Network
             }
          }
          catch
-         { }
+         {
+            if (oEnum != null)
+            {
+               oEnum.Done = true;
+               if (oEnum.Finalize && oEnum.ItemBase != null)
+               {
+                  try
+                  {
+                     oEnum.ItemBase.Updates.End(UpdateTypes.Completed);
+                  }
+                  catch
+                  { }
+               }
+            }
+         }
       }
       //==================================================
       // ThreadEnumerate
