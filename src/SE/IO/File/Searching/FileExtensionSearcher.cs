@@ -101,8 +101,12 @@ namespace SE.IO.File.Searching
                 string[] arrFilters = strFilter.Split(';');
                 for (int i = 0; i < arrFilters.Length; i++)
                 {
-                    string[] arrPaths = Directory.GetFiles(strFolderRoot, arrFilters[i], bRecursive ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly);
-                    arrResult.AddRange(arrPaths);
+                    try
+                    {
+                        string[] arrPaths = Directory.GetFiles(strFolderRoot, arrFilters[i], bRecursive ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly);
+                        arrResult.AddRange(arrPaths);
+                    }
+                    catch { }
                 }
             }
             catch { }
