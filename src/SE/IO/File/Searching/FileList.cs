@@ -44,12 +44,13 @@ namespace SE.IO.File.Searching
         }
         public bool FromFilePLS(string strFilePath)
         {
+            StreamReader oFileReader = null;
             try
             {
                 string strDir = Path.GetDirectoryName(strFilePath);
                 if (strDir.EndsWith("\\")) strDir = strDir.Substring(0, strDir.Length - 1);
 
-                StreamReader oFileReader = new StreamReader(strFilePath, Encoding.Default);
+                oFileReader = new StreamReader(strFilePath, Encoding.Default);
                 if (null == oFileReader) return false;
                 this.Clear();
                 while (oFileReader.Peek() >= 0)
@@ -69,17 +70,18 @@ namespace SE.IO.File.Searching
                 oFileReader.Close();
                 return true;
             }
-            catch { }
+            catch { if (null != oFileReader) oFileReader.Close(); }
             return false;
         }
         public bool FromFileM3U(string strFilePath)
         {
+            StreamReader oFileReader = null;
             try
             {
                 string strDir = Path.GetDirectoryName(strFilePath);
                 if (strDir.EndsWith("\\")) strDir = strDir.Substring(0, strDir.Length - 1);
 
-                StreamReader oFileReader = new StreamReader(strFilePath, Encoding.Default);
+                oFileReader = new StreamReader(strFilePath, Encoding.Default);
                 if (null == oFileReader) return false;
                 this.Clear();
                 while (oFileReader.Peek() >= 0)
@@ -98,7 +100,7 @@ namespace SE.IO.File.Searching
                 oFileReader.Close();
                 return true;
             }
-            catch { }
+            catch { if (null != oFileReader) oFileReader.Close(); }
             return false;
         }
         public static bool ToFileText(List<string> arrFilePaths, string strPathText)
