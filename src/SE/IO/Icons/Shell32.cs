@@ -51,7 +51,7 @@ namespace SE.IO.Icons
             public IntPtr hIcon;
             public Int32 iIcon;
             public UInt32 dwAttributes;
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
             public String szDisplayName;
             [MarshalAs(UnmanagedType.ByValTStr, SizeConst = NAMESIZE)]
             public String szTypeName;
