@@ -81,6 +81,7 @@ namespace SE.IO.Info.Extended
           if (null == m_oThread)
           {
             FilePath = sFilePath;
+            Result = "";
 
             m_oThread = new Thread(ThreadAsyncInfo);
 
