@@ -68,7 +68,7 @@ namespace SE.IO.Info
                     return;
                 }
 
-                int n = FindByName( strName );
+                int n = FindByName( strName.Trim() );
                 if ( n >= 0 )
                     return;
 
@@ -176,6 +176,7 @@ namespace SE.IO.Info
         public void RemoveEmptyGroups()
         {
             for ( int i = m_oGroups.Count - 1; i >= 0; --i )
+            {
                 for ( int j = m_oGroups[ i ].Count - 1; j >= 0; --j )
                 {
                     InfoValue item = m_oGroups[ i ][ j ];
@@ -184,6 +185,10 @@ namespace SE.IO.Info
                         || item.Name.Length < 1 || item.Value.Length < 1 ) 
                         m_oGroups[ i ].RemoveAt( j );
                 }
+
+                if ( m_oGroups[ i ].Count < 1 )
+                    m_oGroups.RemoveAt( i );
+            }
         }
 
         public int FindByName( string strGroup )
