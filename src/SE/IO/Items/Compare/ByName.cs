@@ -24,6 +24,7 @@ namespace SE.IO.Items.Compare {
         if(oItem2.ItemType == ItemTypes.Network) return(string.Compare(oItem1.Names.Name, oItem2.Names.Name));
         return(-1);
       }
+      if(oItem2.ItemType == ItemTypes.Network) return(1);
       int iWeight1 = ItemTypeToWeight(oItem1.ItemType, oItem1);
       int iWeight2 = ItemTypeToWeight(oItem2.ItemType, oItem2);
       int xt = iWeight2 - iWeight1;
