@@ -7,6 +7,11 @@ namespace SE.Imports
     public class Winmm
     {
         [DllImport("winmm", EntryPoint = "mciSendString")]
-        public static extern long mciSendString(string strCommand, StringBuilder strReturn, int iReturnLength, IntPtr hwndCallback);
+        private static extern int mciSendStringNative(string strCommand, StringBuilder strReturn, int iReturnLength, IntPtr hwndCallback);
+
+        public static long mciSendString(string strCommand, StringBuilder strReturn, int iReturnLength, IntPtr hwndCallback)
+        {
+            return mciSendStringNative(strCommand, strReturn, iReturnLength, hwndCallback);
+        }
     }
 }
