@@ -64,7 +64,7 @@ namespace SE.Media.Audio.MCI
                 StringBuilder strValue = new StringBuilder(128);
                 // The reply buffer holds 128 characters, but a length 2 smaller is passed to MCI
                 // to keep room for the terminator.
-                mciSendString(strCommand, strValue, 128 - 2, IntPtr.Zero);
+                m_nLastError = mciSendString(strCommand, strValue, 128 - 2, IntPtr.Zero);
                 return ulong.TryParse(strValue.ToString(), NumberStyles.Integer, NumberFormatInfo.InvariantInfo, out nValue);
             }
             catch { }
