@@ -82,11 +82,15 @@ namespace SE.Media.Audio.MCI
                 if (!m_oCore.Send("open \"" + strFilePath + "\" type mpegvideo alias " + strName)) return false;
                 // Milliseconds are selected before the length is read, so Duration and Position
                 // are in milliseconds.
-                if (!m_oCore.Send("set " + strName + " time format milliseconds")) return false;
-                if (!m_oCore.Send("set " + strName + " seek exactly on")) return false;
-                if (!m_oCore.Receive("status " + strName + " length", ref m_nDuration)) return false;
+                if (!m_oCore.Send("set " + strName + " time format milliseconds") ||
+                    !m_oCore.Send("set " + strName + " seek exactly on") ||
+                    !m_oCore.Receive("status " + strName + " length", ref m_nDuration))
+                {
+                    m_oCore.Send("close " + strName);
+                    return false;
+                }
                 // Name and path are stored only after every step succeeds; a failure partway
-                // leaves the alias open while Opened stays false.
+                // closes the alias again while Opened stays false.
                 m_strName = strName;
                 m_strFilePath = strFilePath;
                 m_bOpened = true;
