@@ -76,9 +76,9 @@ namespace SE.Media.Audio.MCI
             // milliseconds; with a Duration of 5000, 4999 is accepted and 5000 is rejected.
             if (!m_oFile.Opened || !m_bPlaybackPlaying || nPosition >= m_oFile.Duration) return false;
             if (!m_oCore.Send("seek " + m_oFile.Name + " to " + nPosition.ToString(NumberFormatInfo.InvariantInfo))) return false;
-            // When paused, the seek resumes playback but leaves the paused flag set, so the next
-            // Play or Pause acts as if still paused.
-            if (m_bPlaybackPaused && !m_oCore.Send("play " + m_oFile.Name)) return false;
+            // The seek halts playback, so playback is resumed unless paused; a paused player stays
+            // paused at the new position.
+            if (!m_bPlaybackPaused && !m_oCore.Send("play " + m_oFile.Name)) return false;
             return true; 
         }
 
