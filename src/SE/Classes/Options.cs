@@ -70,7 +70,7 @@ namespace SE.Classes
                 m_oDocument.LoadXml(strXml);
 
                 // check if the xml contains what we are looking for <Options></Options>
-                XmlNode oNode = m_oDocument.FirstChild;
+                XmlNode oNode = m_oDocument.DocumentElement;
                 if (true == FromXmlNode(m_oDocument, oNode)) return true;
             }
             catch { }
