@@ -41,6 +41,7 @@ namespace SE.Explorer.Tabs.Searching.MegaSearch.Views.Config
                 oFormSearch.SetSearchParams(m_sFolderRoot, m_bRecursive, comboBoxFolderName.Text, checkBoxIgnoreCase.Checked);
                 oFormSearch.ShowDialog();
                 m_oViewResult.AddFolders(oFormSearch.SearchResult);
+                oFormSearch.Dispose();
             }
             catch
             {

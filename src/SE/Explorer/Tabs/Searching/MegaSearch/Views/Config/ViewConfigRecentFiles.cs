@@ -48,6 +48,7 @@ namespace SE.Explorer.Tabs.Searching.MegaSearch.Views.Config
                     checkBoxSearchHidden.Checked, checkBoxSearchSystem.Checked);
                 oFormSearch.ShowDialog();
                 m_oViewResult.AddItems(oFormSearch.SearchResult);
+                oFormSearch.Dispose();
             }
             catch
             {
