@@ -46,7 +46,7 @@ namespace SE.Explorer.Tabs.Searching.MegaSearch.Views.Config
 
         private void comboBoxFileMask_KeyDown(object sender, KeyEventArgs e)
         {
-            comboBoxFileMask.SelectedIndex = -1;
+            if (e.KeyCode != Keys.Return) comboBoxFileMask.SelectedIndex = -1;
             if (e.KeyCode == Keys.Return && !e.Control && !e.Alt && !e.Shift) this.Search();
             else if (e.KeyCode == Keys.Escape && !e.Control && !e.Alt && !e.Shift) this.buttonBack_Click(sender, null);
         }
@@ -98,8 +98,10 @@ namespace SE.Explorer.Tabs.Searching.MegaSearch.Views.Config
                 m_oFormSearch.Dispose();
                 m_oFormSearch = null;
             }
-            catch
+            catch (Exception ex)
             {
+                m_oTimerUpdate.Enabled = false;
+                MessageBox.Show(this, ex.Message);
             }
             if (null != cp) cp(false, null);
         }
