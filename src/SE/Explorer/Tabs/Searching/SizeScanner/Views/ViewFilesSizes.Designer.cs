@@ -123,6 +123,7 @@ namespace SE.Explorer.Tabs.Searching.SizeScanner.Views
             oFormSearch.ShowDialog();
 
             SE.Explorer.Handlers.EventsManager.Main.ShowTemporaryPanel(m_sWindowID, oFormSearch.SearchResult, "Files with size \"" + sType + "\" in \"" + this.m_oFormSearch.FolderRoot + "\"", 29);
+            oFormSearch.Dispose();
         }
 
         private void listViewItems_SelectedIndexChanged(object sender, EventArgs e)
@@ -139,6 +140,7 @@ namespace SE.Explorer.Tabs.Searching.SizeScanner.Views
         }
         public override bool ViewUpdate(string sPathFolderRoot, bool bScanHidden, bool bScanSystem)
         {
+            this.m_oFormSearch.Dispose();
             this.m_oFormSearch = new FormSearchFilesSizes();
             this.m_oFormSearch.SetSearchParams(sPathFolderRoot, bScanHidden, bScanSystem);
             this.m_oFormSearch.ShowDialog();
@@ -296,6 +298,10 @@ namespace SE.Explorer.Tabs.Searching.SizeScanner.Views
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && (m_oFormSearch != null))
+            {
+                m_oFormSearch.Dispose();
             }
             base.Dispose(disposing);
         }

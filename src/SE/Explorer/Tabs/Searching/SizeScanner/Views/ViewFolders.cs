@@ -342,6 +342,7 @@ namespace SE.Explorer.Tabs.Searching.SizeScanner.Views
         //------------------------------------------------------------
         public override bool ViewUpdate(string sPathFolderRoot, bool bScanHidden, bool bScanSystem)
         {
+            m_oFormSearch.Dispose();
             m_oFormSearch = new FormSearchFolders();
             m_oFormSearch.SetSearchParams(sPathFolderRoot, bScanHidden, bScanSystem);
             m_oFormSearch.ShowDialog();

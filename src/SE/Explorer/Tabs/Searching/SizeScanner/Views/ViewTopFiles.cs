@@ -163,6 +163,7 @@ namespace SE.Explorer.Tabs.Searching.SizeScanner.Views
 		}
 		public override bool ViewUpdate(string sPathFolderRoot, bool bScanHidden, bool bScanSystem)
 		{
+			m_oFormSearch.Dispose();
 			m_oFormSearch = new FormSearchTopFiles();
 			m_oFormSearch.SetSearchParams(sPathFolderRoot, bScanHidden, bScanSystem);
 			m_oFormSearch.ShowDialog();
@@ -300,6 +301,10 @@ namespace SE.Explorer.Tabs.Searching.SizeScanner.Views
 			if (disposing && (components != null))
 			{
 				components.Dispose();
+			}
+			if (disposing && (m_oFormSearch != null))
+			{
+				m_oFormSearch.Dispose();
 			}
 			base.Dispose(disposing);
 		}

@@ -17,6 +17,10 @@ namespace SE.Explorer.Tabs.Searching.SizeScanner.Views
             {
                 components.Dispose();
             }
+            if (disposing && (m_oFormSearch != null))
+            {
+                m_oFormSearch.Dispose();
+            }
             base.Dispose(disposing);
         }
 

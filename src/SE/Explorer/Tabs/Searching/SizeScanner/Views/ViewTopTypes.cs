@@ -146,6 +146,7 @@ namespace SE.Explorer.Tabs.Searching.SizeScanner.Views
         public override bool ViewUpdate(string sPathFolderRoot, bool bScanHidden, bool bScanSystem)
         {
             // Scan folder for sizes information
+            m_oFormSearch.Dispose();
             m_oFormSearch = new Forms.FormSearchTypes();
             m_oFormSearch.SetSearchParams(sPathFolderRoot, bScanHidden, bScanSystem);
             m_oFormSearch.ShowDialog();
@@ -375,6 +376,7 @@ namespace SE.Explorer.Tabs.Searching.SizeScanner.Views
             
             // NOTE: ShowDialog() Will execute until exited by user
             EventsManager.Main.ShowTemporaryPanel(m_sWindowID, oForm.SearchResult, "Files of type \"" + sExt + "\" in \"" + m_oFormSearch.FolderRoot + "\"", 29);
+            oForm.Dispose();
         }
 
         #endregion
