@@ -60,7 +60,7 @@ namespace SE.Controls.MediaPlayer.Players.MCI.Classes
 
                 StringBuilder oBuilder = new StringBuilder(128);
 
-                mciSendString(strCommand, oBuilder, 126, System.IntPtr.Zero);
+                m_nLastError = mciSendString(strCommand, oBuilder, 126, System.IntPtr.Zero);
 
                 return ulong.TryParse(oBuilder.ToString(), NumberStyles.Integer, NumberFormatInfo.InvariantInfo, out nValue);
             }

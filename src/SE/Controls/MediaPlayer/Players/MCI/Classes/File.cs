@@ -98,9 +98,13 @@ namespace SE.Controls.MediaPlayer.Players.MCI.Classes
             
                 // Set default options...
 
-                if (!m_oCore.Send("set "    + strName + " time format milliseconds"))	return false;
-                if (!m_oCore.Send("set "    + strName + " seek exactly on"))			return false;
-                if (!m_oCore.Receive("status " + strName + " length", ref m_nDuration))	return false;
+                if (!m_oCore.Send("set "    + strName + " time format milliseconds") ||
+                    !m_oCore.Send("set "    + strName + " seek exactly on") ||
+                    !m_oCore.Receive("status " + strName + " length", ref m_nDuration))
+                {
+                    m_oCore.Send("close " + strName);
+                    return false;
+                }
 
                 // Keep file info...
 
