@@ -72,7 +72,7 @@ namespace SE.Controls.MediaPlayer.Players.MCI.Classes
                 return false;
 
             if ( !m_bPlaybackPaused )
-                if ( !m_oCore.Send( "play " + m_oFile.Name ) )
+                if ( !m_oCore.Send( "play " + m_oFile.Name + ( m_bPlaybackLoop ? " REPEAT" : "" ) ) )
                     return false;
 
             return true;
@@ -126,6 +126,10 @@ namespace SE.Controls.MediaPlayer.Players.MCI.Classes
             else
             {
                 m_bPlaybackPaused = false;
+
+                if ( m_bPlaybackLoop )
+                    return m_oCore.Send( "play " + m_oFile.Name + " REPEAT" );
+
                 return m_oCore.Send( "play " + m_oFile.Name );
             }
         }
