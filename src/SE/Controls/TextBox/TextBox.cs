@@ -573,7 +573,7 @@ namespace SE.Controls.TextBox
 
             // Update values.
             if ( VerticalScroll.Value > nNewVerticalMaximum )
-                VerticalScroll.Value = nNewVerticalMaximum - 1;
+                VerticalScroll.Value = Math.Max( 0, nNewVerticalMaximum - 1 );
 
             if ( HorizontalScroll.Value > nNewHorizontalMaximum )
                 HorizontalScroll.Value = Math.Max( 0, nNewHorizontalMaximum - 1 );
