@@ -76,7 +76,7 @@ namespace SE.Controls.MediaPlayer.Playlist
             if (m_oItemDrag == null)
             {
                 m_oItemDrag = oItem;
-                if (m_nSelectedIndex >= 0) m_oItemSelected = this.Items[m_nSelectedIndex]; else m_oItemSelected = null;
+                if (m_nSelectedIndex >= 0 && m_nSelectedIndex < this.Items.Count) m_oItemSelected = this.Items[m_nSelectedIndex]; else m_oItemSelected = null;
             }
             BeginUpdate();
             int nIndex;
