@@ -10,8 +10,9 @@ namespace SE.Classes {
       // find registry key which stores pointer to desktop wallpaper image file
       try {
         RegistryKey key = Registry.CurrentUser.OpenSubKey("Control Panel\\Desktop", false);
-        string wallpaperRegKey = key.GetValue("WallPaper").ToString();
+        object oValue = key.GetValue("WallPaper");
         key.Close();
+        string wallpaperRegKey = oValue.ToString();
         return(wallpaperRegKey);
       }
       catch {
@@ -20,9 +21,10 @@ namespace SE.Classes {
     }
 
     public static bool SetWallpaper(string strFilePath, Style eStyle) {
+      Image image = null;
       try {
         // load image
-        Image image = SE.Classes.ImageManager.Open(strFilePath, false);
+        image = SE.Classes.ImageManager.Open(strFilePath, false);
 
         // create temporary folder
         System.IO.Directory.CreateDirectory(SE.Explorer.Classes.Common.TemporaryPathViewImages);
@@ -68,6 +70,7 @@ namespace SE.Classes {
         SE.Imports.User32.SystemParametersInfo(SE.Imports.User32.SPI_SETDESKWALLPAPER, 0, tempPath, SE.Imports.User32.SPIF_UPDATEINIFILE | SE.Imports.User32.SPIF_SENDWININICHANGE);
       }
       catch {
+        SE.Classes.ImageManager.Destroy(ref image);
         return(false);
       }
       return(true);
