@@ -34,7 +34,7 @@ namespace SE.Explorer.Tabs.View.Image
 				SE.Explorer.Plugins.PluginsMenu.CreatePluginsMenu ( this.ID,
 					contextMenuActionView.DropDownItems,
 					strSelectedItem );
-				e.Cancel = contextMenuActionView.DropDownItems.Count == 0;
+				contextMenuActionView.Enabled = contextMenuActionView.DropDownItems.Count > 0;
 			}
 			catch { }
 		}

@@ -147,7 +147,7 @@ namespace SE.Explorer.Tabs.Advanced.FolderCompare.Views
 				string sFullName = GetFocusedItem();
 				SE.Explorer.Plugins.PluginsMenu.CreatePluginsMenu( m_sWindowID, contextMenuActionView.DropDownItems, sFullName );
 				contextMenuActionCompare.Enabled = OnCanCompare();
-				e.Cancel = contextMenuActionView.DropDownItems.Count == 0;
+				contextMenuActionView.Enabled = contextMenuActionView.DropDownItems.Count > 0;
 			}
 			catch
 			{
