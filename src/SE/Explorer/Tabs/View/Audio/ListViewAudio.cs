@@ -28,6 +28,7 @@ namespace SE.Explorer.Tabs.View.Audio
             set
             {
                 m_bShowIcons = value;
+                ImageList oldList = this.SmallImageList;
                 if (m_bShowIcons == true)
                 {
                     this.SmallImageList = new ImageList();
@@ -35,6 +36,7 @@ namespace SE.Explorer.Tabs.View.Audio
                 }
                 else
                     this.SmallImageList = null;
+                if (oldList != null) oldList.Dispose();
             }
         }
 
