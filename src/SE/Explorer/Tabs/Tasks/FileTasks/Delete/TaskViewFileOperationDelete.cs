@@ -237,5 +237,19 @@ namespace SE.Explorer.Tabs.Tasks.FileTasks.Delete
         /// </summary>
         private TaskViewFileOperationCompleted m_oWindowCompleted = null;
         #endregion
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                if (m_oWindowPrepare != null)
+                    m_oWindowPrepare.Dispose();
+                if (m_oWindowProcess != null)
+                    m_oWindowProcess.Dispose();
+                if (m_oWindowCompleted != null)
+                    m_oWindowCompleted.Dispose();
+            }
+            base.Dispose(disposing);
+        }
     }
 }

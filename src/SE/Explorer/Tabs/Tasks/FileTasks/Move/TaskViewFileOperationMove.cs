@@ -167,5 +167,19 @@ namespace SE.Explorer.Tabs.Tasks.FileTasks.Move
         private TaskViewFileOperationCompleted m_oWindowCompleted;
 
         #endregion
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                if (m_oWindowPrepare != null)
+                    m_oWindowPrepare.Dispose();
+                if (m_oWindowProcess != null)
+                    m_oWindowProcess.Dispose();
+                if (m_oWindowCompleted != null)
+                    m_oWindowCompleted.Dispose();
+            }
+            base.Dispose(disposing);
+        }
     }
 }
