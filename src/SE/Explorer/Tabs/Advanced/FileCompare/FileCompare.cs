@@ -600,6 +600,7 @@ namespace SE.Explorer.Tabs.Advanced.FileCompare
 				{
 					components.Dispose();
 				}
+				m_oTitleBitmap.Dispose();
 			}
 			base.Dispose( disposing );
 		}

@@ -21,6 +21,8 @@ namespace SE.Explorer.Tabs.Advanced.FolderCompare
       {
         components.Dispose();
       }
+      if (disposing)
+        m_oTitleBitmap.Dispose();
       base.Dispose(disposing);
     }
 

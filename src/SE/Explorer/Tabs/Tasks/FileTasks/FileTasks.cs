@@ -402,6 +402,11 @@ namespace SE.Explorer.Tabs.Tasks.FileTasks
 			{
 				components.Dispose();
 			}
+			if (disposing)
+			{
+				m_oTitleBitmapTasks.Dispose();
+				m_oTitleBitmapTasksWorking.Dispose();
+			}
 			base.Dispose(disposing);
 		}
 
