@@ -25,6 +25,7 @@ namespace SE.IO.Items.Compare {
         return(-1);
       }
       if(oItem2.ItemType == ItemTypes.Network) return(1);
+      if(oItem2.ItemType == ItemTypes.Unknown || oItem2.ItemType == ItemTypes.File || oItem2.ItemType == ItemTypes.Folder || oItem2.ItemType == ItemTypes.Drive) return(-1);
       int iWeight1 = ItemTypeToWeight(oItem1.ItemType, oItem1);
       int iWeight2 = ItemTypeToWeight(oItem2.ItemType, oItem2);
       int xt = iWeight2 - iWeight1;
