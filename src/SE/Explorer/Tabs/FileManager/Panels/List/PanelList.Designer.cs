@@ -496,6 +496,10 @@ namespace SE.Explorer.Tabs.FileManager.Panels.List
                 }
             }
             this.UpdateItems();
+            if (this.Item.Updates.UpdateType != SE.IO.UpdateTypes.Started && this.Item.Updates.UpdateType != SE.IO.UpdateTypes.Updating)
+            {
+                this.m_strPreviousSelection = "";
+            }
             base.ViewRefresh();
         }
         public override bool OptionsLoad(SE.Classes.Options oOptions)
@@ -643,7 +647,7 @@ namespace SE.Explorer.Tabs.FileManager.Panels.List
                 {
                     continue;
                 }
-                if (_item.Names.FullName.ToLower().EndsWith(_strExtension))
+                if (_item is SE.IO.Items.ItemFile && (_item as SE.IO.Items.ItemFile).Extension.ToLower() == _strExtension)
                 {
                     _item.Attributes.Selected = true;
                     _bOperationComplete = true;
