@@ -19,6 +19,10 @@ namespace SE.Explorer.Tabs.FileManager.Panels.List
 
 		private PaintSettings m_oPaintSettings = new PaintSettings();
 
+		private Font m_oItemFontBase = null;
+		private Font m_oRegularFont = null;
+		private Font m_oBoldFont = null;
+
 		/// <summary>
 		/// Setting a new type destroys the old extender and then creates the one for that type.
 		/// Unknown returns early and leaves no extender.
@@ -130,11 +134,18 @@ namespace SE.Explorer.Tabs.FileManager.Panels.List
 		{
 			ListViewItem lvi = new ListViewItem(oItem.Names.Label);
 
+			if (m_oItemFontBase != Font)
+			{
+				m_oItemFontBase = Font;
+				m_oRegularFont = new Font(Font, System.Drawing.FontStyle.Regular);
+				m_oBoldFont = new Font(Font, System.Drawing.FontStyle.Bold);
+			}
+
 			// Files use a regular font and every other item type uses bold.
 			if (oItem.ItemType == ItemTypes.File)
-				lvi.Font = new Font(Font, System.Drawing.FontStyle.Regular);
+				lvi.Font = m_oRegularFont;
 			else
-				lvi.Font = new Font(Font, System.Drawing.FontStyle.Bold);
+				lvi.Font = m_oBoldFont;
 
 			lvi.Tag = oItem;
 
