@@ -253,6 +253,11 @@ namespace SE.Tests
 			Application.DoEvents();
 			Assert.Same(oSecond, oHost.CurrentWindow);
 
+			// Ctrl+Shift+Tab steps back
+			Assert.True(oForm.PressKeys(Keys.Control | Keys.Shift | Keys.Tab));
+			Assert.Same(oFirst, oHost.CurrentWindow);
+			oHost.SetCurrentWindowByID(oSecond.ID);
+
 			// the File Manager is the first tab
 			Assert.True(oForm.PressKeys(Keys.Control | Keys.Tab));
 			Assert.Same(oFileManager, oHost.CurrentWindow);

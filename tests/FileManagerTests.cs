@@ -181,6 +181,24 @@ public class FileManagerTests : IDisposable
         (m_oForm.Controls.Find("toolStripCommands", true)[0] as ToolStrip).Items["toolButonCommandRefresh"].PerformClick();
         Pump();
         Assert.Contains("d.txt", Names(m_oFileManager.Panel1));
+
+        // a row chosen after that stays chosen on the next refresh
+        ListViewFiles oList = List(m_oFileManager.Panel1);
+        oList.SelectedIndex = Array.IndexOf(Names(m_oFileManager.Panel1), "c.txt");
+        (m_oForm.Controls.Find("toolStripCommands", true)[0] as ToolStrip).Items["toolButonCommandRefresh"].PerformClick();
+        Pump();
+        Assert.Equal("c.txt", oList.SelectedItems[0].Text);
+    }
+
+    [Fact]
+    public void PlusMarksTheFilesOfTheFocusedFilesExtension()
+    {
+        File.WriteAllText(Path.Combine(m_strRoot, "left", "notes"), "n");
+        (m_oForm.Controls.Find("toolStripCommands", true)[0] as ToolStrip).Items["toolButonCommandRefresh"].PerformClick();
+        Pump();
+        Focus("notes");
+        Key(Keys.Add);
+        Assert.StartsWith("1 : ", m_oFileManager.Panel1.ActivePanel.Controls.Find("labelStatusSelectionInfo", true)[0].Text);
     }
 
     [Fact]

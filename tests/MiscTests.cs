@@ -98,7 +98,7 @@ namespace SE.Tests
 		}
 	
 		[Fact]
-		public void RichTextShowsTheTextOfAnXmlFile()
+		public void RichTextShowsTheTextOfAnXmlFileAndOfAFileWithNoExtension()
 		{
 			string strPath = Path.Combine(m_strRoot, "Notes.xml");
 			File.WriteAllText(strPath, "<notes><note id=\"1\">Buy milk</note></notes>");
@@ -107,6 +107,11 @@ namespace SE.Tests
 			Assert.True(oRichText.FromFile(strPath, RichText.c_nTypeUnknown));
 
 			Assert.Contains("<note id=\"1\">Buy milk</note>", oRichText.RichTextBox.Text);
+
+			string strReadme = Path.Combine(m_strRoot, "notes");
+			File.WriteAllText(strReadme, "Read me first");
+			Assert.True(oRichText.FromFile(strReadme, RichText.c_nTypeUnknown));
+			Assert.Equal("Read me first", oRichText.RichTextBox.Text);
 		}
 	}
 }

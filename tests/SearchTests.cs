@@ -132,6 +132,14 @@ namespace SE.Tests
 			ListView oList = Find<ListView>(Find<ViewResultTextInFiles>(m_oSearch, "viewResultTextInFiles1"), "listView1");
 			Assert.Equal(Sorted(new[] { P("one.txt") + "|1|hello world", P("Sub", "two.TXT") + "|2|say hello" }),
 				Sorted(oList.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text + "|" + i.SubItems[2].Text + "|" + i.SubItems[3].Text)));
+
+			// a whole word is matched as it is written, a dot included
+			Search(1, "viewConfigTextInFiles1", c =>
+			{
+				Find<ComboBox>(c, "comboBoxText").Text = "hell.";
+				Find<CheckBox>(c, "checkBoxWholeWord").Checked = true;
+			});
+			Assert.Empty(oList.Items);
 		}
 
 		[Fact]
