@@ -11,7 +11,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Runtime.InteropServices;
-using SE.IO.UI;
 
 namespace SE.IO.Enumeration.Network
 {

@@ -5,7 +5,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-namespace SE.IO.UI
+namespace SE.IO.Enumeration.Network
 {
 	public enum ErrorCodes
 	{
