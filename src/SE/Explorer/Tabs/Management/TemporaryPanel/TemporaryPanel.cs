@@ -532,7 +532,7 @@ namespace SE.Explorer.Tabs.Management.TemporaryPanel
 
             SE.Classes.Options oOptions = oOptionsRoot.GetOptions("TemporaryPanel");
 
-            int nType = oOptions.GetValueInt("ViewType", 2);
+            int nType = oOptions.GetValueInt("ViewType", (int)ViewTypes.ListWithIcons);
 
             listViewItems.Type = (ViewTypes)nType;
 

@@ -400,7 +400,7 @@ namespace SE.Explorer.Tabs.Management.FileManager.Panels
          // text "2", and unparsable text such as "abc" falls back to 2 as well.
          if (!int.TryParse(oOptions.GetValue("ViewType", "2"), NumberStyles.Number, NumberFormatInfo.InvariantInfo, out nViewType))
          {
-            nViewType = 2;
+            nViewType = (int)ViewTypes.ListWithIcons;
          }
          // Any integer is cast to ViewTypes without range checks. Setting Type here creates or
          // switches the child, which must exist before the child's own options are loaded on the
