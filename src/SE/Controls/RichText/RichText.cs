@@ -1348,8 +1348,7 @@ namespace SE.Controls.RichText
 			}
 			public int Find(string strText)
             {
-				int nRes = this.BinarySearch(strText);
-				return nRes;
+				return this.BinarySearch(strText);
             }
         }
 

@@ -108,9 +108,9 @@ namespace SE.Explorer.Tabs.Advanced.FolderCompare.Controls
 										SizeF				ssTest											=	g.MeasureString( s, this.Font );
 										g.Dispose();
 
-										float					fLetterSize										=	(float) ( ssTest.Width / (float) s.Length );
+										float					fLetterSize										=	ssTest.Width / (float) s.Length;
 
-										m_nSizeNumbers					=	3 + (int)(Math.Ceiling( (float) fLetterSize * (float)(Items.Count).ToString().Length ) );
+										m_nSizeNumbers					=	3 + (int)(Math.Ceiling( fLetterSize * (float)(Items.Count).ToString().Length ) );
 
 							
 							
@@ -123,7 +123,7 @@ namespace SE.Explorer.Tabs.Advanced.FolderCompare.Controls
 																			nMaxLength			=	Math.Max( nMaxLength, ( Items[j] as ListBoxItem ).GetTextLength() );
 										}
 
-										m_nSizeTotal					=	m_nSizeNumbers + 1 + (int)(Math.Ceiling( (float) fLetterSize * (float)(nMaxLength) ) );
+										m_nSizeTotal					=	m_nSizeNumbers + 1 + (int)(Math.Ceiling( fLetterSize * (float)(nMaxLength) ) );
 
 										m_nSizeTotal					=	Math.Max( 100, m_nSizeTotal );
 
@@ -143,7 +143,7 @@ namespace SE.Explorer.Tabs.Advanced.FolderCompare.Controls
 																		 
 								long				lPOS																=	(long)(nPos<<16) | (long)(SB_THUMBPOSITION & 0xFFFF);
 																		 
-								User32.SendMessage( this.Handle, WM_HSCROLL, (int)(long)lPOS, (int)0 );
+								User32.SendMessage( this.Handle, WM_HSCROLL, (int)lPOS, 0 );
 					}
 	}
 }

@@ -559,8 +559,8 @@ namespace SE.Explorer.Tabs.Searching.SizeScanner.Views
                 float fx = (float)(((float)oRectangleChart.Left+(float)oRectangleChart.Right) / 2.0f);
                 float fy = (float)(((float)oRectangleChart.Top + (float)oRectangleChart.Bottom) / 2.0f);
                 RectangleF oRectangleT = new RectangleF();          /// Chart area.
-                oRectangleT.X = (float)Math.Floor(fx - (float)this.m_fTotalHeight / 2.0f);
-                oRectangleT.Y = (float)Math.Floor(fy - (float)this.m_fTotalHeight / 2.0f);
+                oRectangleT.X = (float)Math.Floor(fx - this.m_fTotalHeight / 2.0f);
+                oRectangleT.Y = (float)Math.Floor(fy - this.m_fTotalHeight / 2.0f);
                 oRectangleT.Width = this.m_fTotalHeight;
                 oRectangleT.Height = this.m_fTotalHeight;
 
@@ -584,7 +584,7 @@ namespace SE.Explorer.Tabs.Searching.SizeScanner.Views
                 {
 
                 float fy = (float)(((float)oRectangleText.Top + (float)oRectangleText.Bottom) / 2.0f);
-                PointF oPoint = new PointF(oRectangleText.Left, (float)Math.Floor(fy - (float)this.m_fTotalHeight / 2.0f));   /// Set initial drawing point for text.
+                PointF oPoint = new PointF(oRectangleText.Left, (float)Math.Floor(fy - this.m_fTotalHeight / 2.0f));   /// Set initial drawing point for text.
                 oGraphics.DrawString(oItem.SubItems[0].Text, this.m_oFontTitle, oBrushNormalText, oPoint);
                 oPoint.Y += (float)Math.Floor(this.m_oFontTitle.GetHeight() + 2.0f);
                 oGraphics.DrawString(oItem.SubItems[1].Text, this.m_oFontText, oBrushSubText, oPoint);

@@ -114,13 +114,13 @@ namespace SE.Explorer.Tabs.Management.FileManager.Panels.Sorting
                         // Only the sign of the difference is used. For SizeDesc with sizes 10 and
                         // 20, the difference is -10, so the result is -iOrder = 1 and the larger
                         // entry sorts first.
-                        lSize = (long)(oItem1.Attributes.Size - oItem2.Attributes.Size);
+                        lSize = oItem1.Attributes.Size - oItem2.Attributes.Size;
                         return (lSize > 0 ? iOrder : (lSize < 0 ? -iOrder : 0));
                     }
                     else if (m_eSortType == SortTypes.DateModifiedAsc || m_eSortType == SortTypes.DateModifiedDesc)
                     {
                         // Last-write times use the same sign test as sizes.
-                        lSize = (long)(oItem1.Attributes.LastWriteTime - oItem2.Attributes.LastWriteTime);
+                        lSize = oItem1.Attributes.LastWriteTime - oItem2.Attributes.LastWriteTime;
                         return (lSize > 0 ? iOrder : (lSize < 0 ? -iOrder : 0));
                     }
 
