@@ -102,11 +102,7 @@ namespace SE.Controls.MediaPlayer.Players.MCI.Classes
             else
             {
                 m_bPlaybackPaused = false;
-
-                if ( m_bPlaybackLoop )
-                    return m_oCore.Send( "play " + m_oFile.Name + " REPEAT" );
-
-                return m_oCore.Send( "play " + m_oFile.Name );
+                return m_oCore.Send( "play " + m_oFile.Name + ( m_bPlaybackLoop ? " REPEAT" : "" ) );
             }
         }
 
@@ -126,11 +122,7 @@ namespace SE.Controls.MediaPlayer.Players.MCI.Classes
             else
             {
                 m_bPlaybackPaused = false;
-
-                if ( m_bPlaybackLoop )
-                    return m_oCore.Send( "play " + m_oFile.Name + " REPEAT" );
-
-                return m_oCore.Send( "play " + m_oFile.Name );
+                return m_oCore.Send( "play " + m_oFile.Name + ( m_bPlaybackLoop ? " REPEAT" : "" ) );
             }
         }
 
