@@ -280,9 +280,6 @@ namespace SE.Controls.ResourceBrowser
 					}
 
 					oNewImage.Save( strFilePath, System.Drawing.Imaging.ImageFormat.Png );
-
-					oNewImage.Dispose();
-					GC.SuppressFinalize( oNewImage );
 					return true;
 				}
 			}
