@@ -19,7 +19,7 @@ namespace SE.IO.Enumeration
 	/// <summary>
 	/// IO enumeration 
 	/// </summary>
-	public class AsyncStop : IDisposable
+	public class AsyncStop
 	{
 		/// <summary>
 		/// Holds the event name, set only after the named event was attached; a failed attach
@@ -224,15 +224,6 @@ namespace SE.IO.Enumeration
 			
 			// Try to create
 			return Create( strEventName, ref oEvent );
-		} ///////////////////////////////////////////////////////////////////
-
-		/// <summary>
-		/// Dispose
-		/// </summary>
-		public void Dispose()
-		{
-			CloseEvent( ref m_oEventNamed );
-			CloseEvent( ref m_oEventGlobal );
 		} ///////////////////////////////////////////////////////////////////
 
 		private static void CloseEvent( ref System.Threading.EventWaitHandle oEvent )
