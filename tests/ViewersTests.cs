@@ -291,6 +291,11 @@ namespace SE.Tests
 			Application.DoEvents();
 			Assert.Equal(arrListed[nShown], oPicture.FilePath);
 
+			// a closed picture opens its last file again
+			oPicture.Close();
+			Assert.True(oPicture.Open(arrListed[nShown]));
+			Assert.Equal(400, oPicture.ImageWidth);
+
 			Field<ToolStripSplitButton>(oView, "toolButtonSetWallpaper").PerformButtonClick();
 		}
 

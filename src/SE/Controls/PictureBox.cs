@@ -291,6 +291,7 @@ namespace SE.Controls
         public bool Close()
         {
             SE.Classes.ImageManager.Destroy(ref m_oImage);
+            m_strFilePath = "";
 
             return true;
         }
