@@ -296,7 +296,12 @@ namespace SE.Tests
 			Assert.True(oPicture.Open(arrListed[nShown]));
 			Assert.Equal(400, oPicture.ImageWidth);
 
+			// the shrink style keeps a picture smaller than the screen as it is
+			string strWallpaper = Path.Combine(SE.Explorer.Classes.Common.TemporaryPathViewImages, "seExplorerWallpaper.bmp");
+			File.Delete(strWallpaper);
 			Field<ToolStripSplitButton>(oView, "toolButtonSetWallpaper").PerformButtonClick();
+			using (System.Drawing.Bitmap oWallpaper = new System.Drawing.Bitmap(strWallpaper))
+				Assert.Equal(new System.Drawing.Size(400, 300), oWallpaper.Size);
 		}
 
 		[Fact]

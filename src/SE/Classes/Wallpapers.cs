@@ -34,7 +34,8 @@ namespace SE.Classes {
 
         // shrink if needed
         if(eStyle == Style.Shrink) {
-          double maxScreen = Math.Max(((double)System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width/(double)image.Width), ((double)System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height/(double)image.Height));
+          double maxScreen = Math.Min(1.0, Math.Min(((double)System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width/(double)image.Width), ((double)System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height/(double)image.Height)));
+          maxScreen = Math.Min(maxScreen, 3000.0/Math.Max(image.Width, image.Height));
           int scaledW = Math.Min(3000, (int)(maxScreen*(double)image.Width));
           int scaledH = Math.Min(3000, (int)(maxScreen*(double)image.Height));
 

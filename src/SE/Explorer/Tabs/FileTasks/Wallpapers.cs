@@ -49,13 +49,14 @@ namespace SE.Explorer.Classes
 
                 if (Style.Shrink == eStyle)
                 {
-                    // The scale factor is the larger of the screen-to-image width and height
-                    // ratios, so the result covers the screen on both axes and can enlarge as well
-                    // as shrink. A 1920x1080 screen and a 3840x1600 image give max(0.5, 0.675) =
-                    // 0.675, so the result is 2592x1080; a 960x540 image doubles to 1920x1080.
-                    double extrenity = System.Math.Max((double)System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width / (double)img.Width, (double)System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height / (double)img.Height);
-                    // Each side is capped at 3000 separately, so a capped result can lose the
-                    // source aspect ratio.
+                    // The scale factor is the smaller of the screen-to-image width and height
+                    // ratios, at most 1, so the result fits the screen and is never enlarged. A
+                    // 1920x1080 screen and a 3840x1600 image give min(0.5, 0.675) = 0.5, so the
+                    // result is 1920x800; a 960x540 image stays as it is.
+                    double extrenity = System.Math.Min(1.0, System.Math.Min((double)System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width / (double)img.Width, (double)System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height / (double)img.Height));
+                    // The 3000 cap on the longer side goes into the factor, so both sides keep
+                    // the source aspect ratio.
+                    extrenity = System.Math.Min(extrenity, 3000.0 / System.Math.Max(img.Width, img.Height));
                     int nNewWidth = System.Math.Min(3000, (int)(extrenity * img.Width));
                     int nNewHeight = System.Math.Min(3000, (int)(extrenity * img.Height));
                     System.Drawing.Image resized = img.GetThumbnailImage(nNewWidth, nNewHeight, null, System.IntPtr.Zero);
