@@ -530,14 +530,14 @@ namespace SE.Controls.ResourceBrowser.Classes.ResourcesThumbsDb.StgStorage
 		/// <param name="enumStorage">true to enum</param>
 		public IStorageWrapper( string workPath, bool enumStorage )
 		{
-			// Mode 0x20 opens the file for reading while denying writes to others; the returned
-			// HRESULT is not checked before storage is used.
-			Interop.StgOpenStorage(	workPath,
+			// Mode 0x20 opens the file for reading while denying writes to others; a failed open
+			// throws the exception of its HRESULT before storage is used.
+			Marshal.ThrowExceptionForHR( Interop.StgOpenStorage(	workPath,
 										null,
 										0x20/*STGM.STGM_SHARE_DENY_WRITE*/,
 										IntPtr.Zero,
 										0,
-										out storage );
+										out storage ) );
 
 			// Sets the static BaseUrl, so every wrapper now reports this file's path.
 			IBaseStorageWrapper.BaseUrl = workPath;
